@@ -1,0 +1,21 @@
+using Autodesk.Revit.DB;
+using System.Windows.Forms;
+using Kernel;
+using Kernel_Lingua;
+using static Kernel.KernelDichiarazioni.RRD;
+using static Kernel.KernelDichiarazioni.RRD_Revit;
+using BraleRa;
+
+namespace Kernel
+{
+    public partial class Form_Project_Explorer
+    {
+        /// <summary>
+        /// Creates the controls and hooks Load, which fills the modes and tree.
+        /// </summary>
+        public Form_Project_Explorer()
+        {
+            InitializeComponent();
+        }
+    }
+}
