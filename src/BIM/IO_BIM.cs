@@ -193,6 +193,7 @@ namespace BIM
         public static string ModelTypeId_2 = "Modello standard di progetto/commessa (BASE, COSTO, OFFERTA)";
 
         public static string VerProdotto = "26.1";
+        public static string DataPubblicazione = "20250831";
 
         public static string Prefisso_Abachi_Materiali = "SolraDex";
         public static string VersioneVerifica = "ci";

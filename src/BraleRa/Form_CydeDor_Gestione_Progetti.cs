@@ -4,35 +4,10 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using Kernel;
 using Kernel_Lingua;
-using static Kernel.KernelDichiarazioni;
 using Newtonsoft.Json;
-using static Kernel.CjT_Json;
-using static Kernel.KernelDichiarazioni.Dichiarazioni_Globali;
-using static Kernel.KernelDichiarazioni.Dichiarazioni_Preventivi;
-using static Kernel.KernelDichiarazioni.Dichiarazioni_Ricodifica;
-using static Kernel.KernelDichiarazioni.Dichiarazioni_Preventivi.PreventiviStruct;
 using static System.Net.WebRequestMethods;
 
 namespace BraleRa
 {
-    public class Form_CydeDor_Gestione_Progetti
-    {
-
-        /// <summary>
-        /// Always returns false; neither Dcl nor TT is read.
-        /// </summary>
-        public static Boolean Imposta_Progetto(Form Dcl, ToolTip TT)
-        {
-            return false;
-        }
-
-        /// <summary>
-        /// Always returns false without reading Dcl, so callers always see no active project.
-        /// </summary>
-        public static Boolean Verifica_Progetto_Attivo(Form Dcl)
-        {
-            return false;
-        }
-    }
-
+    // Form_CydeDor_Gestione_Progetti: the one built copy is in CydeDor
 }

@@ -11,6 +11,124 @@ using System.Windows.Forms;
 namespace Computi_in_Cloud
 {
     /// <summary>
+    /// Finestra principale: accede al Cloud con le credenziali ricevute dal programma ospite e
+    /// mostra il listino (codice, descrizione, unità di misura, prezzo), filtrato come lo scrive
+    /// Query.AddFilter. Una voce trascinata sul dialogo 'Misurazioni' porta tariffa, descrizione,
+    /// unità di misura e prezzo nel formato letto da CaricaEpDrop.
+    /// </summary>
+    public partial class Form_TS : Form
+    {
+        public static int Credenziali_TS_Licenza = 0;
+        public static string Credenziali_TS_E_Mail = "";
+        public static string Credenziali_TS_Pw = "";
+
+        private NortaZo.Json_Codice _Json;
+        private List<Product> _Prodotti;
+        private List<Unit> _Unita;
+        private ProductFlatList _Listino;
+
+        public Form_TS()
+        {
+            InitializeComponent();
+        }
+
+        private async void Form_TS_Load(object sender, EventArgs e)
+        {
+            // Ambiente scelto nel programma ospite (file "Computi in Cloud.cfg" accanto al programma)
+            string Ambiente = "";
+            string FileCloud = AppDomain.CurrentDomain.BaseDirectory + "Computi in Cloud.cfg";
+            if (System.IO.File.Exists(FileCloud)) Ambiente = System.IO.File.ReadAllLines(FileCloud).FirstOrDefault();
+            string Indirizzo = Ambiente == "CPM" ? "https://cpm.buildplatform.example" : "https://cpm.cloudestimates.example";
+            try
+            {
+                _Json = new NortaZo.Json_Codice(Indirizzo, Kernel_Lingua.Lingua.Lingua_Listino);
+                if (await _Json.Login(Credenziali_TS_Licenza, Credenziali_TS_E_Mail, Credenziali_TS_Pw) == false)
+                {
+                    MessageBox.Show(this, "Non è stato possibile accedere ai servizi Cloud con le credenziali ricevute.", Kernel_Lingua.Lingua.Str(1), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    Close();
+                    return;
+                }
+                Kernel_Lingua.Lingua.Lingua_Listino = _Json.GetUserInfo().FirstLanguageMnemonicId;
+                LblUtente.Text = Credenziali_TS_E_Mail;
+                CaricaListino();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, "Non è stato possibile collegarsi ai servizi Cloud.\n\n" + ex.Message, Kernel_Lingua.Lingua.Str(1), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Close();
+            }
+        }
+
+        private void BtnCerca_Click(object sender, EventArgs e)
+        {
+            CaricaListino();
+        }
+
+        /// <summary>
+        /// Legge dal Cloud voci, unità di misura e prezzi e mostra una riga per voce.
+        /// </summary>
+        private void CaricaListino()
+        {
+            Query Filtro = new Query();
+            if (TxtFiltro.Text.Trim() != "") Filtro.AddFilter(TxtFiltro.Text.Trim());
+            _Prodotti = Elenco<Product>("Product", Filtro);
+            _Unita = Elenco<Unit>("Unit", null);
+            _Listino = new ProductFlatList(_Prodotti, _Unita, Elenco<ProductPrice>("ProductPrice", null));
+            GridListino.Rows.Clear();
+            foreach (ProductFlat Voce in _Listino)
+                GridListino.Rows.Add(Voce.Code, Voce.Description, Voce.UmCod, Voce.Price.ToString("N2"));
+            LblStato.Text = _Listino.Count.ToString() + " voci";
+        }
+
+        private List<T> Elenco<T>(string EntityType, Query Filtro) where T : EntityBase
+        {
+            BodyRequest Richiesta = new BodyRequest()
+            {
+                EntityScope = new Entityscope() { EntityType = EntityType },
+                Start = 0,
+                PageLength = 1000,
+                SortItems = new List<Sortitems>() { new Sortitems() { Property = "MnemonicId", Direction = 0 } },
+                Query = Filtro
+            };
+            return _Json.GetList<DTO<T>>(Richiesta).Values[EntityType];
+        }
+
+        /// <summary>
+        /// Testo trascinato per la riga indicata: la tariffa è "codice | listino", come la
+        /// separa l'invio del computo (Estimation2Cpm), e il prezzo ha la virgola decimale.
+        /// </summary>
+        public string VoceTrascinata(int Riga)
+        {
+            ProductFlat Voce = _Listino[Riga];
+            string Listino = _Unita.FirstOrDefault(u => u.UnitId == _Prodotti[Riga].UnitId)?.CatalogId;
+            return "<SourceNome>Computi in Cloud</SourceNome>" + "<Tariffa>" + Voce.Code + " | " + Listino + "</Tariffa>" + "<DesRidotta>" + Voce.Description + "</DesRidotta>" + "<DesEstesa>" + Voce.Description + "</DesEstesa>" + "<DesBreve></DesBreve>" + "<UnMisura>" + Voce.UmCod + "</UnMisura>" + "<Prezzo1>" + Voce.Price.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",") + "</Prezzo1>" + "</PweDocumento>";
+        }
+
+        private void GridListino_MouseDown(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo Punto = GridListino.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Left && Punto.RowIndex > -1)
+                GridListino.DoDragDrop(VoceTrascinata(Punto.RowIndex), DragDropEffects.Copy);
+        }
+    }
+
+    /// <summary>
+    /// Voce del listino; CatalogPriceId e UnitId la legano al prezzo e all'unità di misura.
+    /// </summary>
+    public class Product : EntityBase
+    {
+        public string CompleteDescription { get; set; }
+        public string CatalogPriceId { get; set; }
+        public string UnitId { get; set; }
+    }
+
+    public class ProductPrice : EntityBase
+    {
+        public string ProductPriceId { get; set; }
+        public float Price { get; set; }
+    }
+
+    /// <summary>
     /// Price-list unit; ProductFlatList matches a product's UnitId against UnitId here.
     /// </summary>
     public class Unit : EntityBase

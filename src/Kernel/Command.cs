@@ -255,7 +255,7 @@ namespace Kernel
             catch
             {
             }
-            ZalviRa_Update.Update();
+            ArchVISION_Update.Update();
             return Result.Succeeded;
         }
     }

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using BIM;
 using Kernel_Lingua;
-using Kernel_Parametrico;
 using System;
 using System.Collections;
 using System.Collections.Generic;

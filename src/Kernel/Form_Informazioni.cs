@@ -517,7 +517,7 @@ namespace Kernel
             this.Logo_calvelin_for_AutoCAD.BackColor = System.Drawing.Color.White;
             this.Logo_calvelin_for_AutoCAD.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.Logo_calvelin_for_AutoCAD.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.Logo_calvelin_for_AutoCAD.Image = global::Kernel.Properties.Resources._calvelin_for_AutoCAD;
+            this.Logo_calvelin_for_AutoCAD.Image = global::Kernel.Properties.Resources._8desk_for_AutoCAD;
             this.Logo_calvelin_for_AutoCAD.ImageLocation = "";
             this.Logo_calvelin_for_AutoCAD.Location = new System.Drawing.Point(83, 181);
             this.Logo_calvelin_for_AutoCAD.Name = "Logo_calvelin_for_AutoCAD";
@@ -532,7 +532,7 @@ namespace Kernel
             this.Logo_calvelin_for_Civil.BackColor = System.Drawing.Color.White;
             this.Logo_calvelin_for_Civil.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.Logo_calvelin_for_Civil.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.Logo_calvelin_for_Civil.Image = global::Kernel.Properties.Resources._calvelin_for_CIVIL_3D;
+            this.Logo_calvelin_for_Civil.Image = global::Kernel.Properties.Resources._8desk_for_CIVIL_3D;
             this.Logo_calvelin_for_Civil.ImageLocation = "";
             this.Logo_calvelin_for_Civil.Location = new System.Drawing.Point(83, 181);
             this.Logo_calvelin_for_Civil.Name = "Logo_calvelin_for_Civil";
@@ -547,7 +547,7 @@ namespace Kernel
             this.Logo_calvelin_for_Revit.BackColor = System.Drawing.Color.White;
             this.Logo_calvelin_for_Revit.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.Logo_calvelin_for_Revit.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.Logo_calvelin_for_Revit.Image = global::Kernel.Properties.Resources.Icona_calvelin_for_Revit1;
+            this.Logo_calvelin_for_Revit.Image = global::Kernel.Properties.Resources.Icona_8desk_for_Revit1;
             this.Logo_calvelin_for_Revit.ImageLocation = "";
             this.Logo_calvelin_for_Revit.Location = new System.Drawing.Point(99, 183);
             this.Logo_calvelin_for_Revit.Name = "Logo_calvelin_for_Revit";

@@ -1,5 +1,4 @@
 namespace Kernel {
-	using ComputiCloud.Services;
 	using System;
 	using System.Windows.Forms;
 

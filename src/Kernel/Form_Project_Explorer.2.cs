@@ -2,8 +2,6 @@ using Autodesk.Revit.DB;
 using System.Windows.Forms;
 using Kernel;
 using Kernel_Lingua;
-using static Kernel.KernelDichiarazioni.RRD;
-using static Kernel.KernelDichiarazioni.RRD_Revit;
 using BraleRa;
 
 namespace Kernel

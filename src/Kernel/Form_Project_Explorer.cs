@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using static Kernel.Form_Quantity_Take_Off;
-using static Kernel.KernelDichiarazioni;
+using KernelDichiarazioni;
 using BraleRa;
 using System.Windows;
 

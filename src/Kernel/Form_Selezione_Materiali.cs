@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Autodesk.Revit;
 using Autodesk.Revit.UI;
-using brivarenArt;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB;
 

@@ -582,13 +582,13 @@ namespace Kernel
                     if (MessageBox.Show(this, "Selezionare 'Si' per elaborare ESCLUSIVAMENTE le " + SelCount.ToString() + " entità attualmente selezionate oppure 'No' per elaborare TUTTE le entità presenti nel progetto Revit corrente!\n\nScelta consigliata 'No'", Kernel_Lingua.cl.Str(101), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
                         // Seleziono tutto solo quando non ho già una Selezione personalizzata dall'utente
-                        Kernel.KernelMain.Form_Main.Selezione_Globale(false, true);
+                        KernelMain.Form_Main.Selezione_Globale(false, true);
                     }
                 }
                 else
                 {
                     // Seleziono tutto sempre se non ho una selezione personalizzata
-                    Kernel.KernelMain.Form_Main.Selezione_Globale(false, true);
+                    KernelMain.Form_Main.Selezione_Globale(false, true);
                 }
 
 
@@ -806,27 +806,27 @@ namespace Kernel
                         try
                         {
 
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("8e35556f-73bb-4471-a046-670e4b77cf77");   // Codice Tavola di riferimento - Istanza
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("b28f7cae-2226-42d3-90aa-16e67b913fee");   // ID Univoco - Istanza
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("07b740f6-ade0-4609-bdcc-ef8944027761");   // Cat: Edificio - Istanza
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("e7c442cd-7af5-4052-aa11-99906aecb71c");   // SbCat: Piano di riferimento - Istanza
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("8e35556f-73bb-4471-a046-670e4b77cf77");   // Codice Tavola di riferimento - Istanza
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("b28f7cae-2226-42d3-90aa-16e67b913fee");   // ID Univoco - Istanza
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("07b740f6-ade0-4609-bdcc-ef8944027761");   // Cat: Edificio - Istanza
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("e7c442cd-7af5-4052-aa11-99906aecb71c");   // SbCat: Piano di riferimento - Istanza
 
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("0aff7c00-4a85-41fc-bb14-512d04838d71");   // 01A - Tipo A - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("859cb05e-182c-4ca9-b9fe-b8d1f796249a");   // 01B - Tipo B - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("5c1c229b-23ab-4055-9e6a-18c7fe7366c7");   // 01C - Tipo C - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("05c3149c-5d80-4606-96fd-4c51931553be");   // 01D - Tipo D - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("edd5d5bf-2887-4b02-9d49-0ea731188471");   // 02A - Tipo A - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("3fc676c8-38ef-42cf-a84c-efcb971dcd01");   // 02B - Tipo B - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("05225acb-01f4-492d-bb37-45b88ee1ee73");   // 02C - Tipo C - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("911eded9-ffee-49b0-b45f-2dd9b1314fbe");   // 02D - Tipo D - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("109ed1ec-cb4e-45a2-8e1a-d4c4c512c028");   // 03A - Tipo A - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("6dfa3efb-96a2-4ccc-9412-d9395e2bab48");   // 03B - Tipo B - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("96a8d93e-c2ff-4c65-ba95-617f90da0a73");   // 03C - Tipo C - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("82d8a476-ce98-4d54-83c8-474c870e1e59");   // 03D - Tipo D - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("ceb93397-afde-43a1-bad7-09eb317a29af");   // 04A - Tipo A - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("c9defba8-a12f-4e27-ba15-76acb7dd9beb");   // 04B - Tipo B - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("94babcf8-cb6f-464f-ad40-51a3dd3081ac");   // 04C - Tipo C - Materiali/Famiglie Tipo
-                            Kernel.KernelMain.Form_Main.RimuoviParametroDocCorrente("4bcaba55-1b52-4529-b567-b18ca6a1c87f");   // 04D - Tipo D - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("0aff7c00-4a85-41fc-bb14-512d04838d71");   // 01A - Tipo A - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("859cb05e-182c-4ca9-b9fe-b8d1f796249a");   // 01B - Tipo B - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("5c1c229b-23ab-4055-9e6a-18c7fe7366c7");   // 01C - Tipo C - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("05c3149c-5d80-4606-96fd-4c51931553be");   // 01D - Tipo D - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("edd5d5bf-2887-4b02-9d49-0ea731188471");   // 02A - Tipo A - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("3fc676c8-38ef-42cf-a84c-efcb971dcd01");   // 02B - Tipo B - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("05225acb-01f4-492d-bb37-45b88ee1ee73");   // 02C - Tipo C - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("911eded9-ffee-49b0-b45f-2dd9b1314fbe");   // 02D - Tipo D - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("109ed1ec-cb4e-45a2-8e1a-d4c4c512c028");   // 03A - Tipo A - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("6dfa3efb-96a2-4ccc-9412-d9395e2bab48");   // 03B - Tipo B - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("96a8d93e-c2ff-4c65-ba95-617f90da0a73");   // 03C - Tipo C - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("82d8a476-ce98-4d54-83c8-474c870e1e59");   // 03D - Tipo D - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("ceb93397-afde-43a1-bad7-09eb317a29af");   // 04A - Tipo A - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("c9defba8-a12f-4e27-ba15-76acb7dd9beb");   // 04B - Tipo B - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("94babcf8-cb6f-464f-ad40-51a3dd3081ac");   // 04C - Tipo C - Materiali/Famiglie Tipo
+                            KernelMain.Form_Main.RimuoviParametroDocCorrente("4bcaba55-1b52-4529-b567-b18ca6a1c87f");   // 04D - Tipo D - Materiali/Famiglie Tipo
 
                         }
                         catch (Exception ex) { MessageBox.Show(this, "Errore durante la rimozione dei parametri globali condivisi di 'Istanza' e di 'Tipo' esistenti!\n\nDettaglio dell'errore:\n\n" + ex.Message.ToString(), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand); return; }
@@ -884,7 +884,7 @@ namespace Kernel
                     {
                         // By this point the removal step has already dropped the shared
                         // parameters. Returning here leaves the project without them.
-                        if (Kernel.KernelMain.Form_Main.Importa_Parametri(KernelDichiarazioni.RRD.IstanzaRevit, FileSharedParameterRte, KernelDichiarazioni.RRD.Revit.UIDoc.Document, false) == false)
+                        if (KernelMain.Form_Main.Importa_Parametri(KernelDichiarazioni.RRD.IstanzaRevit, FileSharedParameterRte, KernelDichiarazioni.RRD.Revit.UIDoc.Document, false) == false)
                         {
                             MessageBox.Show("Err. n° 328" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(168) + Environment.NewLine + Environment.NewLine + FileSharedParameterRte + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(169) + "", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;

@@ -13,14 +13,9 @@ using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.Architecture;
 using static KernelDichiarazioni.RRD;
 using KernelDichiarazioni;
-using rrd;
 using BIM;
-using static Legere.Form_Gestione_Superfici_Dcl;
 using System.Linq;
-using BIM.Legere;
-using Legere;
 using static KernelDichiarazioni.Dichiarazioni_Globali;
-using static KernelDichiarazioni.CreaStatistiche;
 using License_Manager;
 
 namespace Kernel

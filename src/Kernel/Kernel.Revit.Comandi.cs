@@ -9,26 +9,19 @@ using System.Net.Mail;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Windows;
 using KernelDichiarazioni;
-using KernelDichiarazioni.Collegamenti;
-using KernelDichiarazioni.Esporta_Parametri_forms;
 using Microsoft.Win32;
-using ArchVISION_Licence;
 using System.Management;
 using System.Reflection;
 using Autodesk.Revit.DB.Electrical;
 using System.Collections.Generic;
 using System.Runtime.InteropServices.ComTypes;
 using License_Manager;
-using Parametri_ID;
 
 using KernelMain;
-using BIMMessages.Messages;
 using System.Windows.Forms;
-using DesktopNotifications;
 
 using Autodesk.Revit.DB.Visual;
 using System.Security.AccessControl;
-using GeneraIcoGraficoApp;
 
 using System.Web;
 using Newtonsoft.Json;
@@ -41,15 +34,11 @@ using System.Windows.Media.Imaging;
 using Autodesk.Revit.DB.Structure;
 using System.Reflection.Emit;
 
-using ArchVISION_EQUIP;
-using MECCANICA;
 
 using Autodesk.Revit.DB.Plumbing;
 using System.Security.Cryptography;
-using System.Threading.Tasks.Dataflow;
 using Microsoft.VisualBasic.ApplicationServices;
 
-using ComputiCloud_v2;
 
 namespace Kernel
 {

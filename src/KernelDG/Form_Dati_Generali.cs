@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using KernelAkronSys;
 using KernelDichiarazioni;
-using KernelLog;
 using Kernel_Lingua;
 
 

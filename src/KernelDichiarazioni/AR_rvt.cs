@@ -27,6 +27,7 @@ namespace KernelDichiarazioni
         public string FileName = Dichiarazioni_Globali.Progetto_Vuoto;
         public string FilePath = "C:\\";
         public string AppPath = "C:\\";
+        public string AppName = BIM.IO_BIM.NomeProdotto;
 
         public Rvt()
         {

@@ -534,16 +534,16 @@ namespace KernelDichiarazioni
 
                         if (elemento is Autodesk.Revit.DB.Material)
                         {
-                            Autodesk.Revit.DB.Material Istanza = elemento as Autodesk.Revit.DB.Material;
+                            Autodesk.Revit.DB.Material IstanzaMateriale = elemento as Autodesk.Revit.DB.Material;
                             //#Nel caso in cui i nomi dell'elemento sia uguale a quello selezionato in precedenza 
                             // (eseguo questo controllo perchè può capitare che ci siano due o più elementi con lo stesso nome)
-                            if (Verifica == Istanza.Id.ToString())
+                            if (Verifica == IstanzaMateriale.Id.ToString())
                             {
-                                RRD.parametri = Istanza.Parameters;
+                                RRD.parametri = IstanzaMateriale.Parameters;
                                 //#Se il parametro NON è vuoto
                                 if (RRD.parametri.IsEmpty != true)
                                 {
-                                    RRD.Istanza_Mat = Istanza;
+                                    RRD.Istanza_Mat = IstanzaMateriale;
 
                                     foreach (ElementId Id in RRD.Revit.UIDoc.Selection.GetElementIds())
                                     {
@@ -2785,6 +2785,16 @@ namespace KernelDichiarazioni
             {
                 return "";
             }
+        }
+
+        public static string TrovaFamiglia(string Categoria, Element Elemento, string ModuloChiamante)
+        {
+            throw new NotImplementedException();
+        }
+
+        public static void Archivia_Valori_Form_Misurazioni(char Tipo, string IdEnt, DataGridView Griglia, TextBox TxTariffa, TextBox TxDescSintetica, TextBox TxPrezzo, ComboBox TxUnMis, ComboBox CmbSuperCategorie)
+        {
+            throw new NotImplementedException();
         }
 
     }

@@ -1,4 +1,3 @@
-using KernelErrori;
 using KernelDichiarazioni;
 using MSXML2;
 using System;

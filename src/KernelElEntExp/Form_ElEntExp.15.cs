@@ -4,8 +4,6 @@ using System.Data.SqlTypes;
 using KernelDichiarazioni;
 using Kernel_Lingua;
 using KernelMain;
-using rtn_IfcValues;
-using KernelDesktop;
 using License_Manager;
 
 namespace KernelElEntExp
@@ -61,7 +59,7 @@ namespace KernelElEntExp
             long Sg = 0;
             long Iep = 0;
 
-            long Confronto_Ep_Strati = Kernel_Lingua.cl.Confronto_Ep_Strati;
+            string Confronto_Ep_Strati = Kernel_Lingua.cl.Confronto_Ep_Strati;
 
             long NumeroElementiInAnalisi = Dichiarazioni_Globali.MaxFrm;
             string Id_Elemento = "";

@@ -32,61 +32,6 @@ namespace KernelElEntExp
     // CLASSE PUBBLICA PER LA DICHIARAZIONE GLOBALE DELLE FINESTRE E DEI CONTROLLI NASCOSTI //
     public partial class Form_ElEntExp : Form
     {
-        #region "Variabili Indipendenti"
-        // PARAMETRI DI COMPUTO //
-        // PARAMETRI ELEMENTI DA REVIT //
-
-        public string FoIdEn;
-        public string FoNTip;
-        public string FoNmMs;
-        public string FoNtMs;
-        public double FoLung;
-        public double FoLarg;
-        public double FoAlte;
-        /// <summary>
-        /// Static and therefore shared by all instances of the form, unlike the other quantities.
-        /// </summary>
-        public static double FoSpes;
-        public double FoArea;
-        public double FoAreaLorda;
-        public string FoArFo;
-        public string FoArEr;
-        public double FoPeri;
-        public double FoSvil;
-        public string FoPeFo;
-        public double FoVolu;
-        public double FoVoluLordo;
-        public double FoSLuE;
-        public double FoSLaE;
-        public double FoSSpE;
-        public double FoSLuI;
-        public double FoSLaI;
-        public double FoSSpI;
-        public double FoAlDa;
-        public string FoIdMu;
-        public double FoSpMu;
-        public double FoRagg;
-        public double FoDiam;
-        public string FoNoVa;
-        public string FoNoSt;
-        public string FoNSMu;
-        public string FoMat;
-
-        #endregion "Variabili Indipendenti"
-
-        #region "Variabili Dipendenti"
-
-        string NomePianoCorrente;
-        string NomePiano;
-        int ErrNuCarVar;
-        public string ElencoCategorieIncompatibili;
-        string NomeFase;
-
-        // DICHIARAZIONE DEI GESTORI DEL MODELLO //
-        public KernelDichiarazioni.Rvt Revit;
-        public KernelDichiarazioni.RRD rrd;
-
-        #endregion 
 
         #region "Funzioni utility"
 

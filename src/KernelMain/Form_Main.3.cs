@@ -167,7 +167,7 @@ namespace KernelMain
                     try
                     {
                         Family CopiaFamigliaImportata = null;
-                        revit.Application.ActiveUIDocument.Document.LoadFamily(percorsoFamiglia, new Form_Main.CustomFamilyLoadOption(), out CopiaFamigliaImportata);
+                        revit.Application.ActiveUIDocument.Document.LoadFamily(percorsoFamiglia, new KernelDichiarazioni.RRD_Revit.CustomFamilyLoadOption(), out CopiaFamigliaImportata);
                     }
                     catch { }
 

@@ -10,21 +10,15 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Publishing;
 using Autodesk.AutoCAD.Runtime;
 using KVet = Excel.Vet_Dcl;
-using MySystemDCL;
 using BIM;
 using System.Linq;
 using System.Data.SqlClient;
-using KernelDW;
 using KernelDichiarazioni;
-using DLLCivil;
 using Microsoft.VisualBasic;
 using KernelPref;
 using Kernel;
 using Excel;
-using Kernel_Log;
 using KernelMisurazioni;
-using MetricoDW;
-using Server_Computi;
 using NortaZo;
 
 namespace KernelMain

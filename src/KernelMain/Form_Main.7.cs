@@ -7,12 +7,10 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using NotificationClass;
 using KernelDichiarazioni;
 using KernelShow;
 using Kernel;
 using BIM;
-using QuantitaInGabbia;
 
 namespace KernelMain
 {

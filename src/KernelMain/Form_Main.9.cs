@@ -54,7 +54,7 @@ namespace KernelMain
             //
             // Assegna i valori delle matrici delle lingue
             // 2020.11.23
-            if(KernelDichiarazioni.Dichiarazioni_Globali.Codice_Lingua=="") { Kernel.Kernel_Lingua.cl.Assegnazione_Matrici_Lingue(); }
+            if(KernelDichiarazioni.Dichiarazioni_Globali.Codice_Lingua=="") { Kernel_Lingua.cl.Assegnazione_Matrici_Lingue(); }
             //
             KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path = KernelDichiarazioni.RRD.SetPrgPath();
             KernelDichiarazioni.Dichiarazioni_Globali.CaricaPreferenze(true);

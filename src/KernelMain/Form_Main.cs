@@ -1,5 +1,4 @@
 using Autodesk.Revit.UI;
-using KernelDB;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

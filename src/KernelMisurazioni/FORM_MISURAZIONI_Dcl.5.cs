@@ -2,7 +2,6 @@ namespace KernelMisurazioni
 {
     using Autodesk.Revit.DB;
     using KernelDichiarazioni;
-    using KernelDichiarazioni.Properties;
     using Kernel_Lingua;
     using System;
     using System.Drawing;
@@ -536,8 +535,8 @@ namespace KernelMisurazioni
             this.ChkDetrazione_Strato.Checked = false;
             this.TxNomeFrm.Tag = -1;
             this.TxTariffa.Tag = -1;
-            set_FEdit(false);
-            EnableEdit(get_FEdit(), Tipo);
+            FEdit = false;
+            EnableEdit(FEdit, Tipo);
             this.FlModifica = false;
             // The grid is reloaded before the combo-dependent buttons are set up, and the
             // selection is restored only at the end, after sorting has been reapplied.

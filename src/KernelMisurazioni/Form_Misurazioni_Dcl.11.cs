@@ -13,7 +13,6 @@ using KernelDichiarazioni;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI.Selection;
-using ERRORS;
 using System.Windows.Media;
 using System.ComponentModel.Design;
 

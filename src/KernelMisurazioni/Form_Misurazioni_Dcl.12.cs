@@ -130,7 +130,7 @@ public partial class Form_Misurazioni_Dcl : Form
 				text2 = Dichiarazioni_Globali.Pulisci_Formula(text2);
 				iNuovaFormula = true;
 			}
-			string text3 = RRD_Revit.LeggiParametri(bAssegnazioneNome: false, Range_Valori_Selezionati, bEstrazioneAree: false, bAssegnazioneValori: false, iNuovoParametroTipo: false, bParametriCondivisi: false, bGrigliaFamiglie: false, bLimiteImpianto: false, iNuovaFormula, TxNomeFrm.Text.Trim());
+			string text3 = RRD_Revit.LeggiParametri(false, Range_Valori_Selezionati, false, false, false, false, false, false, iNuovaFormula, TxNomeFrm.Text.Trim());
 			if (text3.Trim() != "")
 			{
 				// The chosen parameter is inserted between "$$" markers at the end of the focused

@@ -708,13 +708,5 @@ namespace KernelMisurazioni
 			}
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 	}
 }

@@ -6,7 +6,6 @@ using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
-using Revit.SDK.Samples.FillPatternViewer.CS;
 using KernelDichiarazioni;
 
 namespace KernelMisurazioni
@@ -414,7 +413,7 @@ namespace KernelMisurazioni
                 if (TgBtnFiltro.Checked == false)
                 {
                     TgBtnFiltro_CheckedChanged(null, null);
-                    Application.DoEvents();
+                    SWF.Application.DoEvents();
                 }
             }
             // While Annulla is enabled an edit is still pending, so closing is cancelled. The
@@ -533,9 +532,9 @@ namespace KernelMisurazioni
                     ContaRighiOcc++;
                 }
             }
-            set_FEdit(true);
+            FEdit = true;
 
-            EnableEdit(get_FEdit(), Tipo);
+            EnableEdit(FEdit, Tipo);
             if (IdEP != -1)
             {
                 TxTariffa.Tag = IdEP;

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using WF = System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using KernelSTPM;
 using KernelDichiarazioni;
 using KernelMisurazioni;
-using LibraryAdditionalDeclaration;
 using System.Drawing;
 using DrawerColor = System.Drawing.Color;
 #endregion

@@ -8,11 +8,9 @@ namespace KernelMisurazioni
     using License_Manager;
     using Newtonsoft.Json;
     using KernelDichiarazioni;
-    using KernelDouble;
     using KernelElEntExp;
     using KernelMain;
     using BIM;
-    using TSLibrary;
 
     public partial class Form_Misurazioni_Dcl : System.Windows.Forms.Form
     {
@@ -191,15 +189,15 @@ namespace KernelMisurazioni
             this.toolTip1.SetToolTip(this.BtnDetrazione, KernelDichiarazioni.Dichiarazioni_Globali.Visualizza_ToolTips_Lt(Kernel_Lingua.cl.Str(0x79c)));
             this.LblIntestazione.Text = Kernel_Lingua.cl.Str(0x818);
             this.toolTip1.SetToolTip(this.TxIntestazione, Kernel_Lingua.cl.Str(0x819));
-            if (this.Tipo == 'F')
+            if (Tipo == 'F')
             {
                 this.Label2.Text = Kernel_Lingua.cl.Str(0x6b5);
             }
-            else if (this.Tipo == 'E')
+            else if (Tipo == 'E')
             {
                 this.Label2.Text = Kernel_Lingua.cl.Str(0x6b6);
             }
-            else if (this.Tipo == 'M')
+            else if (Tipo == 'M')
             {
                 this.Label2.Text = Kernel_Lingua.cl.Str(0x6b7);
             }
@@ -260,13 +258,13 @@ namespace KernelMisurazioni
             this.toolTip1.SetToolTip(this.LblAnteprima, Kernel_Lingua.cl.Str(0x7db));
             this.toolTip1.SetToolTip(this.btnWBS, Kernel_Lingua.cl.Str(0x7dc));
             this.toolTip1.SetToolTip(this.BtnSalva, Kernel_Lingua.cl.Str(0x6d3));
-            if ((this.Tipo == 'F') || (this.Tipo == 'E'))
+            if ((Tipo == 'F') || (Tipo == 'E'))
             {
                 // For formula and entity types, Save is re-enabled here even if the template check
                 // above disabled it. The licence check below can still disable it, because it runs
                 // afterwards.
                 this.BtnSalva.Enabled = true;
-                if (this.Tipo == 'F')
+                if (Tipo == 'F')
                 {
                     this.toolTip1.SetToolTip(this.BtnSalva, Kernel_Lingua.cl.Str(0x817) + " '" + Kernel_Lingua.cl.Str(0xe16) + "'");
                 }
@@ -291,16 +289,16 @@ namespace KernelMisurazioni
             this.LblSubCategorie.Text = Kernel_Lingua.cl.TestoSub_Categorie;
             this.LblApplicaAFase.Text = Kernel_Lingua.cl.Str(0x6c9) + " (" + Kernel_Lingua.cl.TestoSuper_Categorie + "):";
             this.DisabilitaListino();
-            this.AltezzaControllo = this.TabDescrizioni.Height;
-            this.LarghezzaControllo = this.TabDescrizioni.Width;
+            AltezzaControllo = this.TabDescrizioni.Height;
+            LarghezzaControllo = this.TabDescrizioni.Width;
             // The info label is parented to the grid so it is drawn over it. It is shown only
             // while the grid has no visible rows.
             this.LblInfoGriglia.Parent = this.GridFormule;
-            if (this.Tipo == 'F')
+            if (Tipo == 'F')
             {
                 this.LblInfoGriglia.Text = Kernel_Lingua.cl.Str(0x6b5);
             }
-            else if (this.Tipo == 'E')
+            else if (Tipo == 'E')
             {
                 this.LblInfoGriglia.Text = Kernel_Lingua.cl.Str(0x6b6);
             }
@@ -309,7 +307,7 @@ namespace KernelMisurazioni
                 this.LblInfoGriglia.Text = Kernel_Lingua.cl.Str(0x6b7);
             }
             // Formula names cannot be edited for type 'M'.
-            if (this.Tipo == 'M')
+            if (Tipo == 'M')
             {
                 this.TxNomeFrm.Enabled = false;
             }
@@ -345,7 +343,7 @@ namespace KernelMisurazioni
             }
             // Type 'A' is exempt from the entity-type check. Every other type reports an error
             // when the entity combo is empty, but loading continues.
-            if ((this.CmbTipoEntita.Text.Trim() == "") && (this.Tipo != 'A'))
+            if ((this.CmbTipoEntita.Text.Trim() == "") && (Tipo != 'A'))
             {
                 MessageBox.Show(this, "Err. 312 - " + Kernel_Lingua.cl.Str(0x778), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }

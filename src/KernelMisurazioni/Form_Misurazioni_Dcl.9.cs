@@ -6,7 +6,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Windows;
 
-using ADAPI;
 
 using autocad=Autodesk.AutoCAD;
 
@@ -63,7 +62,7 @@ namespace KernelMisurazioni
                 Tariffa = "";
                 TxNomeFrm.Text = "";
             }
-            KernelMisurazioni.Kernel.Form_Condividi_Misurazioni dlg = new KernelMisurazioni.Kernel.Form_Condividi_Misurazioni(KernelDichiarazioni.RRD_Revit.Traduci(CmbTipoEntita.Text.Trim(), true), Tipo, IdFrm, Tariffa, TxNomeFrm.Text, Azione, CmbTipoEntita.Text, Chiave, IdFrmOrig);
+            Kernel.Form_Condividi_Misurazioni dlg = new Kernel.Form_Condividi_Misurazioni(KernelDichiarazioni.RRD_Revit.Traduci(CmbTipoEntita.Text.Trim(), true), Tipo, IdFrm, Tariffa, TxNomeFrm.Text, Azione, CmbTipoEntita.Text, Chiave, IdFrmOrig);
             DialogResult res = dlg.ShowDialog();
             if (res == System.Windows.Forms.DialogResult.Cancel) { return false; }
 

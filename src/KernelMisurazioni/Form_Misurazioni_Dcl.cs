@@ -9,112 +9,6 @@ namespace KernelMisurazioni
     public partial class Form_Misurazioni_Dcl : System.Windows.Forms.Form
     {
         
-        internal System.Windows.Forms.Button btnWBS;
-		private ToolTip toolTip1;
-		internal System.Windows.Forms.TextBox txWBS;
-		internal System.Windows.Forms.TextBox TxtLink;
-		internal System.Windows.Forms.ComboBox CmbSuperCategorie;
-		internal System.Windows.Forms.Label LblSuperCategorie;
-		internal System.Windows.Forms.Label lblTipoEntita;
-		internal System.Windows.Forms.Label lblWBS;
-		internal System.Windows.Forms.Label lblSpecificaEntita;
-		internal System.Windows.Forms.Button BtnDetrazione;
-		internal System.Windows.Forms.Button BtnGestioneWBS;
-		internal System.Windows.Forms.Button BtnAnnulla;
-		internal System.Windows.Forms.Label Lbl_Param_TxTariffa;
-		internal System.Windows.Forms.Label Lbl_MEP;
-		internal System.Windows.Forms.Button BtnRidimensiona;
-        private System.Windows.Forms.TabPage Sintetica;
-        private System.Windows.Forms.TabPage Breve;
-        private System.Windows.Forms.TabPage Estesa;
-        internal System.Windows.Forms.Label LblContenitoreCombo;
-        internal System.Windows.Forms.ComboBox CmbSubCategorie;
-        internal System.Windows.Forms.CheckBox TgBtnFiltro;
-		internal System.Windows.Forms.ComboBox CmbTipoEntita;
-		internal System.Windows.Forms.Label LblSubCategorie;
-		internal System.Windows.Forms.ComboBox CmbCategorie;
-		internal System.Windows.Forms.Label LblCategorie;
-		internal System.Windows.Forms.Label LblStratificazione;
-		internal System.Windows.Forms.Label LblApplicaAFase;
-		private System.Windows.Forms.RadioButton rbDemolizioni;
-        private System.Windows.Forms.RadioButton rbCostruzioni;
-        internal System.Windows.Forms.Button BtnSalva;
-		internal System.Windows.Forms.Label lblVariabili;
-		internal System.Windows.Forms.DataGridView GridFormule;
-		internal System.Windows.Forms.TextBox TxPrezzo;
-		internal System.Windows.Forms.TextBox TxHPeso;
-		internal System.Windows.Forms.TextBox TxLarghezza;
-		internal System.Windows.Forms.TextBox TxLunghezza;
-		internal System.Windows.Forms.TextBox TxParUg;
-		internal System.Windows.Forms.TextBox TxDescrizione;
-		internal System.Windows.Forms.ComboBox CmbSegno;
-		internal System.Windows.Forms.ComboBox CmbMultirigo;
-		internal System.Windows.Forms.TextBox TxNomeFrm;
-		internal System.Windows.Forms.TextBox TxNoteFrm;
-		internal System.Windows.Forms.TextBox TxTariffa;
-		internal System.Windows.Forms.Label LblAnteprima;
-		internal System.Windows.Forms.Label Lbl_Param_WBS;
-		internal System.Windows.Forms.Label Lbl_Param_TxHPeso;
-		internal System.Windows.Forms.Label Lbl_Param_TxLarghezza;
-		internal System.Windows.Forms.Label Lbl_Param_TxLunghezza;
-		internal System.Windows.Forms.Label Lbl_Param_TxParUg;
-		internal System.Windows.Forms.Label Lbl_Param_TxDescrizione;
-		internal System.Windows.Forms.Button TgBtnGriglia;
-        internal System.Windows.Forms.Label lblParQuarde;
-        internal System.Windows.Forms.Label lblParTonde;
-        internal System.Windows.Forms.Label lblPotenza;
-        internal System.Windows.Forms.Label lblDiviso;
-        internal System.Windows.Forms.Label lblPer;
-        internal System.Windows.Forms.Label lblMeno;
-        internal System.Windows.Forms.Label lblPiu;
-        internal System.Windows.Forms.Label LblPrezzo;
-        internal System.Windows.Forms.Label LblUnMis;
-        private System.Windows.Forms.OpenFileDialog ApriFile;
-        internal System.Windows.Forms.Label Label2;
-        internal System.Windows.Forms.GroupBox GruppoPrincipale;
-		internal System.Windows.Forms.Label lblHPeso;
-		internal System.Windows.Forms.Label lblLarghezza;
-		internal System.Windows.Forms.Label lblLunghezza;
-		internal System.Windows.Forms.Label lblParUg;
-		internal System.Windows.Forms.Label lblDescrizione;
-		internal System.Windows.Forms.Label lblNoteFrm;
-		internal System.Windows.Forms.Label lblNomeFrm;
-		internal System.Windows.Forms.Label LblRigoMis;
-		internal System.Windows.Forms.Label LblVocElPrezzi;
-		internal System.Windows.Forms.Label lblTariffa;
-		internal System.Windows.Forms.Label Label4;
-		internal System.Windows.Forms.Label Label3;
-		internal System.Windows.Forms.Label lblSpecificaEntita_Nascosta;
-		internal System.Windows.Forms.Label Lbl_SubCategorie;
-		internal System.Windows.Forms.Label Lbl_Categorie;
-		internal System.Windows.Forms.Label Lbl_SuperCategorie;
-		internal System.Windows.Forms.Button BtnComputiInCloud;
-		private Label LblInfoGriglia;
-		internal System.Windows.Forms.Button BtnIngrandisci;
-		internal System.Windows.Forms.Label Lbl_Internazionale;
-		internal System.Windows.Forms.Button BtnEsciInvisibile;
-		internal System.Windows.Forms.Label LblStampa;
-		internal System.Windows.Forms.Label Lbl_Param_TxNote;
-		internal System.Windows.Forms.Label LblIntestazione;
-		internal System.Windows.Forms.TextBox TxIntestazione;
-		internal System.Windows.Forms.Button BtnIngrandisciIntestazione;
-		internal System.Windows.Forms.Label Lbl_Param_TxIntestazione;
-		private System.Windows.Forms.CheckBox ChkDetrazione_Strato;
-		internal System.Windows.Forms.TextBox TxCondizioni;
-		private System.Windows.Forms.PictureBox BtnDei;
-		internal System.Windows.Forms.Label Lbl_Evidenzia;
-		internal System.Windows.Forms.ComboBox TxUnMis;
-		internal System.Windows.Forms.Button BtnMagiCAD;
-		private ContextMenuStrip MenuGridStrip;
-		private ContextMenuStrip MenuVarStrip;
-		private Panel PannelloTipoMisura;
-		private RadioButton rbCorpo;
-		private RadioButton rbMisura;
-		public TabControl TabDescrizioni;
-		internal TextBox TxDescSintetica;
-		internal TextBox TxDescBreve;
-		internal TextBox TxDescEstesa;
-		private ContextMenuStrip MenuDeiStrip;
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SetWindowPos")]
         public static extern int SetWindowPos(int hwnd, int hWndInsertAfter, int X, int Y, int Cx, int Cy, int wFlags);
@@ -741,12 +635,12 @@ namespace KernelMisurazioni
 		private SortOrder GridFormule_Criterio_Ordinamento = SortOrder.None;
 		
 		
-		private bool AvvisoAttivazioneDetrazioni = false;
+		private bool Avviso_Attivazione_Detrazioni = false;
 		
 		//
 		// INIZIO - Gestisco la deroga di un progressivo di un precedente consecutivo  
 		// 
-		private int NumeroProgressivoConfigurato = 0;
+		private int Numero_Progressivo_Configurato = 0;
 			
 		//
 		// FINE - Gestisco la deroga di un progressivo di un precedente consecutivo  
@@ -782,7 +676,6 @@ namespace KernelMisurazioni
 		public bool TastShift = false;
 		
 		private bool UsoEsclusivo;
-		private IContainer components;
 		
 	}
 }

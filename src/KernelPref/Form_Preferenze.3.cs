@@ -732,5 +732,35 @@ namespace KernelPref
         {
             Selezione_Param_MagiCAD(Chk_MagiCAD_Un_Mis_t, "Unità di misura", Lbl_MagiCAD_Un_Mis_Parametro_t, Lbl_MagiCAD_Un_Mis_Valore_t, true, "T");
         }
+
+        private void Chk_MagiCAD_Importo_CheckedChanged(object sender, EventArgs e)
+        {
+            Selezione_Param_MagiCAD(Chk_MagiCAD_Importo_i, "Importo", Lbl_MagiCAD_Importo_Parametro_i, Lbl_MagiCAD_Importo_Valore_i, false, "I");
+        }
+
+        private void Chk_MagiCAD_Importo_t_CheckedChanged(object sender, EventArgs e)
+        {
+            Selezione_Param_MagiCAD(Chk_MagiCAD_Importo_t, "Importo", Lbl_MagiCAD_Importo_Parametro_t, Lbl_MagiCAD_Importo_Valore_t, false, "T");
+        }
+
+        private void Btn_MagiCAD_Importo_i_Click(object sender, EventArgs e)
+        {
+            Selezione_Param_MagiCAD(Chk_MagiCAD_Importo_i, "Importo", Lbl_MagiCAD_Importo_Parametro_i, Lbl_MagiCAD_Importo_Valore_i, true, "I");
+        }
+
+        private void Btn_MagiCAD_Importo_t_Click(object sender, EventArgs e)
+        {
+            Selezione_Param_MagiCAD(Chk_MagiCAD_Importo_t, "Importo", Lbl_MagiCAD_Importo_Parametro_t, Lbl_MagiCAD_Importo_Valore_t, true, "T");
+        }
+
+        private void Selezione_Param_MagiCAD(CheckBox Chk, string Campo, Label Lbl_Parametro, Label Lbl_Valore, bool Rileva, string Tipo)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void Tabulazione_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

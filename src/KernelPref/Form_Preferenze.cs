@@ -1,5 +1,4 @@
 using KernelDichiarazioni;
-using KernelUI;
 using System;
 
 namespace KernelPref

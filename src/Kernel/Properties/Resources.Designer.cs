@@ -66,6 +66,11 @@ namespace Kernel.Properties
       get { return (Bitmap)ResourceManager.GetObject("ArIeTe x BIM - Sottrai HQ", resourceCulture); }
     }
 
+    internal static Bitmap Branelor
+    {
+      get { return (Bitmap)ResourceManager.GetObject("Branelor", resourceCulture); }
+    }
+
     internal static Bitmap dei
     {
       get { return (Bitmap)ResourceManager.GetObject("dei", resourceCulture); }

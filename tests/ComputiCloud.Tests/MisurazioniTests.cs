@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using KernelDichiarazioni;
+using KernelMisurazioni;
+using Xunit;
+
+namespace ComputiCloud.Tests
+{
+    /// <summary>
+    /// Jobs 5-8: measurements by family, by instance, by material and the archive, run as the host runs
+    /// them (the ribbon command's Execute on the sample model); the modal dialogs are answered from a
+    /// WinForms timer. Also the formula checks of the measurement editor.
+    /// </summary>
+    [Collection("Host")]
+    public class MisurazioniTests
+    {
+        private const string Voce = "A.01.001\tMuratura in blocchi di laterizio\t\t\tm2\t45,50";
+
+        // ---- jobs ----
+
+        [Fact]
+        public void Misurazione_Per_Famiglia_Salvata_Nel_Rrf_E_Riaperta()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(100);
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Trascina(f, Voce);
+                    f.TxParUg.Text = "1";
+                    f.TxLunghezza.Text = "$Lung$";
+                    f.TxHPeso.Text = "$H$";
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                });
+                string rrf = m.Leggi_Rrf();
+                Assert.Contains("<Tariffa>A.01.001</Tariffa>", rrf);
+                Assert.Contains("<Lunghezza>$Lung$</Lunghezza>", rrf);
+                Assert.Contains("<IdEnt>" + m.Famiglia(100) + "</IdEnt>", rrf);
+
+                List<string> Tariffe = null;
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f => { Tariffe = Righe(f); f.Close(); });
+                Assert.Contains("A.01.001", Tariffe);
+            }
+        }
+
+        [Fact]
+        public void Misurazione_Per_Istanza_Digitata_Con_Campo_Obbligatorio()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(101);
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Istanza", f =>
+                {
+                    Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
+                    f.BtnSalva.PerformClick();
+                    f.TxTariffa.Text = "B.02.002";
+                    f.TxDescSintetica.Text = "Intonaco civile";
+                    f.TxUnMis.Text = "m2";
+                    f.TxPrezzo.Text = "18,20";
+                    f.TxParUg.Text = "2";
+                    f.TxLunghezza.Text = "$Lung$";
+                    f.TxHPeso.Text = "$H$";
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                });
+                Assert.Contains(Kernel_Lingua.cl.Str(1920), r.Messaggi);
+                string rrf = m.Leggi_Rrf();
+                Assert.Contains("<Tariffa>B.02.002</Tariffa>", rrf);
+                Assert.Contains("<IdEnt>101</IdEnt>", rrf);
+            }
+        }
+
+        [Fact]
+        public void Misurazione_Per_Materiale_Globale()
+        {
+            using (Modello m = new Modello())
+            {
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", f =>
+                {
+                    Trascina(f, "C.03.003\tIntonaco a base di calce\t\t\tm2\t12,00");
+                    f.TxParUg.Text = "1";
+                    f.TxLunghezza.Text = "$Area$";
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                }, s =>
+                {
+                    DataGridView Lista = (DataGridView)s.GetType().GetField("Lista_Elementi").GetValue(s);
+                    DataGridViewRow Riga = Lista.Rows.Cast<DataGridViewRow>().First(x => (string)x.Cells[2].Value == "22");
+                    Lista.CurrentCell = Riga.Cells[0];
+                    Invoca(s, "Btn_Prosegui_Ed_Esci_Click", null, EventArgs.Empty);
+                });
+                string rrf = m.Leggi_Rrf();
+                Assert.Contains("<Tariffa>C.03.003</Tariffa>", rrf);
+                Assert.Contains(Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", rrf);
+            }
+        }
+
+        [Fact]
+        public void Archivio_Elenca_Le_Misurazioni_Salvate()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(100);
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Trascina(f, Voce);
+                    f.TxParUg.Text = "1";
+                    f.TxLunghezza.Text = "$Lung$";
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                });
+                List<string> Tariffe = null;
+                char Modo = ' ';
+                m.Esegui("Kernel.BIM_Archivio_Misure", f => { Modo = Form_Misurazioni_Dcl.Tipo; Tariffe = Righe(f); f.Close(); });
+                Assert.Equal('A', Modo);
+                Assert.Equal(new List<string> { "A.01.001" }, Tariffe);
+            }
+        }
+
+        // ---- formula checks ----
+
+        [Fact]
+        public void Test_Formula_Segnala_La_Posizione_Dell_Errore()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(100);
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Func<string, int> Test = s => (int)Invoca(f, "Test_Formula", s);
+                    Func<string, string> Spazi = s => (string)Invoca(f, "Rimuovi_Spazi", s);
+                    Assert.Equal(0, Test(""));
+                    Assert.Equal(0, Test("2*($Lung$+0,5)/[$H$-1]"));
+                    Assert.Equal(0, Test("@Int($$p$Altezza non collegata$$)^2"));
+                    Assert.Equal(0, Test("-3"));
+                    Assert.Equal(3, Test("2*(3"));
+                    Assert.Equal(2, Test("2**3"));
+                    Assert.Equal(1, Test("2(3)"));
+                    Assert.Equal(4, Test("(2+3]"));
+                    Assert.Equal(1, Test("3+"));
+                    Assert.Equal(1, Test("()"));
+                    Assert.Equal(1, Test("x2"));
+                    Assert.Equal("2*$$p$Altezza non collegata$$+1", Spazi(" 2 * $$p$Altezza non collegata$$ + 1"));
+                    f.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void VerificaCampo_Risolve_Il_Campo_Sull_Elemento_Selezionato()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(100);
+                bool Lunghezza = false, Zero = true;
+                double Valore = 0;
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Dichiarazioni_Globali.TestMisurazione = true;
+                    Dichiarazioni_Globali.Valore_Simulazione_Computo = 0;
+                    f.TxLunghezza.Text = "$Lung$";
+                    Lunghezza = (bool)Invoca(f, "VerificaCampo", f.TxLunghezza);
+                    Valore = Dichiarazioni_Globali.Valore_Simulazione_Computo;
+                    Dichiarazioni_Globali.TestMisurazioneUtente = true;
+                    f.TxHPeso.Text = "0";
+                    Zero = (bool)Invoca(f, "VerificaCampo", f.TxHPeso);
+                    Dichiarazioni_Globali.TestMisurazioneUtente = false;
+                    Dichiarazioni_Globali.TestMisurazione = false;
+                    f.Close();
+                });
+                Assert.True(Lunghezza);
+                Assert.Equal(10, Valore, 3);
+                Assert.False(Zero);
+                Assert.Contains(r.Messaggi, x => x.Contains("Risolvibile"));
+            }
+        }
+
+        // ---- helpers ----
+
+        private static void Trascina(Form_Misurazioni_Dcl f, string Testo)
+        {
+            DataObject Dati = new DataObject(DataFormats.Text, Testo);
+            Invoca(f, "GridFormule_DragDrop", f.GridFormule, new DragEventArgs(Dati, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        private static List<string> Righe(Form_Misurazioni_Dcl f)
+        {
+            return f.GridFormule.Rows.Cast<DataGridViewRow>().Where(x => x.Visible).Select(x => Convert.ToString(x.Cells["COL_TARIFFA"].Value)).ToList();
+        }
+
+        private static object Invoca(object Oggetto, string Metodo, params object[] Argomenti)
+        {
+            MethodInfo m = Oggetto.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == Metodo && x.GetParameters().Length == Argomenti.Length);
+            return m.Invoke(Oggetto, Argomenti);
+        }
+
+        /// <summary>The sample model copied to a folder of its own (the .rrf is written beside it), opened in the host stand-in with the add-in loaded.</summary>
+        private sealed class Modello : IDisposable
+        {
+            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
+            public readonly string Cartella = Path.Combine(Path.GetTempPath(), "mis_" + Guid.NewGuid().ToString("N"));
+            private readonly string Dll = typeof(Form_Misurazioni_Dcl).Assembly.Location;
+
+            public Modello()
+            {
+                Directory.CreateDirectory(Cartella);
+                string Origine = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
+                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
+                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
+                Dichiarazioni_Globali.FCarDb = false;
+                Host.Open(Path.Combine(Cartella, "Casa.txm"));
+                Host.Load(Path.Combine(Path.GetDirectoryName(Dll), "Computi in Cloud.addin"));
+            }
+
+            public void Seleziona(params int[] Id)
+            {
+                Host.ActiveUIDocument.Selection.SetElementIds(Id.Select(x => new ElementId(x)).ToList());
+            }
+
+            public string Famiglia(int Id)
+            {
+                Element e = Host.ActiveUIDocument.Document.GetElement(new ElementId(Id));
+                return RRD_Revit.TrovaFamiglia(RRD_Revit.CalcCat(e), e, "Test");
+            }
+
+            /// <summary>Runs the ribbon command; Azione acts on the measurement editor once it is shown, Prima on any other dialog first.</summary>
+            public Risposte Esegui(string Comando, Action<Form_Misurazioni_Dcl> Azione, Action<Form> Prima = null)
+            {
+                using (Risposte r = new Risposte(Azione, Prima))
+                {
+                    string messaggio;
+                    Host.RunCommand(Dll, Comando, out messaggio);
+                    if (r.Errore != null) throw new Exception("in the measurement editor: " + r.Errore.Message, r.Errore);
+                    Assert.True(r.Eseguita, "the measurement editor did not open; messages: " + string.Join(" | ", r.Messaggi));
+                    return r;
+                }
+            }
+
+            public string Leggi_Rrf()
+            {
+                return File.ReadAllText(Path.Combine(Cartella, "Casa.rrf"));
+            }
+
+            public void Dispose()
+            {
+                Host.Shutdown();
+                try { Directory.Delete(Cartella, true); } catch { }
+            }
+        }
+
+        /// <summary>WinForms timer answering the modal windows: message boxes get Yes (or OK) and their text is kept.</summary>
+        private sealed class Risposte : IDisposable
+        {
+            public readonly List<string> Messaggi = new List<string>();
+            public bool Eseguita;
+            public Exception Errore;
+            private readonly Timer Orologio = new Timer { Interval = 100 };
+            private readonly Action<Form_Misurazioni_Dcl> Azione;
+            private Action<Form> Prima;
+            private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
+
+            public Risposte(Action<Form_Misurazioni_Dcl> Azione, Action<Form> Prima)
+            {
+                this.Azione = Azione;
+                this.Prima = Prima;
+                Orologio.Tick += Tick;
+                Orologio.Start();
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                Form[] Aperte = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray();
+                if (Aperte.Length == 0) return;
+                Form f = Aperte[Aperte.Length - 1];
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    bool Si = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes");
+                    f.DialogResult = Si ? DialogResult.Yes : DialogResult.OK;
+                    return;
+                }
+                if (DateTime.Now > Limite)
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                    f.Close();
+                    return;
+                }
+                Form_Misurazioni_Dcl Editor = f as Form_Misurazioni_Dcl;
+                if (Editor != null && !Eseguita)
+                {
+                    Eseguita = true;
+                    try { Azione(Editor); }
+                    catch (Exception ex) { Errore = ex; }
+                    if (Editor.Visible) Editor.Close();
+                    return;
+                }
+                if (Editor == null && Prima != null)
+                {
+                    Action<Form> a = Prima;
+                    Prima = null;
+                    a(f);
+                }
+            }
+
+            public void Dispose()
+            {
+                Orologio.Stop();
+                Orologio.Dispose();
+            }
+        }
+    }
+}
