@@ -3147,6 +3147,11 @@ namespace Kernel
             this.Elenco.Name = "Elenco";
             this.Elenco.Size = new Size(692, 186);
             this.Elenco.TabIndex = 4;
+            this.Elenco.AfterSelect += new TreeViewEventHandler(this.Elenco_AfterSelect);
+            this.Elenco.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.Elenco_NodeMouseClick);
+            this.Elenco.NodeMouseHover += new TreeNodeMouseHoverEventHandler(this.Elenco_NodeMouseHover);
+            this.Elenco.DoubleClick += new EventHandler(this.Elenco_DoubleClick);
+            this.Elenco.MouseClick += new MouseEventHandler(this.Elenco_MouseClick);
             // 
             // GruppoFiltri
             // 
@@ -3181,6 +3186,7 @@ namespace Kernel
             this.ChkDetrazioni.Text = "Detrazioni";
             this.ChkDetrazioni.UseVisualStyleBackColor = true;
             this.ChkDetrazioni.Visible = false;
+            this.ChkDetrazioni.CheckedChanged += new EventHandler(this.ChkDetrazioni_CheckedChanged);
             // 
             // ChkMep
             // 
@@ -3196,6 +3202,7 @@ namespace Kernel
             this.ChkMep.Text = "Mep";
             this.ChkMep.UseVisualStyleBackColor = true;
             this.ChkMep.Visible = false;
+            this.ChkMep.CheckedChanged += new EventHandler(this.ChkMep_CheckedChanged);
             // 
             // ChkIstruzioniCondizionali
             // 
@@ -3211,6 +3218,7 @@ namespace Kernel
             this.ChkIstruzioniCondizionali.Text = "Ist. condizionali";
             this.ChkIstruzioniCondizionali.UseVisualStyleBackColor = true;
             this.ChkIstruzioniCondizionali.Visible = false;
+            this.ChkIstruzioniCondizionali.CheckedChanged += new EventHandler(this.ChkIstruzioniCondizionali_CheckedChanged);
             // 
             // BtnAggiorna
             // 
@@ -3224,6 +3232,7 @@ namespace Kernel
             this.BtnAggiorna.TabIndex = 11;
             this.BtnAggiorna.Text = "Aggiorna";
             this.BtnAggiorna.UseVisualStyleBackColor = false;
+            this.BtnAggiorna.Click += new EventHandler(this.BtnAggiorna_Click);
             // 
             // ChkGlobali
             // 
@@ -3239,6 +3248,7 @@ namespace Kernel
             this.ChkGlobali.Text = "Globali";
             this.ChkGlobali.UseVisualStyleBackColor = true;
             this.ChkGlobali.Visible = false;
+            this.ChkGlobali.CheckedChanged += new EventHandler(this.ChkGlobali_CheckedChanged);
             // 
             // ChkMateriali
             // 
@@ -3254,6 +3264,7 @@ namespace Kernel
             this.ChkMateriali.Text = "Materiali";
             this.ChkMateriali.UseVisualStyleBackColor = true;
             this.ChkMateriali.Visible = false;
+            this.ChkMateriali.CheckedChanged += new EventHandler(this.ChkMateriali_CheckedChanged);
             // 
             // ChkIstanze
             // 
@@ -3269,6 +3280,7 @@ namespace Kernel
             this.ChkIstanze.Text = "Istanze";
             this.ChkIstanze.UseVisualStyleBackColor = true;
             this.ChkIstanze.Visible = false;
+            this.ChkIstanze.CheckedChanged += new EventHandler(this.ChkIstanze_CheckedChanged);
             // 
             // ChkFamiglie
             // 
@@ -3284,6 +3296,7 @@ namespace Kernel
             this.ChkFamiglie.Text = "Famiglie";
             this.ChkFamiglie.UseVisualStyleBackColor = true;
             this.ChkFamiglie.Visible = false;
+            this.ChkFamiglie.CheckedChanged += new EventHandler(this.ChkFamiglie_CheckedChanged);
             // 
             // Form_Project_Editor
             // 

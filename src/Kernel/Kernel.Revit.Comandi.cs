@@ -134,7 +134,7 @@ namespace Kernel
         {
             Transaction t = new Transaction(revit.Application.ActiveUIDocument.Document);
             t.Start("BIM_Upg_Internet");
-            KernelMain.Form_Main.Func_Novita();
+            KernelMain.Form_Main.BIM_Upg_Internet();
             t.Commit();
             t.Dispose();
             return Result.Succeeded;
@@ -172,7 +172,7 @@ namespace Kernel
         {
             Transaction t = new Transaction(revit.Application.ActiveUIDocument.Document);
             t.Start("BIM_Novita");
-            Form_Main.BIM_Upg_Internet();
+            Form_Main.Func_Novita();
             t.Commit();
             t.Dispose();
             return Result.Succeeded;

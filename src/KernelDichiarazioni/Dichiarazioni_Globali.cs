@@ -26,7 +26,8 @@ namespace KernelDichiarazioni
         public static string[] Elenco_Wbs_Da_Revit = new string[0];
 
         public static string XmlIC = "";
-        public static string Prg_Path = "";
+        public static string Progetto_Vuoto = "SenzaNome";
+        public static string Prg_Path = RRD.SetPrgPath();
         public static int NDecExp = 2;
         public static long MaxFrm;
         public static long MaxCmpt;
@@ -38,7 +39,6 @@ namespace KernelDichiarazioni
         public static bool Loop_Misurazioni;
         public static string ErroreCon = "";
         public static string Destinazione_Categoria = "";
-        public static string Progetto_Vuoto = "SenzaNome";
         public static bool Avviso_RRF_Non_Compatibile;
         public static double Valore_Simulazione_Campo;
         public static bool ArchVISION_RP_Pro;
@@ -136,6 +136,7 @@ namespace KernelDichiarazioni
         public static string ElencoGruppiConAvviso = "";
         public static SortOrder Criterio_Ordinamento = SortOrder.None;
         public static bool MessaggioParametriCondivisi;
+        public static bool MessaggioEvidenziaReport;
         public static bool Revit_In_Inglese;
         public static double FattoreVuoti = 1;
         public static bool ElencaValori;
@@ -269,8 +270,8 @@ namespace KernelDichiarazioni
 
         public static string ArrotondaSTR(string Valore, int Decimali)
         {
-            double V;
-            if (!double.TryParse(Valore, out V)) { return Valore; }
+            decimal V;
+            if (!decimal.TryParse(Valore, NumberStyles.Float, CultureInfo.CurrentCulture, out V)) { return Valore; }
             return Math.Round(V, Decimali, MidpointRounding.AwayFromZero).ToString("F" + Decimali.ToString());
         }
 
@@ -409,7 +410,7 @@ namespace KernelDichiarazioni
                     if (Riga.Contains("<" + Tag[t] + ">")) { Valori[t] = TrovaInXml(Tag[t], Riga).Trim().Trim('"').Trim(); }
                 }
                 if (Riga.Contains("</ProgRiga>") && Valori[0] != null && Valori[0].Length > 4
-                    && Valori[0].Substring(0, Valori[0].Length - 4).ToLower() == Progetto)
+                    && Valori[0].Substring(0, Valori[0].Length - 4).Replace('/', '\\').ToLower() == Progetto.Replace('/', '\\'))
                 {
                     Workset_NomeListinoDcf = Valori[1] ?? "";
                     Workset_NomeFileRrf = Valori[2] ?? "";
@@ -716,7 +717,7 @@ namespace KernelDichiarazioni
                     if (IdCmpt != "" && i.ToString() != IdCmpt) { continue; }
                     string IdEnt = TblCmpt[i].IdEnt.Trim();
                     if (IdEnt == Elemento.Id.ToString()
-                        || (!Tabelle.IsNumeric(IdEnt) && Elemento.Category != null && IdEnt == RRD_Revit.TrovaFamiglia(RRD_Revit.CalcCat(Elemento), Elemento, "Evidenza")))
+                        || (!Tabelle.IsNumeric(IdEnt) && IdEnt == RRD_Revit.TrovaFamiglia("", Elemento, "Evidenza")))
                     {
                         Elementi.Add(Elemento.Id);
                         break;

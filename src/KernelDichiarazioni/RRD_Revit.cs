@@ -1238,7 +1238,7 @@ namespace KernelDichiarazioni
             bool FlagVer = true;
             bool FlagCategorieTitoli = true;
             bool FlagEsitoParziale = false;
-            bool FlagAggiornamente = true;
+            bool FlagAggiornamente = false;
             bool FlagPulisciFile = false;
             bool FlagForceBuildSbagliato = false;
             string RipRelease = "";
@@ -2787,14 +2787,59 @@ namespace KernelDichiarazioni
             }
         }
 
+        /// <summary>
+        /// Famiglia e tipo dell'elemento ("famiglia: tipo"), con cui le misurazioni per famiglia sono collegate
+        /// in TblCmpt; Str(546) quando l'elemento non ha un tipo.
+        /// </summary>
         public static string TrovaFamiglia(string Categoria, Element Elemento, string ModuloChiamante)
         {
-            throw new NotImplementedException();
+            ElementType Tipo = Elemento.Document.GetElement(Elemento.GetTypeId()) as ElementType;
+            if (Tipo == null) { return Kernel_Lingua.cl.Str(546); }
+            return (Tipo.FamilyName == "" ? Kernel_Lingua.cl.Str(546) : Tipo.FamilyName) + ": " + Tipo.Name;
         }
 
+        /// <summary>
+        /// Alla chiusura delle misurazioni archivia tariffa, descrizione, prezzo e unità di misura correnti nei
+        /// parametri condivisi "NN" + Par_Tipo_A..D: del materiale ('M', come Archivia_Parametri) o del tipo
+        /// dell'istanza ('E') o della famiglia ('F'), nel primo gruppo libero o con la stessa tariffa.
+        /// </summary>
         public static void Archivia_Valori_Form_Misurazioni(char Tipo, string IdEnt, DataGridView Griglia, TextBox TxTariffa, TextBox TxDescSintetica, TextBox TxPrezzo, ComboBox TxUnMis, ComboBox CmbSuperCategorie)
         {
-            throw new NotImplementedException();
+            if (TxTariffa.Text.Trim() == "") { return; }
+            if (Tipo == 'M')
+            {
+                Archivia_Parametri(IdEnt, TxTariffa, TxDescSintetica, TxPrezzo, TxUnMis);
+                return;
+            }
+            Element Entita = null;
+            foreach (Element Elemento in new FilteredElementCollector(RRD.Revit.Doc).WhereElementIsNotElementType())
+            {
+                if (Elemento.Id.ToString() == IdEnt || (Tipo == 'F' && TrovaFamiglia("", Elemento, "Archivia") == IdEnt)) { Entita = Elemento; break; }
+            }
+            ElementType TipoEntita = Entita == null ? null : RRD.Revit.Doc.GetElement(Entita.GetTypeId()) as ElementType;
+            if (TipoEntita == null) { return; }
+            for (int Gruppo = 1; Gruppo < 21; Gruppo++)
+            {
+                string ProgRigo = Gruppo.ToString("00");
+                Parameter ParA = null;
+                foreach (Parameter Par in TipoEntita.Parameters)
+                {
+                    if (Par.Definition.Name.ToLower() == ProgRigo + Kernel_Lingua.cl.Par_Tipo_A.ToLower()) { ParA = Par; }
+                }
+                if (ParA == null) { continue; }
+                string Contenuto = ParA.HasValue ? LeggiParametro(ParA).Trim().ToLower() : "";
+                if (Contenuto != "" && Contenuto != TxTariffa.Text.Trim().ToLower()) { continue; }
+                string[] Suffissi = { Kernel_Lingua.cl.Par_Tipo_A, Kernel_Lingua.cl.Par_Tipo_B, Kernel_Lingua.cl.Par_Tipo_C, Kernel_Lingua.cl.Par_Tipo_D };
+                string[] Valori = { TxTariffa.Text.Trim(), TxDescSintetica.Text.Trim(), TxPrezzo.Text.Trim(), TxUnMis.Text.Trim() };
+                foreach (Parameter Par in TipoEntita.Parameters)
+                {
+                    for (int v = 0; v < Suffissi.Length; v++)
+                    {
+                        if (Par.Definition.Name.ToLower() == ProgRigo + Suffissi[v].ToLower()) { Par.Set(Valori[v]); }
+                    }
+                }
+                return;
+            }
         }
 
     }

@@ -503,6 +503,35 @@ namespace KernelElEntExp
             // entity, showing the count.
             if (ErrNuCarVar > 0) { MessageBox.Show(this, Kernel_Lingua.cl.Str(432) + " " + ErrNuCarVar + " " + Kernel_Lingua.cl.Str(433), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Warning); }//116*
         }//116*
+
+        /// <summary>
+        /// Carica la griglia dalle entità CAD selezionate (RRD_Civil.Selection): per ogni misurazione di TblCmpt collegata
+        /// all'handle dell'entità o al suo tipo carica le variabili e il rigo.
+        /// </summary>
+        public void CaricaGridElencoCAD(Form Frm_Status_Bar)
+        {
+            ElencoEntitaNonComputate = "";
+            Autodesk.AutoCAD.ApplicationServices.Document aDoc = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
+            using (Transaction Tr = aDoc.TransactionManager.StartTransaction())
+            {
+                foreach (ObjectId Id in RRD_Civil.Selection.Value.GetObjectIds())
+                {
+                    Entity Elem = Tr.GetObject(Id, OpenMode.ForRead) as Entity;
+                    if (Elem == null) { continue; }
+                    string Handle = Elem.Handle.ToString();
+                    string Tipo = Elem.GetType().Name.ToUpper();
+                    for (long Iep = 1; Iep <= Dichiarazioni_Globali.MaxCmpt; Iep++)
+                    {
+                        if (Dichiarazioni_Globali.TblCmpt[Iep].IdEnt == Handle || Dichiarazioni_Globali.TblCmpt[Iep].IdEnt == Tipo)
+                        {
+                            CaricaVariabiliComputoCAD(Handle, Tipo, Dichiarazioni_Globali.TblCmpt[Iep].TipoEnt, Dichiarazioni_Globali.TblCmpt[Iep].IdFrm, Elem, "E");
+                            CaricaRigoGridCAD("E", Tipo + "=" + Handle, Tipo + "=" + Handle + "=" + Dichiarazioni_Globali.TblCmpt[Iep].IdFrm.ToString(), Dichiarazioni_Globali.TblCmpt[Iep].TipoEnt, Iep, Elem, "U");
+                        }
+                    }
+                }
+                Tr.Commit();
+            }
+        }
     }
 
 

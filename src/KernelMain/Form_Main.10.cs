@@ -32,9 +32,30 @@ namespace KernelMain
             }
         }
 
+        // I parametri condivisi ("globali") di Computi in Cloud: se il progetto non ha ancora il primo (01A - Tipo A) li importa
+        // dal modello .rte della versione dell'host, come la "popolazione" di Form_Utility_RRF; false se non è possibile.
         public static bool VerificaParametriGlobali(ExternalCommandData revit)
         {
-            throw new NotImplementedException();
+            Document Doc = revit.Application.ActiveUIDocument.Document;
+            if (SharedParameterElement.Lookup(Doc, new Guid("0aff7c00-4a85-41fc-bb14-512d04838d71")) != null) { return true; }
+            int Versione = Convert.ToInt32(revit.Application.Application.VersionNumber);
+            if (Versione > 2026)
+            {
+                MessageBox.Show("Computi in Cloud " + Kernel_Lingua.cl.Str(164) + Versione + ")" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(165), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            string FileRte = Dichiarazioni_Globali.Prg_Path + "Parametri condivisi\\Computi in Cloud - Modello parametri - Ver " + Math.Max(Versione, 2018) + ".rte";
+            if (!System.IO.File.Exists(FileRte))
+            {
+                MessageBox.Show("Err. n° 327" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(166) + Environment.NewLine + Environment.NewLine + FileRte + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(167), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            if (!Importa_Parametri(revit, FileRte, Doc, false))
+            {
+                MessageBox.Show("Err. n° 328" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(168) + Environment.NewLine + Environment.NewLine + FileRte + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str(169), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            return true;
         }
 
         // Restituisce l'entità da gestire (la selezionata o una sua famiglia nidificata), null se annullato.

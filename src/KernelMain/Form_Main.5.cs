@@ -332,6 +332,7 @@ namespace KernelMain
             // Controlliamo se versione Nuova (file Lingue.lng  0KB)
             if (Dichiarazioni_Globali.Codice_Lingua == "")
                 Kernel_Lingua.cl.Assegnazione_Matrici_Lingue();
+            rrd.SetPathFileName("E");
             // The project editor form is created before the Revit window handle is read, and the
             // Revit main window is disabled before the form is shown modelessly, so the editor is
             // the only window that accepts input.

@@ -14,6 +14,8 @@ namespace KernelPref
 		{
 
             KernelDichiarazioni.Dichiarazioni_Globali.Cambio_Lingua = false;
+            // Percorso e nome del progetto corrente: il suo .rrf e il suo blocco
+            rrd.SetPathFileName("Pr");
 
             Chk_Separa.Checked = KernelDichiarazioni.RRD.GetPref("SS");
             Chk_Massimizza.Checked = KernelDichiarazioni.RRD.GetPref("MR");

@@ -753,14 +753,45 @@ namespace KernelPref
             Selezione_Param_MagiCAD(Chk_MagiCAD_Importo_t, "Importo", Lbl_MagiCAD_Importo_Parametro_t, Lbl_MagiCAD_Importo_Valore_t, true, "T");
         }
 
+        /// <summary>
+        /// La casella (Rileva false) abilita la riga del campo e, tolta, la svuota; spuntata a dialogo
+        /// caricato su una riga ancora vuota rileva subito il parametro, come fa il pulsante (Rileva
+        /// true): il parametro di istanza ("I") o di tipo ("T") scelto nell'entità MagiCAD selezionata
+        /// finisce con il suo valore nelle due etichette.
+        /// </summary>
         private void Selezione_Param_MagiCAD(CheckBox Chk, string Campo, Label Lbl_Parametro, Label Lbl_Valore, bool Rileva, string Tipo)
         {
-            throw new NotImplementedException();
+            if (!Rileva)
+            {
+                foreach (Control Controllo in Chk.Parent.Controls.Find("Lbl_" + Chk.Name.Substring(4), false)) { Controllo.Enabled = Chk.Checked; }
+                foreach (Control Controllo in Chk.Parent.Controls.Find("Btn_" + Chk.Name.Substring(4), false)) { Controllo.Enabled = Chk.Checked; }
+                Lbl_Parametro.Enabled = Chk.Checked;
+                Lbl_Valore.Enabled = Chk.Checked;
+                if (!Chk.Checked)
+                {
+                    Lbl_Parametro.Text = "";
+                    Lbl_Valore.Text = "";
+                    return;
+                }
+                if (!Flag_Caricamento_Dialogo || Lbl_Parametro.Text != "") { return; }
+            }
+            if (RRD.Revit.UIDoc.Selection.GetElementIds().Count != 1)
+            {
+                MessageBox.Show(this, "Attenzione!\n\nE' richiesta la selezione di una sola famiglia o entità MEP (Istanza di Revit) 'MagiCAD' da cui rilevare il parametro '" + Campo + "'", cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            RRD_Revit.LeggiParametri(false, Lbl_Parametro.Text, false, true, Tipo == "I", Tipo == "T", false, false, false, "");
+            string Parametro = Dichiarazioni_Globali.ParametroSelezionato.Trim().Replace("p$", "").Trim();
+            if (Parametro != "")
+            {
+                Lbl_Parametro.Text = Parametro;
+                Lbl_Valore.Text = Dichiarazioni_Globali.ValoreParametroSelezionato;
+            }
         }
 
         private void Tabulazione_SelectedIndexChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+
         }
     }
 }

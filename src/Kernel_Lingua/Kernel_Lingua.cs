@@ -23,16 +23,16 @@ namespace Kernel_Lingua
         public static string[] Stringhe_Inglesi = new string[467];
         public static string[] Stringhe_Spagnole = new string[467];
 
-        public static string Confronto_Ep_Strati = "";
-        public static string Prefisso_Ep_Strati = "";
-        public static string Par_Tipo_A = "", Par_Tipo_B = "", Par_Tipo_C = "", Par_Tipo_D = "";
-        public static string Testo_Tariffa = "";
-        public static string TestoSuper_Categorie = "", TestoCategorie = "", TestoSub_Categorie = "";
-        public static string TestoSuper_Categoria = "", TestoCategoria = "", TestoSub_Categoria = "";
-        public static string STR_NO_PIANO = "", STR_NO_FASE = "";
-        public static string Cat = "", SbCat = "";
-        public static string st200 = "", st201 = "", st202 = "", st203 = "", st204 = "", st205 = "", st206 = "", st207 = "", st208 = "", st209 = "", st210 = "", st211 = "", st212 = "";
-        public static string st300 = "", st301 = "", st302 = "", st303 = "", st304 = "", st305 = "", st306 = "", st308 = "", st319 = "", st320 = "";
+        // Fino al caricamento valgono i testi italiani (costruttore statico).
+        public static string Confronto_Ep_Strati, Prefisso_Ep_Strati;
+        public static string Par_Tipo_A, Par_Tipo_B, Par_Tipo_C, Par_Tipo_D;
+        public static string Testo_Tariffa;
+        public static string TestoSuper_Categorie, TestoCategorie, TestoSub_Categorie;
+        public static string TestoSuper_Categoria, TestoCategoria, TestoSub_Categoria;
+        public static string STR_NO_PIANO, STR_NO_FASE;
+        public static string Cat, SbCat;
+        public static string st200, st201, st202, st203, st204, st205, st206, st207, st208, st209, st210, st211, st212;
+        public static string st300, st301, st302, st303, st304, st305, st306, st308, st319, st320;
 
         // Testi fissi per lingua, nell'ordine di AssegnaCampi.
         private static readonly string[][] Campi =
@@ -53,6 +53,11 @@ namespace Kernel_Lingua
                     "Linie", "Leichte Polylinie", "Polylinie", "Spline", "Kreis", "Bogen", "Region", "Block", "3D-Volumenkörper", "Ellipse", "Schraffur", "Punkt", "3D-Fläche",
                     "Druckleitung", "Profilkörper", "DGM-Oberfläche", "Leitung", "Formstück", "Zubehör", "Bauwerk", "DGM-Volumenoberfläche", "Elementkante", "Profilkörper-Elementkante" },
         };
+
+        static ClBase()
+        {
+            AssegnaCampi(Campi[0]);
+        }
 
         /// <summary>
         /// Testo del numero N nella lingua corrente; "" prima del caricamento o se il numero manca.

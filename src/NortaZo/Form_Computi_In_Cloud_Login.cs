@@ -395,13 +395,13 @@ namespace NortaZo
             if (Form_Computi_In_Cloud_Computo.Ambiente == "CIC")
             {
                 Form_Computi_In_Cloud_Computo.Indirizzo = "https://cpm.estimates-cloud.example";
-                Percorso_File_Immagine = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + "Png\\Login_Computi_In_Cloud.png";
+                Percorso_File_Immagine = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + "Png/Login_Computi_In_Cloud.png";
                 this.Text = "Login con SolraDex ID";
             }
             else if (Form_Computi_In_Cloud_Computo.Ambiente == "CPM")
             {
                 Form_Computi_In_Cloud_Computo.Indirizzo = "https://cpm.construction-suite.example";
-                Percorso_File_Immagine = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + "Png\\Login_SolraDex_CPM.png";
+                Percorso_File_Immagine = KernelDichiarazioni.Dichiarazioni_Globali.Prg_Path + "Png/Login_SolraDex_CPM.png";
                 this.Text = "SolraDex CPM - Login con SolraDex ID";
             }
             else

@@ -30,7 +30,7 @@ namespace CloudServer
         private readonly object _blocco = new object();
         private HttpListener _listener;
 
-        /// <summary>"<e-mail> <path> [<entity type>]" of every call answered for a signed-in account.</summary>
+        /// <summary>"<e-mail> <path> [<entity type>]" of every call of a signed-in account (lock it to read).</summary>
         public readonly List<string> Chiamate = new List<string>();
 
         /// <summary>Base address the clients use, e.g. http://localhost:8765/ (set by Avvia).</summary>
@@ -92,7 +92,7 @@ namespace CloudServer
                 else
                 {
                     JObject utente = Utente(contesto.Request.Headers["Authorization"]);
-                    if (utente != null) lock (_blocco) Chiamate.Add(utente["Email"] + " " + percorso + " " + richiesta.SelectTokens("$..EntityType").FirstOrDefault());
+                    if (utente != null) lock (Chiamate) Chiamate.Add(utente["Email"] + " " + percorso + " " + richiesta.SelectTokens("$..EntityType").FirstOrDefault());
                     if (utente == null) { stato = 401; risposta = "Sign in first"; }
                     else if (percorso == "api/user/info") risposta = new JObject { ["FirstLanguageMnemonicId"] = utente["FirstLanguageMnemonicId"] };
                     else if (percorso == "api/user/settings") risposta = new JObject { ["LanguageId"] = utente["LanguageId"], ["CurrentCompany"] = utente["CurrentCompany"] };

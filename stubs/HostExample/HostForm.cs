@@ -30,7 +30,7 @@ namespace HostExample
             this.host = host;
             Document doc = host.ActiveUIDocument == null ? null : host.ActiveUIDocument.Document;
             Text = "Revit " + host.Application.VersionNumber + " - host example" + (doc == null ? "" : " - [" + doc.Title + "]");
-            Size = new Size(1100, 700);
+            Size = new Size(1260, 760);
 
             ribbon.Dock = DockStyle.Top;
             ribbon.Height = 180;
@@ -91,8 +91,8 @@ namespace HostExample
 
         private Control Pannello(Autodesk.Windows.RibbonPanel panel)
         {
-            GroupBox gruppo = new GroupBox { Text = panel.Source.Title, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Height = 110 };
-            FlowLayoutPanel pulsanti = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
+            GroupBox gruppo = new GroupBox { Text = panel.Source.Title, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            FlowLayoutPanel pulsanti = new FlowLayoutPanel { Location = new Point(4, 16), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
             foreach (object item in panel.Source.Items)
             {
                 PushButton pb = item as PushButton;
@@ -103,8 +103,8 @@ namespace HostExample
                 Button b = new Button
                 {
                     Text = pb.ItemText,
-                    Width = 90,
-                    Height = 85,
+                    Width = 78,
+                    Height = 100,
                     TextImageRelation = TextImageRelation.ImageAboveText,
                     Image = Immagine(pb.LargeImage ?? pb.Image),
                     Enabled = pb.Enabled,

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit.ApplicationServices;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 using CloudServer;
 using HostExample;
 using Xunit;
@@ -33,8 +33,10 @@ namespace ComputiCloud.Tests
             Environment.SetEnvironmentVariable(NortaZo.Json_Codice.VariabileIndirizzo, Servizio.Avvia());
             File.WriteAllText(Path.Combine(Cartella, "Computi in Cloud.cfg"), "CIC" + Environment.NewLine);
             Host = new Host(LanguageType.Italian);
-            string modello = Path.Combine(Cartella, "Sample", "Casa.txm");
-            Host.Open(File.Exists(modello) ? modello : Path.Combine(Cartella, "..", "..", "..", "..", "stubs", "HostExample", "Sample", "Casa.txm"));
+            string origine = Cartella;
+            while (!File.Exists(Path.Combine(origine, "stubs", "HostExample", "Sample", "Casa.txm")))
+                origine = Path.GetDirectoryName(origine.TrimEnd(Path.DirectorySeparatorChar));
+            Host.Open(Path.Combine(origine, "stubs", "HostExample", "Sample", "Casa.txm"));
             Host.Load(Path.Combine(Cartella, "Computi in Cloud.addin"));
             Esegui("Kernel.MainMenu");
         }
@@ -81,7 +83,8 @@ namespace ComputiCloud.Tests
 
         public Risposte(params (string Tipo, Action<Form> Azione)[] passi)
         {
-            Queue<(string Tipo, Action<Form> Azione)> coda = new Queue<(string, Action<Form>)>(passi);
+            int passo = 0;
+            bool inAttesa = false;
             DateTime limite = DateTime.Now.AddSeconds(30);
             timer.Tick += (s, e) =>
             {
@@ -89,16 +92,23 @@ namespace ComputiCloud.Tests
                 if (DateTime.Now > limite)
                 {
                     timer.Stop();
-                    foreach (Form f in aperte.Reverse()) f.Close();
+                    foreach (Form f in Enumerable.Reverse(aperte)) f.Close();
                     return;
                 }
-                if (coda.Count == 0) return;
-                Form forma = aperte.LastOrDefault(f => f.GetType().Name == coda.Peek().Tipo);
+                if (passo == passi.Length || inAttesa) return;
+                Form forma = aperte.LastOrDefault(f => f.GetType().Name == passi[passo].Tipo);
                 if (forma == null) return;
                 if (forma.GetType().Name == "MessageBoxForm")
                     Testi.Add((string)forma.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(forma));
-                try { coda.Peek().Azione(forma); coda.Dequeue(); }
-                catch (InvalidOperationException) { } // not ready yet: again at the next tick
+                // Acted on outside the tick, so that a dialog the action opens gets the next steps
+                int questo = passo++;
+                inAttesa = true;
+                forma.BeginInvoke((Action)(() =>
+                {
+                    inAttesa = false;
+                    try { passi[questo].Azione(forma); }
+                    catch (InvalidOperationException) { passo = questo; } // not ready yet: again
+                }));
             };
             timer.Start();
         }
@@ -122,6 +132,7 @@ namespace ComputiCloud.Tests
         }
     }
 
+    [Collection("Host")]
     public class CloudTests : IClassFixture<AmbienteCloud>
     {
         private readonly AmbienteCloud cloud;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit.ApplicationServices;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 using Autodesk.Revit.DB;
 using KernelDichiarazioni;
 using KernelMisurazioni;
@@ -20,7 +20,8 @@ namespace ComputiCloud.Tests
     [Collection("Host")]
     public class MisurazioniTests
     {
-        private const string Voce = "A.01.001\tMuratura in blocchi di laterizio\t\t\tm2\t45,50";
+        // A price item as the price-list window of the output program drags it (tariff "code | price list").
+        private const string Voce = "<SourceNome>Computi in Cloud</SourceNome><Tariffa>A.01.001 | LST</Tariffa><DesRidotta>Muratura in blocchi di laterizio</DesRidotta><DesEstesa></DesEstesa><DesBreve></DesBreve><UnMisura>m2</UnMisura><Prezzo1>45,50</Prezzo1></PweDocumento>";
 
         // ---- jobs ----
 
@@ -40,13 +41,13 @@ namespace ComputiCloud.Tests
                     f.Close();
                 });
                 string rrf = m.Leggi_Rrf();
-                Assert.Contains("<Tariffa>A.01.001</Tariffa>", rrf);
+                Assert.Contains("<Tariffa>A.01.001 | LST</Tariffa>", rrf);
                 Assert.Contains("<Lunghezza>$Lung$</Lunghezza>", rrf);
                 Assert.Contains("<IdEnt>" + m.Famiglia(100) + "</IdEnt>", rrf);
 
                 List<string> Tariffe = null;
                 m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f => { Tariffe = Righe(f); f.Close(); });
-                Assert.Contains("A.01.001", Tariffe);
+                Assert.Contains("A.01.001 | LST", Tariffe);
             }
         }
 
@@ -60,7 +61,7 @@ namespace ComputiCloud.Tests
                 {
                     Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
                     f.BtnSalva.PerformClick();
-                    f.TxTariffa.Text = "B.02.002";
+                    f.TxTariffa.Text = "B.02.002 | LST";
                     f.TxDescSintetica.Text = "Intonaco civile";
                     f.TxUnMis.Text = "m2";
                     f.TxPrezzo.Text = "18,20";
@@ -72,7 +73,7 @@ namespace ComputiCloud.Tests
                 });
                 Assert.Contains(Kernel_Lingua.cl.Str(1920), r.Messaggi);
                 string rrf = m.Leggi_Rrf();
-                Assert.Contains("<Tariffa>B.02.002</Tariffa>", rrf);
+                Assert.Contains("<Tariffa>B.02.002 | LST</Tariffa>", rrf);
                 Assert.Contains("<IdEnt>101</IdEnt>", rrf);
             }
         }
@@ -84,7 +85,7 @@ namespace ComputiCloud.Tests
             {
                 Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", f =>
                 {
-                    Trascina(f, "C.03.003\tIntonaco a base di calce\t\t\tm2\t12,00");
+                    Trascina(f, Voce.Replace("A.01.001", "C.03.003"));
                     f.TxParUg.Text = "1";
                     f.TxLunghezza.Text = "$Area$";
                     f.BtnSalva.PerformClick();
@@ -97,7 +98,7 @@ namespace ComputiCloud.Tests
                     Invoca(s, "Btn_Prosegui_Ed_Esci_Click", null, EventArgs.Empty);
                 });
                 string rrf = m.Leggi_Rrf();
-                Assert.Contains("<Tariffa>C.03.003</Tariffa>", rrf);
+                Assert.Contains("<Tariffa>C.03.003 | LST</Tariffa>", rrf);
                 Assert.Contains(Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", rrf);
             }
         }
@@ -120,7 +121,7 @@ namespace ComputiCloud.Tests
                 char Modo = ' ';
                 m.Esegui("Kernel.BIM_Archivio_Misure", f => { Modo = Form_Misurazioni_Dcl.Tipo; Tariffe = Righe(f); f.Close(); });
                 Assert.Equal('A', Modo);
-                Assert.Equal(new List<string> { "A.01.001" }, Tariffe);
+                Assert.Equal(new List<string> { "A.01.001 | LST" }, Tariffe);
             }
         }
 
@@ -217,6 +218,7 @@ namespace ComputiCloud.Tests
                     Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
                 File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
                 Dichiarazioni_Globali.FCarDb = false;
+                Dichiarazioni_Globali.Avviso_RRF_Non_Compatibile = false;
                 Host.Open(Path.Combine(Cartella, "Casa.txm"));
                 Host.Load(Path.Combine(Path.GetDirectoryName(Dll), "Computi in Cloud.addin"));
             }
@@ -257,13 +259,17 @@ namespace ComputiCloud.Tests
             }
         }
 
-        /// <summary>WinForms timer answering the modal windows: message boxes get Yes (or OK) and their text is kept.</summary>
+        /// <summary>
+        /// Two WinForms timers (one of them runs the editor's action, and a timer does not tick again while its own
+        /// handler runs): the other answers the message boxes (Yes, or OK) keeping their text, and the other dialogs.
+        /// </summary>
         private sealed class Risposte : IDisposable
         {
             public readonly List<string> Messaggi = new List<string>();
             public bool Eseguita;
             public Exception Errore;
             private readonly Timer Orologio = new Timer { Interval = 100 };
+            private readonly Timer Orologio_Editor = new Timer { Interval = 200 };
             private readonly Action<Form_Misurazioni_Dcl> Azione;
             private Action<Form> Prima;
             private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
@@ -273,7 +279,9 @@ namespace ComputiCloud.Tests
                 this.Azione = Azione;
                 this.Prima = Prima;
                 Orologio.Tick += Tick;
+                Orologio_Editor.Tick += Tick_Editor;
                 Orologio.Start();
+                Orologio_Editor.Start();
             }
 
             private void Tick(object sender, EventArgs e)
@@ -284,26 +292,14 @@ namespace ComputiCloud.Tests
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                    bool Si = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes");
+                    bool Si = f.Controls.OfType<Button>().Any(b => b.Text == "Yes");
                     f.DialogResult = Si ? DialogResult.Yes : DialogResult.OK;
-                    return;
                 }
-                if (DateTime.Now > Limite)
+                else if (DateTime.Now > Limite)
                 {
-                    f.DialogResult = DialogResult.Cancel;
                     f.Close();
-                    return;
                 }
-                Form_Misurazioni_Dcl Editor = f as Form_Misurazioni_Dcl;
-                if (Editor != null && !Eseguita)
-                {
-                    Eseguita = true;
-                    try { Azione(Editor); }
-                    catch (Exception ex) { Errore = ex; }
-                    if (Editor.Visible) Editor.Close();
-                    return;
-                }
-                if (Editor == null && Prima != null)
+                else if (!(f is Form_Misurazioni_Dcl) && Prima != null)
                 {
                     Action<Form> a = Prima;
                     Prima = null;
@@ -311,10 +307,22 @@ namespace ComputiCloud.Tests
                 }
             }
 
+            private void Tick_Editor(object sender, EventArgs e)
+            {
+                Form_Misurazioni_Dcl Editor = Application.OpenForms.OfType<Form_Misurazioni_Dcl>().FirstOrDefault(x => x.Visible);
+                if (Editor == null || Eseguita) return;
+                Eseguita = true;
+                try { Azione(Editor); }
+                catch (Exception ex) { Errore = ex; }
+                if (Editor.Visible) Editor.Close();
+            }
+
             public void Dispose()
             {
                 Orologio.Stop();
+                Orologio_Editor.Stop();
                 Orologio.Dispose();
+                Orologio_Editor.Dispose();
             }
         }
     }

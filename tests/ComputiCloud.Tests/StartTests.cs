@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
-using Autodesk.Revit.ApplicationServices;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Xunit;

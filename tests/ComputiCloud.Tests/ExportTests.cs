@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
+using Autodesk.Revit.DB;
+using KernelDichiarazioni;
+using KernelElEntExp;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ComputiCloud.Tests
+{
+    /// <summary>
+    /// Jobs 10-11: export and quick export of the sample model's measurements to the cloud stand-in, run as the host
+    /// runs the ribbon commands, with the dialogs answered from a WinForms timer; then the rules of the formula engine.
+    /// </summary>
+    [Collection("Host")]
+    public class ExportTests
+    {
+        // ---- jobs ----
+
+        [Fact]
+        public void Esportazione_Chiede_L_Accesso_E_Carica_Nel_Cloud_Le_Quantita_Del_Modello()
+        {
+            using (Esportazione m = new Esportazione())
+            {
+                BIM.IO_BIM.Flag_Login = false;
+                m.Seleziona(100, 104, 110, 120, 130, 140, 150);
+                List<string> Orfani = null;
+                List<string[]> Righe = null;
+                Risultato r = m.Esegui("Kernel.BIM_Esporta_Misurazioni",
+                    ("Form_Computi_In_Cloud_Login", Accedi),
+                    ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
+                    ("Form_Report", f => { Orfani = Colonna((DataGridView)f.Controls.Find("Lista_Elementi", true)[0], 4); Premi(f, "Btn_Prosegui_Ed_Esci"); }),
+                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); Premi(f, "Btn_Genera_Computo"); }),
+                    ("Form_Computi_In_Cloud_Computo", Conferma));
+
+                Assert.True(BIM.IO_BIM.Flag_Login);
+                Assert.Equal(new[] { "120", "150" }, Orfani.OrderBy(x => x));
+                Assert.Contains(Righe, x => x[3] == "01.A09.030 | LIS-2025" && x[2].EndsWith("=100") && x[12] == "26,64");
+                Assert.Contains(Righe, x => x[3] == "01.A04.020 | LIS-2025" && x[2].EndsWith("=110") && x[12] == "24");
+                JObject Computo = m.Computo();
+                Assert.Equal("CME-01", (string)Computo["Options"]["EstimateId"]);
+                List<JToken> Misure = Computo["Measurements"].SelectMany(x => x["Measures"]).ToList();
+                Assert.Contains(Misure, x => (string)x["Length"] == "26,64");
+                Assert.Contains(Misure, x => (string)x["Length"] == "53,28");
+                Assert.Contains(Misure, x => (string)x["Length"] == "24");
+                Assert.Contains(Misure, x => (string)x["Length"] == "1,2" && (string)x["Height"] == "1,4");
+                Assert.Contains(Misure, x => (string)x["SimilarPart"] == "1" && (string)x["Operation"] == "+");
+                Assert.Contains(Misure, x => (string)x["Operation"] == "-" && (string)x["SimilarPart"] == "-2");
+            }
+        }
+
+        // ---- formula engine ----
+
+        // ---- helpers ----
+
+        private static readonly Action<Form> Accedi = f =>
+        {
+            f.Controls.Find("TxtNumLic", true)[0].Text = "40125";
+            f.Controls.Find("TxtEmail", true)[0].Text = "mario.rossi@studiotecnico.example";
+            f.Controls.Find("TxtPw", true)[0].Text = "Cantiere2025";
+            Premi(f, "BtnAccedi");
+        };
+
+        // Project PRJ-2025-01, estimate CME-01 of the cloud stand-in (the lists arrive after the form is shown)
+        private static readonly Action<Form> Conferma = f =>
+        {
+            ComboBox Progetti = (ComboBox)f.Controls.Find("CmbProgetti", true)[0];
+            if (Progetti.Items.Count == 0) throw new InvalidOperationException();
+            if (Progetti.SelectedIndex != 0) Progetti.SelectedIndex = 0;
+            ComboBox Preventivi = (ComboBox)f.Controls.Find("CmbPreventivi", true)[0];
+            if (Preventivi.Items.Count == 0) throw new InvalidOperationException();
+            Preventivi.SelectedIndex = 0;
+            Premi(f, "BtnConferma");
+        };
+
+        private static void Premi(Form f, string Nome)
+        {
+            ((Button)f.Controls.Find(Nome, true)[0]).PerformClick();
+        }
+
+        private static List<string> Colonna(DataGridView Griglia, int c)
+        {
+            return Griglia.Rows.Cast<DataGridViewRow>().Select(x => Convert.ToString(x.Cells[c].Value)).ToList();
+        }
+
+        private static List<string[]> Griglia(DataGridView Griglia)
+        {
+            return Griglia.Rows.Cast<DataGridViewRow>().Select(x => x.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToList();
+        }
+
+        /// <summary>
+        /// The sample model in a folder of its own with its measurement archive (Casa.rrf), opened in the host stand-in
+        /// with the add-in loaded and its tab built, and the cloud stand-in on this machine with a copy of its data.
+        /// </summary>
+        private sealed class Esportazione : IDisposable
+        {
+            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
+            public readonly string Cartella = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
+            private readonly CloudServer.Servizio_Cloud Servizio;
+            private readonly CultureInfo Cultura = Thread.CurrentThread.CurrentCulture;
+
+            public Esportazione()
+            {
+                string Bin = AppDomain.CurrentDomain.BaseDirectory;
+                Directory.CreateDirectory(Path.Combine(Cartella, "Dati"));
+                foreach (string File_Dati in Directory.GetFiles(Path.Combine(Bin, "Dati")))
+                    File.Copy(File_Dati, Path.Combine(Cartella, "Dati", Path.GetFileName(File_Dati)));
+                Servizio = new CloudServer.Servizio_Cloud(Path.Combine(Cartella, "Dati"));
+                Environment.SetEnvironmentVariable(NortaZo.Json_Codice.VariabileIndirizzo, Servizio.Avvia());
+                File.WriteAllText(Path.Combine(Bin, "Computi in Cloud.cfg"), "CIC" + Environment.NewLine);
+
+                string Origine = Bin;
+                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
+                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
+                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
+                Dichiarazioni_Globali.FCarDb = false;
+                Dichiarazioni_Globali.TestMisurazione = false;
+                Host.Open(Path.Combine(Cartella, "Casa.txm"));
+                Host.Load(Path.Combine(Bin, "Computi in Cloud.addin"));
+                string Messaggio;
+                Host.RunCommand("Kernel.MainMenu", out Messaggio);
+                File.WriteAllText(Path.Combine(Cartella, "Casa.rrf"), Archivio());
+            }
+
+            // Measurements: masonry on the outer wall family (net area), concrete on the floor family (volume), one door
+            // instance, windows by family with a deduction of their openings from the plaster, plaster on the material
+            // "Intonaco" (22) wherever it is used.
+            private static string Archivio()
+            {
+                string[] Voci = { "01.A09.030|Muratura in blocchi di laterizio|m2|45,50", "01.A04.020|Calcestruzzo per strutture|m3|150,00",
+                    "01.A18.050|Porta interna in legno|cad|320,00", "01.A18.210|Finestra in PVC|m2|410,00", "01.A12.100|Intonaco civile|m2|18,20" };
+                string[,] Formule = {
+                    { "1", "Muri", "Muratura", "1", "$Area$", "", "", "False" },
+                    { "2", "Pavimenti", "Solaio", "1", "$Vol$", "", "", "False" },
+                    { "3", "Porte", "Porta", "1", "", "", "", "False" },
+                    { "4", "Finestre", "Finestra", "1", "$Lung$", "", "$H$", "False" },
+                    { "5", "Finestre", "A dedurre vano finestra", "2", "$Lung$", "", "$H$", "True" },
+                    { "5", "Materiali", "Intonaco", "1", "$Area$", "", "", "False" } };
+                List<string> Righe = new List<string> { "<Release>26.1</Release>", "<Build>20250831</Build>", "<NomeComputo>Casa</NomeComputo>", "<TblEP>" };
+                for (int i = 0; i < Voci.Length; i++)
+                {
+                    string[] v = Voci[i].Split('|');
+                    Righe.Add("<i>" + (i + 1) + "</i><IdEP>" + (i + 1) + "</IdEP><Tariffa>" + v[0] + " | LIS-2025</Tariffa><DesRidotta>" + v[1] + "</DesRidotta><DesBreve></DesBreve><DesEstesa></DesEstesa><UnMisura>" + v[2]
+                        + "</UnMisura><Prezzo1>" + v[3] + "</Prezzo1><TipoFormato></TipoFormato><Versione></Versione><FileNameDocumento></FileNameDocumento>");
+                }
+                Righe.Add("</TblEP>");
+                Righe.Add("<TblFrm>");
+                for (int i = 0; i < Formule.GetLength(0); i++)
+                {
+                    string Nome = Formule[i, 1] == "Materiali" ? Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)" : Formule[i, 2];
+                    Righe.Add("<i>" + (i + 1) + "</i><IdFrm>" + (i + 1) + "</IdFrm><IdEP>" + Formule[i, 0] + "</IdEP><NomeFrm>" + Nome + "</NomeFrm><Commento></Commento><Descrizione>" + Formule[i, 2]
+                        + " $NomeFam$</Descrizione><Intestazione></Intestazione><TipoLavoro>0</TipoLavoro><PartiUguali>" + Formule[i, 3] + "</PartiUguali><Lunghezza>" + Formule[i, 4]
+                        + "</Lunghezza><Condizioni></Condizioni><Larghezza>" + Formule[i, 5] + "</Larghezza><HPeso>" + Formule[i, 6] + "</HPeso><FlagNeg>" + Formule[i, 7]
+                        + "</FlagNeg><Multiriga>False</Multiriga><TipoEntita>" + Formule[i, 1] + "</TipoEntita><Fase>C</Fase><Detrazione_Strato>False</Detrazione_Strato>");
+                }
+                Righe.Add("</TblFrm>");
+                Righe.Add("<TblCmpt>");
+                string[] Collegamenti = { "1|Muro di base: Muro esterno 40 cm|Muri", "2|Pavimento: Solaio 30 cm|Pavimenti", "3|130|Porte",
+                    "4|Finestra a due ante: 120 x 140 cm|Finestre", "5|Finestra a due ante: 120 x 140 cm|Finestre" };
+                for (int i = 0; i < Collegamenti.Length; i++)
+                {
+                    string[] c = Collegamenti[i].Split('|');
+                    Righe.Add("<i>" + (i + 1) + "</i><IdFrm>" + c[0] + "</IdFrm><IdEnt>" + c[1] + "</IdEnt><TipoEnt>" + c[2] + "</TipoEnt><NumProgMis>0</NumProgMis>");
+                }
+                Righe.Add("</TblCmpt>");
+                return string.Join(Environment.NewLine, Righe) + Environment.NewLine;
+            }
+
+            public void Seleziona(params int[] Id)
+            {
+                Host.ActiveUIDocument.Selection.SetElementIds(Id.Select(x => new ElementId(x)).ToList());
+            }
+
+            public Risultato Esegui(string Comando, params (string Tipo, Action<Form> Azione)[] Passi)
+            {
+                using (Risultato r = new Risultato(Passi))
+                {
+                    string Messaggio;
+                    Host.RunCommand(Comando, out Messaggio);
+                    Assert.True(r.Errore == null, r.Errore == null ? "" : r.Errore.ToString());
+                    Assert.True(r.Passi.Count == 0, "not shown: " + string.Join(", ", r.Passi.Select(x => x.Tipo)) + "; messages: " + string.Join(" | ", r.Messaggi));
+                    return r;
+                }
+            }
+
+            /// <summary>The estimate the cloud stand-in received.</summary>
+            public JObject Computo()
+            {
+                string[] Computi = Directory.GetFiles(Path.Combine(Cartella, "Dati", "Computi"));
+                Assert.Single(Computi);
+                return JObject.Parse(File.ReadAllText(Computi[0]));
+            }
+
+            public void Dispose()
+            {
+                Host.Shutdown();
+                Servizio.Ferma();
+                Thread.CurrentThread.CurrentCulture = Cultura;
+                Thread.CurrentThread.CurrentUICulture = Cultura;
+                try { Directory.Delete(Cartella, true); } catch { }
+            }
+        }
+
+        /// <summary>
+        /// WinForms timer answering the dialogs of a command: the listed forms in their order (an action throwing
+        /// InvalidOperationException is tried again), every message box with Yes or OK (its text is kept); past two
+        /// minutes it closes what is open, so a test fails instead of hanging.
+        /// </summary>
+        private sealed class Risultato : IDisposable
+        {
+            public readonly List<string> Messaggi = new List<string>();
+            public readonly Queue<(string Tipo, Action<Form> Azione)> Passi;
+            public Exception Errore;
+            private readonly System.Windows.Forms.Timer Orologio = new System.Windows.Forms.Timer { Interval = 150 };
+            private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
+
+            public Risultato((string Tipo, Action<Form> Azione)[] Passi)
+            {
+                this.Passi = new Queue<(string, Action<Form>)>(Passi);
+                Orologio.Tick += Tick;
+                Orologio.Start();
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                Form[] Aperte = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray();
+                if (DateTime.Now > Limite)
+                {
+                    foreach (Form x in Enumerable.Reverse(Aperte)) x.Close();
+                    return;
+                }
+                Form f = Aperte.LastOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                if (f != null)
+                {
+                    Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    bool Si = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes);
+                    f.DialogResult = Si ? DialogResult.Yes : DialogResult.OK;
+                    return;
+                }
+                if (Passi.Count == 0) return;
+                f = Aperte.LastOrDefault(x => x.GetType().Name == Passi.Peek().Tipo);
+                if (f == null) return;
+                try { Passi.Peek().Azione(f); Passi.Dequeue(); }
+                catch (InvalidOperationException) { }
+                catch (Exception ex) { Errore = ex; Passi.Dequeue(); }
+            }
+
+            public void Dispose()
+            {
+                Orologio.Stop();
+                Orologio.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using KernelDichiarazioni;
+using KernelPref;
+using Xunit;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
+
+namespace ComputiCloud.Tests
+{
+    /// <summary>
+    /// Job 14: the preferences (BIM_Preferenze → Form_Preferenze) and the dialogs opened from them,
+    /// run as the host runs the ribbon command on a copy of the sample model; the modal windows are
+    /// answered from a WinForms timer.
+    /// </summary>
+    [Collection("Host")]
+    public class PreferenzeTests
+    {
+        private static readonly string Dll = typeof(Form_Preferenze).Assembly.Location;
+        private static readonly string Prg = Path.GetDirectoryName(Dll) + Path.DirectorySeparatorChar;
+
+        [Fact]
+        public void Preferenze_Applicate_Nell_Ini_E_Ricaricate_Al_Riavvio()
+        {
+            using (Progetto p = new Progetto())
+            {
+                p.Esegui(f =>
+                {
+                    if (!(f is Form_Preferenze)) return;
+                    Campo<TextBox>(f, "Txt_Decimali").Text = "4";
+                    Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked = true;
+                    Campo<ComboBox>(f, "CmbOrdinamento").SelectedIndex = 3;
+                    Campo<Button>(f, "Btn_Salva").PerformClick();
+                });
+                string Ini = File.ReadAllText(Prg + "Computi in Cloud.ini");
+                Assert.Contains("<NDecExp>4</NDecExp>", Ini);
+                Assert.Contains("<CaricaEtichetteMateriali>True</CaricaEtichetteMateriali>", Ini);
+                Assert.Contains("<OrdinamentoGriglia>3</OrdinamentoGriglia>", Ini);
+            }
+
+            // A new start of the host: the values in memory are gone, the dialog shows the .ini's.
+            Dichiarazioni_Globali.NDecExp = 2;
+            Dichiarazioni_Globali.CaricaEtichetteMateriali = false;
+            Dichiarazioni_Globali.OrdinamentoGriglia = 0;
+            string Decimali = null, Ordinamento = null;
+            bool Etichette = false;
+            using (Progetto p = new Progetto())
+            {
+                p.Esegui(f =>
+                {
+                    if (!(f is Form_Preferenze)) return;
+                    Decimali = Campo<TextBox>(f, "Txt_Decimali").Text;
+                    Etichette = Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked;
+                    Ordinamento = Campo<ComboBox>(f, "CmbOrdinamento").Text;
+                    Campo<Button>(f, "Btn_Esci").PerformClick();
+                });
+            }
+            Assert.Equal("4", Decimali);
+            Assert.True(Etichette);
+            Assert.Equal(Kernel_Lingua.cl.Str(1767).ToLower(), Ordinamento);
+        }
+
+        [Fact]
+        public void Cambio_Lingua_Scrive_Il_Lan_E_Rietichetta_Il_Ribbon()
+        {
+            try
+            {
+                using (Progetto p = new Progetto())
+                {
+                    p.Esegui(f =>
+                    {
+                        if (f is Form_Preferenze) Campo<Button>(f, "Btn_Cambio_Lingua").PerformClick();
+                        else if (f is Kernel.Form_Scelta_Lingua) Campo<Button>(f, "Btn_En").PerformClick();
+                    });
+                    Assert.Equal("en-GB", File.ReadAllLines(Prg + "Computi in Cloud.lan")[0].Trim());
+                    List<PushButton> Pulsanti = Autodesk.Windows.ComponentManager.Ribbon.FindTab("Computi In Cloud 26.1")
+                        .Panels.SelectMany(x => x.Source.Items).OfType<PushButton>().ToList();
+                    Assert.Equal("Preferences", Pulsanti.Single(b => b.ClassName == "Kernel.BIM_Preferenze").ItemText);
+                    Assert.Equal("Measurements\nby family", Pulsanti.Single(b => b.ClassName == "Kernel.BIM_Misurazione_Per_Famiglie").ItemText);
+                }
+            }
+            finally
+            {
+                File.Delete(Prg + "Computi in Cloud.lan");
+                Dichiarazioni_Globali.Codice_Lingua = "it-IT";
+                Kernel_Lingua.cl.Assegnazione_Matrici_Lingue();
+            }
+        }
+
+        [Fact]
+        public void Parametro_Del_Locale_Scelto_In_Form_Parametri_Salvato_Nel_Rrf()
+        {
+            using (Progetto p = new Progetto())
+            {
+                p.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(150) });
+                bool Scelto = false;
+                p.Esegui(f =>
+                {
+                    if (f is Form_Preferenze)
+                    {
+                        TabControl Schede = Campo<TabControl>(f, "Tabulazione");
+                        Schede.SelectedTab = Campo<TabPage>(f, "Vani_Locali");
+                        Campo<Button>(f, "Btn_Rileva_Locale").PerformClick();
+                        Assert.Equal("Area", Campo<TextBox>(f, "Txt_Locali").Text);
+                        Campo<Button>(f, "Btn_Salva").PerformClick();
+                    }
+                    else if (f is Kernel.Form_Parametri)
+                    {
+                        Scelto = Scegli(f, "ListaParametri_Istanza", "Area");
+                        ((Kernel.Form_Parametri)f).BtnOk.PerformClick();
+                    }
+                });
+                Assert.True(Scelto);
+                Assert.Contains("<ParametroLocaleUtente>Area</ParametroLocaleUtente>", File.ReadAllText(Path.Combine(p.Cartella, "Casa.rrf")));
+            }
+        }
+
+        [Fact]
+        public void Criterio_Della_Tariffa_Dal_Parametro_Scelto()
+        {
+            using (Progetto p = new Progetto())
+            {
+                p.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(101) });
+                Assert.True(new RRD().AggiornaContesto(new ExternalCommandData(p.Host.UIApplication), null, false));
+                Dichiarazioni_Globali.XmlIC = "";
+                Risposte r;
+                using (r = new Risposte(f =>
+                {
+                    if (!(f is Kernel.Form_Parametri)) return;
+                    // Group 2, "equal/different" criterion on a type parameter
+                    Campo<TabControl>(f, "Tab_Gruppi_Criteri").SelectedIndex = 1;
+                    Campo<TabControl>(f, "Tab_2").SelectedIndex = 1;
+                    Campo<CheckBox>(f, "ChkCriterioAlfaNumerico_2").Checked = true;
+                    Campo<TabControl>(f, "Tabulazioni").SelectedIndex = 1;
+                    Assert.True(Scegli(f, "ListaParametri_Tipo", "Descrizione"));
+                    Assert.Equal("Descrizione", Campo<Label>(f, "Lbl_Nome_Parametro_Alfanumerico_2").Text);
+                    Assert.Equal("Muro esterno 40 cm", Campo<TextBox>(f, "Txt_Nome_Parametro_Alfanumerico_2").Text);
+                    ((Kernel.Form_Parametri)f).BtnOk.PerformClick();
+                }))
+                {
+                    RRD_Revit.LeggiParametri(true, "", false, false, false, false, false, false, false, "");
+                }
+                if (r.Errore != null) throw new Exception(r.Errore.Message, r.Errore);
+                string G2 = Dichiarazioni_Globali.TrovaInXml("G2", Dichiarazioni_Globali.XmlIC);
+                Assert.StartsWith("<C1>False</C1>", G2);
+                Assert.Contains("<C2>True</C2><Np>Descrizione</Np><Vp>Muro esterno 40 cm</Vp><Uguale>True</Uguale>", G2);
+            }
+        }
+
+        // Clicks the row named Nome in the grid, as the user does (Click handler after the current cell).
+        private static bool Scegli(Form f, string Griglia, string Nome)
+        {
+            DataGridView Lista = Campo<DataGridView>(f, Griglia);
+            DataGridViewRow Riga = Lista.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == Nome);
+            if (Riga == null) return false;
+            Lista.CurrentCell = Riga.Cells[0];
+            f.GetType().GetMethod(Griglia + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { Lista, EventArgs.Empty });
+            return true;
+        }
+
+        private static T Campo<T>(Form f, string Nome)
+        {
+            return (T)f.GetType().GetField(Nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f);
+        }
+
+        /// <summary>The host with a copy of the sample model and the add-in loaded; the .ini is put back afterwards.</summary>
+        private sealed class Progetto : IDisposable
+        {
+            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
+            public readonly string Cartella = Path.Combine(Path.GetTempPath(), "pref_" + Guid.NewGuid().ToString("N"));
+            private readonly string Ini = File.Exists(Prg + "Computi in Cloud.ini") ? File.ReadAllText(Prg + "Computi in Cloud.ini") : null;
+
+            public Progetto()
+            {
+                Directory.CreateDirectory(Cartella);
+                string Origine = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
+                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
+                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
+                Host.Open(Path.Combine(Cartella, "Casa.txm"));
+                Host.Load(Prg + "Computi in Cloud.addin");
+            }
+
+            // Runs the ribbon command; Azione gets each window once (message boxes are answered Yes/OK).
+            public void Esegui(Action<Form> Azione)
+            {
+                using (Risposte r = new Risposte(Azione))
+                {
+                    string Messaggio;
+                    Assert.Equal(Result.Succeeded, Host.RunCommand(Dll, "Kernel.BIM_Preferenze", out Messaggio));
+                    if (r.Errore != null) throw new Exception(r.Errore.Message, r.Errore);
+                }
+            }
+
+            public void Dispose()
+            {
+                Host.Shutdown();
+                if (Ini != null) File.WriteAllText(Prg + "Computi in Cloud.ini", Ini);
+                try { Directory.Delete(Cartella, true); } catch { }
+            }
+        }
+
+        private sealed class Risposte : IDisposable
+        {
+            public Exception Errore;
+            private readonly Action<Form> Azione;
+            private readonly HashSet<Form> Viste = new HashSet<Form>();
+            private readonly Timer Orologio = new Timer { Interval = 100 };
+            private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
+
+            public Risposte(Action<Form> Azione)
+            {
+                this.Azione = Azione;
+                Orologio.Tick += Tick;
+                Orologio.Start();
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                if (f == null) return;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    f.DialogResult = f.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
+                    return;
+                }
+                if (DateTime.Now > Limite || Errore != null)
+                {
+                    f.Close();
+                    return;
+                }
+                if (!Viste.Add(f)) return;
+                try { Azione(f); }
+                catch (Exception ex) { Errore = ex; f.Close(); }
+            }
+
+            public void Dispose()
+            {
+                Orologio.Stop();
+                Orologio.Dispose();
+            }
+        }
+    }
+}
