@@ -744,7 +744,21 @@ namespace KernelDichiarazioni
             Ard.Rk.SetValue("VerBuild", IO_BIM.DataPubblicazione);
         }
 
-        public static long Sw_Computo_Apri(string Modo, int Hwnd) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Avvia il programma di output "Computi in Cloud" (accanto all'add-in) con le credenziali
+        /// dell'accesso al Cloud, come le legge il suo Main; restituisce l'id del processo.
+        /// </summary>
+        public static long Sw_Computo_Apri(string Modo, int Hwnd)
+        {
+            System.Diagnostics.Process Computo = new System.Diagnostics.Process();
+            Computo.StartInfo.UseShellExecute = false;
+            Computo.StartInfo.WorkingDirectory = Prg_Path;
+            Computo.StartInfo.FileName = Prg_Path + "Computi in Cloud.exe";
+            Computo.StartInfo.Arguments = "/revit \"/licenza:" + NortaZo.Form_Computi_In_Cloud_Login.i_Licenza + "\" \"/user:" + IO_BIM.Credenziali_TS_E_Mail + "\" \"/pw:" + IO_BIM.Credenziali_TS_Pw + "\" \"/ini:" + Prg_Path + IO_BIM.FileIni + "\" \"/lingua:" + Codice_Lingua + "\"";
+            Computo.Start();
+            FPriM = true;
+            return Computo.Id;
+        }
 
         /// <summary>
         /// Dopo il cambio di lingua: carica i testi e toglie i pannelli della scheda, che Gestisci_Menu.Carica_Menu

@@ -152,7 +152,15 @@ namespace KernelDichiarazioni
             System.Threading.Thread.Sleep(Secondi * 1000);
         }
 
-        public static void Sw_Computo_Chiudi(int Hwnd) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Chiude il programma di output aperto da Sw_Computo_Apri (se è già chiuso non c'è nulla da fare).
+        /// </summary>
+        public static void Sw_Computo_Chiudi(int Hwnd)
+        {
+            try { System.Diagnostics.Process.GetProcessById((int)Dichiarazioni_Globali.HPrimRev).CloseMainWindow(); }
+            catch (ArgumentException) { }
+            Dichiarazioni_Globali.FPriM = false;
+        }
 
         /// <summary>
         /// Contesto del comando: documento attivo dell'host in Form_Main.Revit e RRD.Revit; false (comando

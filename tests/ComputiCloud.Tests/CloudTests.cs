@@ -13,8 +13,9 @@ using Xunit;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// The add-in in the host example with the sample model open and its tab built (job 2), and
-    /// the cloud stand-in on this machine, with a copy of its data, named by the add-in's setting.
+    /// The add-in in the host example with a copy of the sample model open and its tab built
+    /// (job 2), and the cloud stand-in on this machine, with a copy of its data in the same
+    /// folder, named by the add-in's setting.
     /// </summary>
     public sealed class AmbienteCloud : IDisposable
     {
@@ -36,7 +37,8 @@ namespace ComputiCloud.Tests
             string origine = Cartella;
             while (!File.Exists(Path.Combine(origine, "stubs", "HostExample", "Sample", "Casa.txm")))
                 origine = Path.GetDirectoryName(origine.TrimEnd(Path.DirectorySeparatorChar));
-            Host.Open(Path.Combine(origine, "stubs", "HostExample", "Sample", "Casa.txm"));
+            File.Copy(Path.Combine(origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Dati, "Casa.txm"));
+            Host.Open(Path.Combine(Dati, "Casa.txm"));
             Host.Load(Path.Combine(Cartella, "Computi in Cloud.addin"));
             Esegui("Kernel.MainMenu");
         }
@@ -67,6 +69,7 @@ namespace ComputiCloud.Tests
         {
             Host.Shutdown();
             Servizio.Ferma();
+            try { Directory.Delete(Dati, true); } catch { }
         }
     }
 
@@ -192,6 +195,39 @@ namespace ComputiCloud.Tests
             Assert.Equal("", BIM.IO_BIM.IstanzaID);
             Assert.Equal("", BIM.IO_BIM.Credenziali_TS_E_Mail);
             Assert.Equal("", BIM.IO_BIM.Credenziali_TS_Pw);
+        }
+
+        [Fact]
+        public void InvioComputo_IlServizioConservaLeMisureNelPreventivoScelto()
+        {
+            cloud.Esegui("Kernel.BIM_Login", AmbienteCloud.Accedi("40125", AmbienteCloud.Email, "Cantiere2025"));
+            DataGridView griglia = new DataGridView() { AllowUserToAddRows = false };
+            for (int c = 0; c < 26; c++) griglia.Columns.Add("C" + c, "C" + c);
+            object[] riga = Enumerable.Repeat((object)"", 26).ToArray();
+            riga[0] = "Muro esterno 40 cm"; riga[3] = "01.A09.030 | LIS-2025"; riga[10] = "2"; riga[12] = "10,5"; riga[16] = "3"; riga[17] = "True"; riga[24] = "MUR";
+            griglia.Rows.Add(riga);
+
+            List<string> testi;
+            using (Risposte risposte = new Risposte(("Form_Computi_In_Cloud_Computo", f =>
+            {
+                ComboBox progetti = (ComboBox)f.Controls.Find("CmbProgetti", true)[0];
+                if (progetti.Items.Count == 0) throw new InvalidOperationException();
+                progetti.SelectedIndex = progetti.Items.Cast<string>().ToList().FindIndex(p => p.StartsWith("PRJ-2025-01"));
+                ComboBox preventivi = (ComboBox)f.Controls.Find("CmbPreventivi", true)[0];
+                preventivi.SelectedIndex = preventivi.Items.Cast<string>().ToList().FindIndex(p => p.StartsWith("CME-02"));
+                Risposte.Premi(f, "BtnConferma");
+            }), ("MessageBoxForm", Risposte.Chiudi)))
+            {
+                new NortaZo.Form_Computi_In_Cloud_Computo(griglia).ShowDialog();
+                testi = risposte.Testi;
+            }
+
+            Assert.Single(testi);
+            Newtonsoft.Json.Linq.JObject computo = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Directory.GetFiles(Path.Combine(cloud.Dati, "Computi"), "PRJ-2025-01_CME-02_*.json").Single()));
+            Assert.Equal("STR-0001", (string)computo.SelectToken("Options.CompanyId"));
+            Assert.Equal("01.A09.030", (string)computo.SelectToken("Measurements[0].ProductId"));
+            Assert.Equal("LIS-2025", (string)computo.SelectToken("Measurements[0].CatalogId"));
+            Assert.Equal("10,5", (string)computo.SelectToken("Measurements[0].Measures[0].Length"));
         }
 
         [Fact]

@@ -122,10 +122,13 @@ namespace ComputiCloud.Tests
                 File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
                 Dichiarazioni_Globali.FCarDb = false;
                 Dichiarazioni_Globali.TestMisurazione = false;
+                File.AppendAllText("/tmp/exp_trace.log", "open\n");
                 Host.Open(Path.Combine(Cartella, "Casa.txm"));
                 Host.Load(Path.Combine(Bin, "Computi in Cloud.addin"));
                 string Messaggio;
+                File.AppendAllText("/tmp/exp_trace.log", "mainmenu\n");
                 Host.RunCommand("Kernel.MainMenu", out Messaggio);
+                File.AppendAllText("/tmp/exp_trace.log", "mainmenu done\n");
                 File.WriteAllText(Path.Combine(Cartella, "Casa.rrf"), Archivio());
             }
 
@@ -231,6 +234,7 @@ namespace ComputiCloud.Tests
             private void Tick(object sender, EventArgs e)
             {
                 Form[] Aperte = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray();
+                File.AppendAllText("/tmp/exp_trace.log", DateTime.Now.ToString("HH:mm:ss ") + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + (x.Visible ? "+" : "-"))) + "\n");
                 if (DateTime.Now > Limite)
                 {
                     foreach (Form x in Enumerable.Reverse(Aperte)) x.Close();

@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Media.Imaging;
-using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Xunit;
+using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 
 namespace ComputiCloud.Tests
 {
@@ -23,8 +24,11 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Avvio_Crea_Pannello_Pulsante_E_Lingua()
         {
-            HostExample.Host Host = Avvia(LanguageType.English_GB);
-
+            using (Risposte r = new Risposte())
+            {
+                Avvia(LanguageType.English_GB);
+                Assert.Empty(r.Messaggi);
+            }
             Autodesk.Windows.RibbonPanel Pannello = Autodesk.Windows.ComponentManager.Ribbon.FindTab("Add-Ins").Panels.Single(p => p.Source.Name == "SolraDex");
             PushButton Pulsante = Pannello.Source.Items.OfType<PushButton>().Single();
             Assert.Equal("cmdZalviRa", Pulsante.Name);
@@ -37,30 +41,16 @@ namespace ComputiCloud.Tests
         [Fact]
         public void MainMenu_Sceglie_Ambiente_E_Crea_La_Scheda()
         {
-            HostExample.Host Host = Avvia(LanguageType.Italian);
             string Cfg = RRD.SetPrgPath() + "Computi in Cloud.cfg";
-            File.Delete(Cfg);
-            bool Scelta = false;
-            Timer Orologio = new Timer { Interval = 100 };
-            Orologio.Tick += (s, e) =>
+            using (Risposte r = new Risposte())
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x is NortaZo.Form_Computi_In_Cloud_Scelta_Indirizzo && x.Visible);
-                if (f == null) return;
-                Scelta = true;
-                f.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
-            };
-            Orologio.Start();
-            string Messaggio;
-            try
-            {
+                HostExample.Host Host = Avvia(LanguageType.Italian);
+                File.Delete(Cfg);
+                string Messaggio;
                 Assert.Equal(Result.Succeeded, Host.RunCommand("Kernel.MainMenu", out Messaggio));
+                Assert.True(r.Scelta);
+                Assert.Empty(r.Messaggi);
             }
-            finally
-            {
-                Orologio.Dispose();
-            }
-
-            Assert.True(Scelta);
             Assert.Equal("CIC", File.ReadAllLines(Cfg)[0]);
             Autodesk.Windows.RibbonTab Scheda = Autodesk.Windows.ComponentManager.Ribbon.FindTab("Computi In Cloud 26.1");
             List<PushButton> Pulsanti = Scheda.Panels.SelectMany(p => p.Source.Items).OfType<PushButton>().ToList();
@@ -81,6 +71,38 @@ namespace ComputiCloud.Tests
             Host.Open(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"));
             Assert.Equal(Result.Succeeded, Host.Load(Path.Combine(Path.GetDirectoryName(Dll), "Computi in Cloud.addin")).Single());
             return Host;
+        }
+
+        /// <summary>WinForms timer: the environment dialog gets OK (CIC), message boxes are closed and their text kept.</summary>
+        private sealed class Risposte : IDisposable
+        {
+            public readonly List<string> Messaggi = new List<string>();
+            public bool Scelta;
+            private readonly Timer Orologio = new Timer { Interval = 100 };
+
+            public Risposte()
+            {
+                Orologio.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                    if (f is NortaZo.Form_Computi_In_Cloud_Scelta_Indirizzo)
+                    {
+                        Scelta = true;
+                        f.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                    }
+                    else if (f != null && f.GetType().Name == "MessageBoxForm")
+                    {
+                        Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                Orologio.Start();
+            }
+
+            public void Dispose()
+            {
+                Orologio.Dispose();
+            }
         }
     }
 }
