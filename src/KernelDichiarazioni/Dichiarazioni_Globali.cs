@@ -85,7 +85,7 @@ namespace KernelDichiarazioni
         public static int Backup_rrf_Qta_Salvataggi_Eseguiti;
         public static Color ColoreDiFondo = Color.White;
         public static string Parametro_Locale_Utente = "";
-        public static string CaratteriParametriCat = "";
+        public static string CaratteriParametriCat = "[P]";
         public static bool TestMisurazioneUtente;
         public static bool LicenzaOffLine;
         public static int Riga_Ultimo_Materiale_Selezionato = -1;

@@ -186,6 +186,10 @@ namespace KernelDichiarazioni
         public void SetPathFileName(string ModuloChiamante)
         {
             if (Revit.Doc != null) { Revit.ReadPathFileName(); }
+            // Un progetto salvato e mai misurato riceve il suo .rrf vuoto: LeggiDatabase_Revit non procede senza file.
+            if (Revit.Doc == null || Revit.FileName == "" || Revit.FileName == Dichiarazioni_Globali.Progetto_Vuoto) { return; }
+            string FileRrf = Dichiarazioni_Globali.Workset_LeggiValori(ModuloChiamante) ? Dichiarazioni_Globali.Workset_NomeFileRrf : Revit.FilePath + Revit.FileName + ".rrf";
+            if (!File.Exists(FileRrf)) { AzzeraDbComputo(); Dichiarazioni_Globali.ScriviDatabase(ModuloChiamante); }
         }
 
         public string SostituisciAMP(string Testo)

@@ -431,11 +431,11 @@ namespace KernelElEntExp
             // A width of zero keeps the column in the grid for sorting and lookups while showing
             // nothing.
             GridElenco.Columns.Add("COL_IdOrdina", "Id Ordinamento");
-            GridElenco.Columns["COL_IdOrdina"].Width = 0;
+            GridElenco.Columns["COL_IdOrdina"].Visible = false;
             GridElenco.Columns["COL_IdOrdina"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             GridElenco.Columns.Add("COL_IdCad&IdFrm", "IdCad & IdFrm");
-            GridElenco.Columns["COL_IdCad&IdFrm"].Width = 0;
+            GridElenco.Columns["COL_IdCad&IdFrm"].Visible = false;
             GridElenco.Columns["COL_IdCad&IdFrm"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             GridElenco.Columns.Add("COL_IdCAD", "IdCad");
@@ -499,71 +499,71 @@ namespace KernelElEntExp
             GridElenco.Columns["COL_ESP_ALTVAL"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
             GridElenco.Columns.Add("COL_ESP_MULTIR", Kernel_Lingua.cl.Str(3716));
-            GridElenco.Columns["COL_ESP_MULTIR"].Width = 0;
+            GridElenco.Columns["COL_ESP_MULTIR"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_NEG", Kernel_Lingua.cl.Str(3717));
-            GridElenco.Columns["COL_ESP_NEG"].Width = 0;
+            GridElenco.Columns["COL_ESP_NEG"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PROGMIS", Kernel_Lingua.cl.Str(3718));
-            GridElenco.Columns["COL_ESP_PROGMIS"].Width = 0;
+            GridElenco.Columns["COL_ESP_PROGMIS"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PIANO", Kernel_Lingua.cl.Str(3719));
-            GridElenco.Columns["COL_ESP_PIANO"].Width = 0;
+            GridElenco.Columns["COL_ESP_PIANO"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_WBS_SUPER_CAT", Kernel_Lingua.cl.Str(3720));
-            GridElenco.Columns["COL_ESP_WBS_SUPER_CAT"].Width = 0;
+            GridElenco.Columns["COL_ESP_WBS_SUPER_CAT"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_WBS_CAT", Kernel_Lingua.cl.Str(3721));
-            GridElenco.Columns["COL_ESP_WBS_CAT"].Width = 0;
+            GridElenco.Columns["COL_ESP_WBS_CAT"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_WBS_SUB_CAT", Kernel_Lingua.cl.Str(3722));
-            GridElenco.Columns["COL_ESP_WBS_SUB_CAT"].Width = 0;
+            GridElenco.Columns["COL_ESP_WBS_SUB_CAT"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_ORDINAMENTO", Kernel_Lingua.cl.Str(3723));
-            GridElenco.Columns["COL_ESP_ORDINAMENTO"].Width = 0;
+            GridElenco.Columns["COL_ESP_ORDINAMENTO"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_CODICE_WBS", Kernel_Lingua.cl.Str(3724));
-            GridElenco.Columns["COL_ESP_CODICE_WBS"].Width = 0;
+            GridElenco.Columns["COL_ESP_CODICE_WBS"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PUVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Pu");
-            GridElenco.Columns["COL_ESP_PUVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_PUVAL_ORD"].Visible = false;
             // These sort columns are typed as Double so that they sort as numbers rather than as
             // text, where "10" would come before "9".
             GridElenco.Columns["COL_ESP_PUVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_PUVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_LUNVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Lung");
-            GridElenco.Columns["COL_ESP_LUNVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_LUNVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_LUNVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_LUNVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_LARVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Larg");
-            GridElenco.Columns["COL_ESP_LARVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_LARVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_LARVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_LARVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_ALTVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Alt");
-            GridElenco.Columns["COL_ESP_ALTVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_ALTVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_ALTVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_ALTVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_TARVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Tar");
-            GridElenco.Columns["COL_ESP_TARVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_TARVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_TARVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_TARVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_ARTVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Art");
-            GridElenco.Columns["COL_ESP_ARTVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_ARTVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_ARTVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_ARTVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_RIGOVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Rigo");
-            GridElenco.Columns["COL_ESP_RIGOVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_RIGOVAL_ORD"].Visible = false;
             // This column is hidden like the others but has no value type set.
             GridElenco.Columns["COL_ESP_RIGOVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PROGVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Prog");
-            GridElenco.Columns["COL_ESP_PROGVAL_ORD"].Width = 0;
+            GridElenco.Columns["COL_ESP_PROGVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_PROGVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_PROGVAL_ORD"].Visible = false;
 

@@ -232,8 +232,8 @@ namespace KernelElEntExp
             {
                 // Columns 0 and 1 and columns 17 to 25 are given zero width. They keep their data
                 // but take no space on screen.
-                GridElenco.Columns[0].Width = 0;
-                GridElenco.Columns[1].Width = 0;
+                GridElenco.Columns[0].Visible = false;
+                GridElenco.Columns[1].Visible = false;
                 GridElenco.Columns[2].Width = (int)(53 * fat);
                 GridElenco.Columns[3].Width = (int)(46 * fat);
                 GridElenco.Columns[4].Width = (int)(125 * fat);
@@ -251,21 +251,21 @@ namespace KernelElEntExp
                 GridElenco.Columns[15].Width = (int)(53 * fat);
                 GridElenco.Columns[16].Width = (int)(53 * fat);
 
-                GridElenco.Columns[17].Width = 0;
-                GridElenco.Columns[18].Width = 0;
-                GridElenco.Columns[19].Width = 0;
-                GridElenco.Columns[20].Width = 0;
-                GridElenco.Columns[21].Width = 0;
-                GridElenco.Columns[22].Width = 0;
-                GridElenco.Columns[23].Width = 0;
-                GridElenco.Columns[24].Width = 0;
-                GridElenco.Columns[25].Width = 0;
+                GridElenco.Columns[17].Visible = false;
+                GridElenco.Columns[18].Visible = false;
+                GridElenco.Columns[19].Visible = false;
+                GridElenco.Columns[20].Visible = false;
+                GridElenco.Columns[21].Visible = false;
+                GridElenco.Columns[22].Visible = false;
+                GridElenco.Columns[23].Visible = false;
+                GridElenco.Columns[24].Visible = false;
+                GridElenco.Columns[25].Visible = false;
 
 
                 // Header column groups: 0 covers list columns 0–2, 1 covers 3–6, and from 2 onward
                 // each header covers a pair of list columns, ending with 6 over 15–16. Changing a
                 // list width without updating these sums breaks the alignment.
-                GridTitolo.Columns[0].Width = GridElenco.Columns[0].Width + GridElenco.Columns[1].Width + GridElenco.Columns[2].Width;
+                GridTitolo.Columns[0].Width = GridElenco.Columns[2].Width;
                 GridTitolo.Columns[1].Width = GridElenco.Columns[3].Width + GridElenco.Columns[4].Width + GridElenco.Columns[5].Width + GridElenco.Columns[6].Width;
                 GridTitolo.Columns[2].Width = GridElenco.Columns[7].Width + GridElenco.Columns[8].Width;
                 GridTitolo.Columns[3].Width = GridElenco.Columns[9].Width + GridElenco.Columns[10].Width;

@@ -419,7 +419,7 @@ namespace KernelMisurazioni
         {
             string Parametro = RRD_Revit.LeggiParametri(false, Range_Valori_Selezionati, false, false, false, false, false, false, false, TxNomeFrm.Text.Trim());
             if (Parametro.Trim() == "") return;
-            string Voce = Dichiarazioni_Globali.CaratteriParametriCat + Parametro.Replace("$", "");
+            string Voce = Dichiarazioni_Globali.CaratteriParametriCat + Parametro.Substring(Parametro.IndexOf('$') + 1);
             if (!Combo.Items.Contains(Voce)) Combo.Items.Add(Voce);
             Combo.Text = Voce;
         }
@@ -658,8 +658,7 @@ namespace KernelMisurazioni
         private void CmbTipoEntita_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (Tipo != 'A' || !Created || FEdit) return;
-            CaricaGrigliaFormule();
-            Leggi_Criterio_Ordinamento();
+            BtnAnnulla_Click(sender, e);
         }
 
         /// <summary>In archivio il tipo scelto è quello delle misurazioni che si salvano (Str(1779) = tutti).</summary>

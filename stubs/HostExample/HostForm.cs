@@ -139,6 +139,8 @@ namespace HostExample
         private void Premuto(object sender, EventArgs e)
         {
             PushButton pb = (PushButton)((Button)sender).Tag;
+            // Idle also comes inside the command's own dialogs: no raised event runs meanwhile.
+            inEsecuzione = true;
             try
             {
                 string messaggio;
@@ -148,6 +150,10 @@ namespace HostExample
             catch (Exception ex)
             {
                 MessageBox.Show(this, "The external command " + pb.ClassName + " failed:\n\n" + ex, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                inEsecuzione = false;
             }
             Aggiorna();
         }

@@ -2,12 +2,14 @@
  * Mono maps "user32.dll" to this library through the <dllmap> in ComputiCloudAddIn.dll.config.
  * A window handle is an X window id. Where a call has a plain X meaning it is done on the X
  * display named by DISPLAY (the focused top-level window and its title, raise, focus, show/hide,
- * move/resize, find by title); window messages and enabling have none and return plain values. */
+ * move/resize, find by title, enabling as pointer input); window messages have none and return
+ * plain values. */
 #include <stdlib.h>
 #include <string.h>
 #include <X11/Xlib.h>
 #include <X11/Xatom.h>
 #include <X11/Xutil.h>
+#include <X11/extensions/shape.h>
 
 static Display *display;
 static int errore_x;
@@ -233,10 +235,22 @@ int FindWindowA(const char *lpClassName, const char *lpWindowName) {
     return (int)w;
 }
 
-/* No X meaning: the window keeps taking input; returns "was not disabled". */
+/* A disabled window takes no pointer input: its input shape is empty (X Shape extension); enabling
+ * gives it back its whole area. Returns nonzero when the window was disabled before the call. */
 int EnableWindow(unsigned int hWnd, int bEnable) {
-    (void)hWnd; (void)bEnable;
-    return 0;
+    int n = 1, ordine, prima;
+    XRectangle *r;
+    if (Schermo() == NULL) return 0;
+    XErrorHandler h = Inizio();
+    Window w = Principale((Window)hWnd);
+    r = XShapeGetRectangles(display, w, ShapeInput, &n, &ordine);
+    if (r) XFree(r);
+    prima = (n == 0);
+    if (bEnable)
+        XShapeCombineMask(display, w, ShapeInput, 0, 0, None, ShapeSet);
+    else
+        XShapeCombineRectangles(display, w, ShapeInput, 0, 0, NULL, 0, ShapeSet, Unsorted);
+    return Fine(h) ? prima : 0;
 }
 
 /* Windows messages have no X meaning: nothing is delivered. */

@@ -37,7 +37,7 @@ namespace ComputiCloud.Tests
                     ("Form_Computi_In_Cloud_Login", Accedi),
                     ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
                     ("Form_Report", f => { Orfani = Colonna((DataGridView)f.Controls.Find("Lista_Elementi", true)[0], 4); Premi(f, "Btn_Prosegui_Ed_Esci"); }),
-                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); Premi(f, "Btn_Genera_Computo"); }),
+                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); File.AppendAllText("/tmp/exp_trace.log", string.Join("\n", Righe.Select(x => string.Join(" ¦ ", x))) + "\n"); Premi_E_Attendi(f, "Btn_Genera_Computo"); }),
                     ("Form_Computi_In_Cloud_Computo", Conferma));
 
                 Assert.True(BIM.IO_BIM.Flag_Login);
@@ -83,6 +83,13 @@ namespace ComputiCloud.Tests
         private static void Premi(Form f, string Nome)
         {
             ((Button)f.Controls.Find(Nome, true)[0]).PerformClick();
+        }
+
+        // A click that opens a modal window runs after the timer's tick has returned, so the timer goes on
+        private static void Premi_E_Attendi(Form f, string Nome)
+        {
+            Button Pulsante = (Button)f.Controls.Find(Nome, true)[0];
+            f.BeginInvoke((Action)(() => Pulsante.PerformClick()));
         }
 
         private static List<string> Colonna(DataGridView Griglia, int c)
@@ -150,8 +157,11 @@ namespace ComputiCloud.Tests
                 for (int i = 0; i < Voci.Length; i++)
                 {
                     string[] v = Voci[i].Split('|');
-                    Righe.Add("<i>" + (i + 1) + "</i><IdEP>" + (i + 1) + "</IdEP><Tariffa>" + v[0] + " | LIS-2025</Tariffa><DesRidotta>" + v[1] + "</DesRidotta><DesBreve></DesBreve><DesEstesa></DesEstesa><UnMisura>" + v[2]
-                        + "</UnMisura><Prezzo1>" + v[3] + "</Prezzo1><TipoFormato></TipoFormato><Versione></Versione><FileNameDocumento></FileNameDocumento>");
+                    // Each price row twice, as ScriviDatabase writes it: the reader joins every row to the next line
+                    string Riga = "<i>" + (i + 1) + "</i><IdEP>" + (i + 1) + "</IdEP><Tariffa>" + v[0] + " | LIS-2025</Tariffa><DesRidotta>" + v[1] + "</DesRidotta><DesBreve></DesBreve><DesEstesa></DesEstesa><UnMisura>" + v[2]
+                        + "</UnMisura><Prezzo1>" + v[3] + "</Prezzo1><TipoFormato></TipoFormato><Versione></Versione><FileNameDocumento></FileNameDocumento>";
+                    Righe.Add(Riga);
+                    Righe.Add(Riga);
                 }
                 Righe.Add("</TblEP>");
                 Righe.Add("<TblFrm>");

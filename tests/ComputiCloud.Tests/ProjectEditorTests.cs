@@ -136,7 +136,8 @@ namespace ComputiCloud.Tests
             using (Modello m = new Modello())
             {
                 Form_Project_Editor pe = m.Apri();
-                string info = m.Rrf() + "\n---\nMaxEP=" + Dichiarazioni_Globali.MaxEP + " MaxFrm=" + Dichiarazioni_Globali.MaxFrm + " MaxCmpt=" + Dichiarazioni_Globali.MaxCmpt
+                bool l = false; m.Rispondi(f => { }, () => l = RRD_Revit.LeggiDatabase_Revit("E"));
+                string info = string.Join("\n#", m.Messaggi) + "\n" + l + m.Rrf() + "\n---\nMaxEP=" + Dichiarazioni_Globali.MaxEP + " MaxFrm=" + Dichiarazioni_Globali.MaxFrm + " MaxCmpt=" + Dichiarazioni_Globali.MaxCmpt
                   + " combo=" + Campo<ComboBox>(pe, "Cmb_Scelta_Modalità").Text + "|" + Campo<ComboBox>(pe, "Cmb_Scelta_Modalità").SelectedIndex + " nodes=" + Campo<TreeView>(pe, "Elenco").Nodes.Count
                   + " file=" + RRD.Revit.FilePath + RRD.Revit.FileName + " rrfcorr=" + Dichiarazioni_Globali.File_RRF_Corrente + " lettura=" + RRD_Revit.LeggiDatabase_Revit("E") + " MaxEP=" + Dichiarazioni_Globali.MaxEP;
                 throw new Exception(info);
@@ -171,6 +172,7 @@ namespace ComputiCloud.Tests
         /// <summary>The sample model in a folder of its own, the add-in loaded, and an .rrf beside it written by ScriviDatabase.</summary>
         private sealed class Modello : IDisposable
         {
+            public readonly List<string> Messaggi = new List<string>();
             public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
             private readonly string Cartella = Path.Combine(Path.GetTempPath(), "pe_" + Guid.NewGuid().ToString("N"));
             private readonly string Dll = typeof(Form_Project_Editor).Assembly.Location;
@@ -254,6 +256,8 @@ namespace ComputiCloud.Tests
                         if (f == null || Fatte.Contains(f)) return;
                         try
                         {
+                            if (f.GetType().Name == "MessageBoxForm")
+                                Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
                             if (f.GetType().Name == "MessageBoxForm")
                                 f.DialogResult = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
                             else if (f is Form_Editor) { Fatte.Add(f); Editor((Form_Editor)f); }
