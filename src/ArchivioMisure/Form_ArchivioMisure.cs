@@ -31,9 +31,11 @@ namespace ArchivioMisure
             Text = Kernel_Lingua.cl.Str(1159).Replace("...", "").Trim() + " - " + FileRRFCorrente;
             string Categoria = RRD_Revit.Traduci(CategoriaCorrente, true);
             bool Tutte = CategoriaCorrente == "" || CategoriaCorrente == Kernel_Lingua.cl.Str(1779);
-            if (!File.Exists(FileRRFCorrente)) return;
+            string[] Righe;
+            try { Righe = File.ReadAllLines(FileRRFCorrente); }
+            catch { return; }
             bool InFormule = false;
-            foreach (string Riga in File.ReadAllLines(FileRRFCorrente))
+            foreach (string Riga in Righe)
             {
                 if (Riga.Contains("<TblFrm>")) { InFormule = true; continue; }
                 if (Riga.Contains("</TblFrm>")) break;

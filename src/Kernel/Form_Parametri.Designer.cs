@@ -469,11 +469,10 @@ namespace Kernel
             Chk.CheckedChanged += Evento;
             Lbl_Titolo.AutoSize = true;
             Lbl_Titolo.Location = new System.Drawing.Point(8, 39);
-            Lbl_Parametro.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             Lbl_Parametro.BackColor = System.Drawing.SystemColors.Window;
             Lbl_Parametro.BorderStyle = BorderStyle.Fixed3D;
             Lbl_Parametro.Location = new System.Drawing.Point(230, 36);
-            Lbl_Parametro.Size = new System.Drawing.Size(420, 20);
+            Lbl_Parametro.Size = new System.Drawing.Size(400, 20);
             Pagina.Controls.AddRange(new Control[] { Chk, Lbl_Titolo, Lbl_Parametro });
             for (int i = 0; i < Valori.Length; i++)
             {

@@ -37,7 +37,7 @@ namespace ComputiCloud.Tests
                     ("Form_Computi_In_Cloud_Login", Accedi),
                     ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
                     ("Form_Report", f => { Orfani = Colonna((DataGridView)f.Controls.Find("Lista_Elementi", true)[0], 4); Premi(f, "Btn_Prosegui_Ed_Esci"); }),
-                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); File.AppendAllText("/tmp/exp_trace.log", string.Join("\n", Righe.Select(x => string.Join(" ¦ ", x))) + "\n"); Premi_E_Attendi(f, "Btn_Genera_Computo"); }),
+                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); Premi_E_Attendi(f, "Btn_Genera_Computo"); }),
                     ("Form_Computi_In_Cloud_Computo", Conferma));
 
                 Assert.True(BIM.IO_BIM.Flag_Login);
@@ -56,9 +56,92 @@ namespace ComputiCloud.Tests
             }
         }
 
+        [Fact]
+        public void Esportazione_Rapida_Carica_Nel_Cloud_Senza_Griglia_Di_Revisione()
+        {
+            using (Esportazione m = new Esportazione())
+            {
+                m.Accedi();
+                // A quick computation is prepared, as after a completed export: the options are taken as they are
+                Dichiarazioni_Globali.Qucik_Computo = true;
+                m.Seleziona(100, 110);
+                Risultato r = m.Esegui("Kernel.BIM_Esporta_Misurazioni_Quick", ("Form_Computi_In_Cloud_Computo", Conferma));
+
+                Assert.DoesNotContain("Form_ElEntExp", r.Mostrate);
+                List<JToken> Misure = m.Computo()["Measurements"].SelectMany(x => x["Measures"]).ToList();
+                Assert.Equal(new[] { "24", "26,64", "53,28" }, Misure.Select(x => (string)x["Length"]).OrderBy(x => x));
+            }
+        }
+
         // ---- formula engine ----
 
+        [Fact]
+        public void Motore_Operatori_Parentesi_E_Funzioni()
+        {
+            Assert.Equal(new[] { "14", "8", "15", "8", "-4,5", "5", "6", "0", "2", "2", "5", "5" },
+                Calcola(false, "2+3*4", "8/2*2", "[2+3]*(4-1)", "2^3", "-(3+1,5)", "@SQRT(16)+1", "@INT(7/2)*2", "5/0", "@Count", "@Count", "@SumE(2)", "@SumE(3)"));
+            Assert.Equal(new[] { "14", "20", "3" }, Calcola(true, "2+3*4", "[2+3]*4", "@INT(7/2)"));
+        }
+
+        [Fact]
+        public void Detrazioni_Vani_Nel_Lordo_Del_Muro_E_Righi_Negativi()
+        {
+            using (Esportazione m = new Esportazione("$Arealorda$"))
+            {
+                m.Accedi();
+                m.Seleziona(100, 140);
+                List<DataGridViewRow> Righe = null;
+                m.Esegui("Kernel.BIM_Esporta_Misurazioni",
+                    ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
+                    ("Form_ElEntExp", f => { Righe = ((Form_ElEntExp)f).GridElenco.Rows.Cast<DataGridViewRow>().ToList(); f.Close(); }));
+
+                // Muro 100 ospita una porta (0,8 × 2,1) e una finestra (1,2 × 1,4): 26,64 + 1,68 + 1,68
+                Assert.Equal("30", Righe.Single(x => (string)x.Cells[3].Value == "01.A09.030 | LIS-2025").Cells[12].Value);
+                DataGridViewRow Detrazione = Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("A dedurre"));
+                Assert.Equal(Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni"), Detrazione.Cells[16].Style.ForeColor);
+                Assert.Equal(COL_NERO, Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("Finestra")).Cells[16].Style.ForeColor);
+            }
+        }
+
         // ---- helpers ----
+
+        private static readonly System.Drawing.Color COL_NERO = System.Drawing.Color.Black;
+
+        /// <summary>
+        /// The formulas, one row each in the parts column of the export grid, computed by ComputaFormule; rows whose formulas
+        /// differ only in their digits share the grouping key, so @Count and @Sum work on them together.
+        /// </summary>
+        private static string[] Calcola(bool Precedente, params string[] Formule)
+        {
+            CultureInfo Cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            Dichiarazioni_Globali.Kernel_Precedente = Precedente;
+            try
+            {
+                using (new Risultato(new (string, Action<Form>)[0]))
+                using (Form_ElEntExp f = new Form_ElEntExp())
+                using (Form Barra = new Form())
+                using (ProgressBar Avanzamento = new ProgressBar())
+                {
+                    f.InitGridForm();
+                    foreach (string x in Formule)
+                    {
+                        object[] Riga = Enumerable.Repeat((object)"", f.GridElenco.Columns.Count).ToArray();
+                        Riga[3] = Riga[9] = Riga[10] = x;
+                        Riga[0] = System.Text.RegularExpressions.Regex.Replace(x, "[0-9]", "");
+                        Riga[2] = "Prova=1";
+                        f.GridElenco.Rows.Add(Riga);
+                    }
+                    typeof(Form_ElEntExp).GetMethod("ComputaFormule", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { Barra, Avanzamento });
+                    return f.GridElenco.Rows.Cast<DataGridViewRow>().Select(x => Convert.ToString(x.Cells[10].Value)).ToArray();
+                }
+            }
+            finally
+            {
+                Dichiarazioni_Globali.Kernel_Precedente = false;
+                Thread.CurrentThread.CurrentCulture = Cultura;
+            }
+        }
 
         private static readonly Action<Form> Accedi = f =>
         {
@@ -72,12 +155,12 @@ namespace ComputiCloud.Tests
         private static readonly Action<Form> Conferma = f =>
         {
             ComboBox Progetti = (ComboBox)f.Controls.Find("CmbProgetti", true)[0];
-            if (Progetti.Items.Count == 0) throw new InvalidOperationException();
-            if (Progetti.SelectedIndex != 0) Progetti.SelectedIndex = 0;
+            int Progetto = Progetti.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("PRJ-2025-01"));
+            if (Progetto < 0) throw new InvalidOperationException();
+            Progetti.SelectedIndex = Progetto;
             ComboBox Preventivi = (ComboBox)f.Controls.Find("CmbPreventivi", true)[0];
-            if (Preventivi.Items.Count == 0) throw new InvalidOperationException();
-            Preventivi.SelectedIndex = 0;
-            Premi(f, "BtnConferma");
+            Preventivi.SelectedIndex = Preventivi.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("CME-01"));
+            Premi_E_Attendi(f, "BtnConferma");
         };
 
         private static void Premi(Form f, string Nome)
@@ -113,7 +196,7 @@ namespace ComputiCloud.Tests
             private readonly CloudServer.Servizio_Cloud Servizio;
             private readonly CultureInfo Cultura = Thread.CurrentThread.CurrentCulture;
 
-            public Esportazione()
+            public Esportazione(string Muratura = "$Area$")
             {
                 string Bin = AppDomain.CurrentDomain.BaseDirectory;
                 Directory.CreateDirectory(Path.Combine(Cartella, "Dati"));
@@ -129,25 +212,22 @@ namespace ComputiCloud.Tests
                 File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
                 Dichiarazioni_Globali.FCarDb = false;
                 Dichiarazioni_Globali.TestMisurazione = false;
-                File.AppendAllText("/tmp/exp_trace.log", "open\n");
                 Host.Open(Path.Combine(Cartella, "Casa.txm"));
                 Host.Load(Path.Combine(Bin, "Computi in Cloud.addin"));
                 string Messaggio;
-                File.AppendAllText("/tmp/exp_trace.log", "mainmenu\n");
                 Host.RunCommand("Kernel.MainMenu", out Messaggio);
-                File.AppendAllText("/tmp/exp_trace.log", "mainmenu done\n");
-                File.WriteAllText(Path.Combine(Cartella, "Casa.rrf"), Archivio());
+                File.WriteAllText(Path.Combine(Cartella, "Casa.rrf"), Archivio(Muratura));
             }
 
             // Measurements: masonry on the outer wall family (net area), concrete on the floor family (volume), one door
             // instance, windows by family with a deduction of their openings from the plaster, plaster on the material
             // "Intonaco" (22) wherever it is used.
-            private static string Archivio()
+            private static string Archivio(string Muratura)
             {
                 string[] Voci = { "01.A09.030|Muratura in blocchi di laterizio|m2|45,50", "01.A04.020|Calcestruzzo per strutture|m3|150,00",
                     "01.A18.050|Porta interna in legno|cad|320,00", "01.A18.210|Finestra in PVC|m2|410,00", "01.A12.100|Intonaco civile|m2|18,20" };
                 string[,] Formule = {
-                    { "1", "Muri", "Muratura", "1", "$Area$", "", "", "False" },
+                    { "1", "Muri", "Muratura", "1", Muratura, "", "", "False" },
                     { "2", "Pavimenti", "Solaio", "1", "$Vol$", "", "", "False" },
                     { "3", "Porte", "Porta", "1", "", "", "", "False" },
                     { "4", "Finestre", "Finestra", "1", "$Lung$", "", "$H$", "False" },
@@ -186,6 +266,14 @@ namespace ComputiCloud.Tests
                 return string.Join(Environment.NewLine, Righe) + Environment.NewLine;
             }
 
+            /// <summary>Signs in to the cloud stand-in with the login command (job 3).</summary>
+            public void Accedi()
+            {
+                BIM.IO_BIM.Flag_Login = false;
+                Esegui("Kernel.BIM_Login", ("Form_Computi_In_Cloud_Login", ExportTests.Accedi));
+                Assert.True(BIM.IO_BIM.Flag_Login);
+            }
+
             public void Seleziona(params int[] Id)
             {
                 Host.ActiveUIDocument.Selection.SetElementIds(Id.Select(x => new ElementId(x)).ToList());
@@ -198,7 +286,7 @@ namespace ComputiCloud.Tests
                     string Messaggio;
                     Host.RunCommand(Comando, out Messaggio);
                     Assert.True(r.Errore == null, r.Errore == null ? "" : r.Errore.ToString());
-                    Assert.True(r.Passi.Count == 0, "not shown: " + string.Join(", ", r.Passi.Select(x => x.Tipo)) + "; messages: " + string.Join(" | ", r.Messaggi));
+                    Assert.True(r.Passi.Count == 0, "not shown: " + string.Join(", ", r.Passi.Select(x => x.Tipo)) + "; messages: " + string.Join(" | ", r.Messaggi) + "; shown: " + string.Join(", ", r.Mostrate));
                     return r;
                 }
             }
@@ -215,6 +303,7 @@ namespace ComputiCloud.Tests
             {
                 Host.Shutdown();
                 Servizio.Ferma();
+                Dichiarazioni_Globali.Qucik_Computo = false;
                 Thread.CurrentThread.CurrentCulture = Cultura;
                 Thread.CurrentThread.CurrentUICulture = Cultura;
                 try { Directory.Delete(Cartella, true); } catch { }
@@ -229,6 +318,7 @@ namespace ComputiCloud.Tests
         private sealed class Risultato : IDisposable
         {
             public readonly List<string> Messaggi = new List<string>();
+            public readonly HashSet<string> Mostrate = new HashSet<string>();
             public readonly Queue<(string Tipo, Action<Form> Azione)> Passi;
             public Exception Errore;
             private readonly System.Windows.Forms.Timer Orologio = new System.Windows.Forms.Timer { Interval = 150 };
@@ -244,7 +334,7 @@ namespace ComputiCloud.Tests
             private void Tick(object sender, EventArgs e)
             {
                 Form[] Aperte = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray();
-                File.AppendAllText("/tmp/exp_trace.log", DateTime.Now.ToString("HH:mm:ss ") + string.Join(",", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + (x.Visible ? "+" : "-"))) + "\n");
+                Mostrate.UnionWith(Aperte.Select(x => x.GetType().Name));
                 if (DateTime.Now > Limite)
                 {
                     foreach (Form x in Enumerable.Reverse(Aperte)) x.Close();

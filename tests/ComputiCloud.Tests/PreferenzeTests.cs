@@ -235,8 +235,13 @@ namespace ComputiCloud.Tests
                     return;
                 }
                 if (!Viste.Add(f)) return;
-                try { Azione(f); }
-                catch (Exception ex) { Errore = ex; f.Close(); }
+                // Mono does not tick a timer again while its Tick runs: the action runs from the
+                // message loop, so the dialogs it opens are answered too.
+                f.BeginInvoke(new Action(() =>
+                {
+                    try { Azione(f); }
+                    catch (Exception ex) { Errore = ex; f.Close(); }
+                }));
             }
 
             public void Dispose()

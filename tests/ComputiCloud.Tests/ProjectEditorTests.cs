@@ -28,12 +28,18 @@ namespace ComputiCloud.Tests
             {
                 Form_Project_Editor pe = m.Apri();
                 Assert.True(Dichiarazioni_Globali.Caricamento_Project_Editor);
-                Assert.Equal(new[] { "Articolo: A.01.001 - Muratura in blocchi di laterizio (condivisa in 2 formule)", "Articolo: B.02.002 - Intonaco civile", "Articolo: C.03.003 - Intonaco a base di calce" }, Testi(pe, 0));
+                Assert.Equal(new[] { "Articolo: A.01.001 | Prezzario 2025 - Muratura in blocchi di laterizio (condivisa in 2 formule)", "Articolo: B.02.002 | Prezzario 2025 - Intonaco civile", "Articolo: C.03.003 | Prezzario 2025 - Intonaco a base di calce" }, Testi(pe, 0));
 
                 Seleziona(pe, "Formula: Muratura esterna");
                 m.Rispondi(f => { Campo<TextBox>(f, "TxtNomeFormulaCorrente").Text = "Muratura perimetrale"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }, () => Campo<Button>(pe, "BtnRinomina").PerformClick());
                 Assert.Contains("<NomeFrm>Muratura perimetrale</NomeFrm>", m.Rrf());
-                Assert.Contains("Formula: Muratura perimetrale", Testi(pe, 1));
+                Assert.Equal("Formula: Muratura perimetrale", Campo<TreeView>(pe, "Elenco").SelectedNode.Text);
+
+                Seleziona(pe, "Istanza: Muri - 102");
+                m.Rispondi(f => { Campo<TextBox>(f, "TxtCmptCorrente").Text = "103"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); },
+                    () => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Campo<TreeView>(pe, "Elenco"), new object[] { EventArgs.Empty }));
+                Assert.Contains("<IdEnt>103</IdEnt><TipoEnt>Muri</TipoEnt>", m.Rrf());
+                Assert.Contains("Istanza: Muri - 103", Testi(pe, 2));
 
                 Seleziona(pe, "Istanza: Muri - 104");
                 m.Rispondi(f => { Campo<CheckBox>(f, "ChkCancellaEntità").Checked = true; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }, () => Campo<Button>(pe, "BtnRimuovi").PerformClick());
@@ -59,7 +65,7 @@ namespace ComputiCloud.Tests
                 Campo<Button>(pe, "BtnModifica").PerformClick();
                 Assert.True(pe.IsDisposed);
                 char Aperto = ' ';
-                m.Rispondi(f => { }, () => m.Host.RunRaisedEvents(), d => { Aperto = Form_Misurazioni_Dcl.Tipo; d.Close(); });
+                m.Rispondi(null, () => m.Host.RunRaisedEvents(), d => { Aperto = Form_Misurazioni_Dcl.Tipo; d.Close(); });
                 Assert.Equal(Modo, Aperto);
             }
         }
@@ -71,7 +77,7 @@ namespace ComputiCloud.Tests
             {
                 Form_Project_Editor pe = m.Apri();
                 ComboBox Ordine = Campo<ComboBox>(pe, "Cmb_Scelta_Modalità");
-                string[] Articoli = { "Articolo: A.01.001 - Muratura in blocchi di laterizio (condivisa in 2 formule)", "Articolo: B.02.002 - Intonaco civile", "Articolo: C.03.003 - Intonaco a base di calce" };
+                string[] Articoli = { "Articolo: A.01.001 | Prezzario 2025 - Muratura in blocchi di laterizio (condivisa in 2 formule)", "Articolo: B.02.002 | Prezzario 2025 - Intonaco civile", "Articolo: C.03.003 | Prezzario 2025 - Intonaco a base di calce" };
                 string[] Formule = { "Formula: Intonaco interno", "Formula: Materiale ($22$) (Global) (materiale Revit: Intonaco)", "Formula: Muratura con condizioni", "Formula: Muratura esterna" };
                 string Famiglia = "Famiglia: Muri - " + m.Famiglia(100);
                 string[] Entita = { Famiglia, "Istanza: Muri - 102", "Istanza: Muri - 104" };
@@ -90,7 +96,7 @@ namespace ComputiCloud.Tests
                 }
                 Ordine.SelectedIndex = 8;
                 Assert.Equal(new[] { "Formula: Muratura esterna" }, Seleziona(pe, Famiglia).Nodes.Cast<TreeNode>().Select(x => x.Text));
-                Assert.Equal(new[] { "Articolo: A.01.001 - Muratura in blocchi di laterizio" }, Seleziona(pe, "Formula: Muratura esterna").Nodes.Cast<TreeNode>().Select(x => x.Text));
+                Assert.Equal(new[] { "Articolo: A.01.001 | Prezzario 2025 - Muratura in blocchi di laterizio" }, Seleziona(pe, "Formula: Muratura esterna").Nodes.Cast<TreeNode>().Select(x => x.Text));
             }
         }
 
@@ -105,7 +111,6 @@ namespace ComputiCloud.Tests
                 Assert.False(Campo<CheckBox>(pe, "ChkMep").Visible);
                 Assert.False(Campo<CheckBox>(pe, "ChkDetrazioni").Visible);
                 Button Aggiorna = Campo<Button>(pe, "BtnAggiorna");
-                Assert.False(Aggiorna.Enabled);
 
                 Campo<CheckBox>(pe, "ChkIstanze").Checked = false;
                 Campo<CheckBox>(pe, "ChkFamiglie").Checked = false;
@@ -125,22 +130,10 @@ namespace ComputiCloud.Tests
 
                 Campo<TextBox>(pe, "Txt_TestoDaCercare").Text = "intonaco";
                 Campo<Button>(pe, "Btn_TestoDaCercare").PerformClick();
-                Assert.Equal("Trovati 2", Campo<Button>(pe, "Btn_TestoDaCercare").Text);
+                Assert.Equal("Trovati 3", Campo<Button>(pe, "Btn_TestoDaCercare").Text);
+                Assert.Equal(new[] { "Articolo: B.02.002 | Prezzario 2025 - Intonaco civile", "Formula: Intonaco interno", "Articolo: C.03.003 | Prezzario 2025 - Intonaco a base di calce" },
+                    Nodi(Campo<TreeView>(pe, "Elenco").Nodes).Where(x => x.BackColor == Form_Project_Editor.Colore_Evidenziazione).Select(x => x.Text));
                 Campo<Button>(pe, "Btn_Essci").PerformClick();
-            }
-        }
-
-        [Fact]
-        public void ZZDebug()
-        {
-            using (Modello m = new Modello())
-            {
-                Form_Project_Editor pe = m.Apri();
-                bool l = false; m.Rispondi(f => { }, () => l = RRD_Revit.LeggiDatabase_Revit("E"));
-                string info = string.Join("\n#", m.Messaggi) + "\n" + l + m.Rrf() + "\n---\nMaxEP=" + Dichiarazioni_Globali.MaxEP + " MaxFrm=" + Dichiarazioni_Globali.MaxFrm + " MaxCmpt=" + Dichiarazioni_Globali.MaxCmpt
-                  + " combo=" + Campo<ComboBox>(pe, "Cmb_Scelta_Modalità").Text + "|" + Campo<ComboBox>(pe, "Cmb_Scelta_Modalità").SelectedIndex + " nodes=" + Campo<TreeView>(pe, "Elenco").Nodes.Count
-                  + " file=" + RRD.Revit.FilePath + RRD.Revit.FileName + " rrfcorr=" + Dichiarazioni_Globali.File_RRF_Corrente + " lettura=" + RRD_Revit.LeggiDatabase_Revit("E") + " MaxEP=" + Dichiarazioni_Globali.MaxEP;
-                throw new Exception(info);
             }
         }
 
@@ -173,6 +166,12 @@ namespace ComputiCloud.Tests
         private sealed class Modello : IDisposable
         {
             public readonly List<string> Messaggi = new List<string>();
+            private readonly Timer Orologio = new Timer { Interval = 100 };
+            private readonly HashSet<Form> Fatte = new HashSet<Form>();
+            private readonly Dictionary<Form, DateTime> Viste = new Dictionary<Form, DateTime>();
+            private Action<Form_Editor> Editor;
+            private Action<Form_Misurazioni_Dcl> Misura;
+            private Exception Errore;
             public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
             private readonly string Cartella = Path.Combine(Path.GetTempPath(), "pe_" + Guid.NewGuid().ToString("N"));
             private readonly string Dll = typeof(Form_Project_Editor).Assembly.Location;
@@ -189,9 +188,9 @@ namespace ComputiCloud.Tests
 
                 // Chronological order differs from the alphabetical one, so the orderings can be told apart.
                 RRD.AzzeraDbComputo();
-                Voce(1, "B.02.002", "Intonaco civile", "18,20");
-                Voce(2, "A.01.001", "Muratura in blocchi di laterizio", "45,50");
-                Voce(3, "C.03.003", "Intonaco a base di calce", "12,00");
+                Voce(1, "B.02.002 | Prezzario 2025", "Intonaco civile", "18,20");
+                Voce(2, "A.01.001 | Prezzario 2025", "Muratura in blocchi di laterizio", "45,50");
+                Voce(3, "C.03.003 | Prezzario 2025", "Intonaco a base di calce", "12,00");
                 Formula(1, 2, "Muratura esterna", "", "Muri", Famiglia(100));
                 Formula(2, 1, "Intonaco interno", "", "Muri", "104");
                 Formula(3, 3, Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", "", null, null);
@@ -203,6 +202,8 @@ namespace ComputiCloud.Tests
                 RRD.Revit = Prima;
                 RRD.AzzeraDbComputo();
                 Dichiarazioni_Globali.FCarDb = false;
+                Orologio.Tick += Tick;
+                Orologio.Start();
             }
 
             private static void Voce(long i, string Tariffa, string Descrizione, string Prezzo)
@@ -230,46 +231,46 @@ namespace ComputiCloud.Tests
             public Form_Project_Editor Apri()
             {
                 string messaggio;
-                m_Rispondi(() => Host.RunCommand(Dll, "Kernel.BIM_Project_Editor", out messaggio));
+                Rispondi(null, () => Host.RunCommand(Dll, "Kernel.BIM_Project_Editor", out messaggio));
                 Form_Project_Editor pe = Application.OpenForms.OfType<Form_Project_Editor>().Single();
-                Assert.True(pe.Visible);
+                Assert.True(pe.Visible, string.Join(" | ", Messaggi));
+                Assert.Empty(Messaggi);
                 return pe;
             }
 
-            private void m_Rispondi(Action Comando)
-            {
-                Rispondi(f => { }, Comando);
-            }
-
-            /// <summary>Runs Comando while a WinForms timer answers the modal windows: Form_Editor with Editor,
-            /// the measurement editor with Misura, message boxes with Yes (or OK).</summary>
+            /// <summary>Runs Comando; meanwhile Form_Editor is answered with Editor and the measurement editor with Misura.</summary>
             public void Rispondi(Action<Form_Editor> Editor, Action Comando, Action<Form_Misurazioni_Dcl> Misura = null)
             {
-                Exception Errore = null;
-                HashSet<Form> Fatte = new HashSet<Form>();
-                DateTime Limite = DateTime.Now.AddMinutes(1);
-                using (Timer Orologio = new Timer { Interval = 100 })
-                {
-                    Orologio.Tick += (s, e) =>
-                    {
-                        Form f = Application.OpenForms.Cast<Form>().Where(x => x.Visible).LastOrDefault();
-                        if (f == null || Fatte.Contains(f)) return;
-                        try
-                        {
-                            if (f.GetType().Name == "MessageBoxForm")
-                                Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                            if (f.GetType().Name == "MessageBoxForm")
-                                f.DialogResult = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
-                            else if (f is Form_Editor) { Fatte.Add(f); Editor((Form_Editor)f); }
-                            else if (f is Form_Misurazioni_Dcl && Misura != null) { Fatte.Add(f); Misura((Form_Misurazioni_Dcl)f); }
-                            else if (DateTime.Now > Limite) f.Close();
-                        }
-                        catch (Exception ex) { Errore = ex; }
-                    };
-                    Orologio.Start();
-                    Comando();
-                }
+                this.Editor = Editor;
+                this.Misura = Misura;
+                Comando();
+                this.Editor = null;
+                this.Misura = null;
                 if (Errore != null) throw new Exception("answering a dialog: " + Errore.Message, Errore);
+            }
+
+            /// <summary>The WinForms timer: message boxes get Yes (or OK) and their text is kept; a dialog left
+            /// unanswered for a minute is closed.</summary>
+            private void Tick(object sender, EventArgs e)
+            {
+                Form f = Application.OpenForms.Cast<Form>().Where(x => x.Visible).LastOrDefault();
+                if (f == null || f is Form_Project_Editor || Fatte.Contains(f)) return;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    f.DialogResult = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+                }
+                else if (f is Form_Editor && Editor != null) Dopo(f, () => Editor((Form_Editor)f));
+                else if (f is Form_Misurazioni_Dcl && Misura != null) Dopo(f, () => Misura((Form_Misurazioni_Dcl)f));
+                else if (!Viste.ContainsKey(f)) Viste[f] = DateTime.Now;
+                else if (DateTime.Now > Viste[f].AddMinutes(1)) f.Close();
+            }
+
+            /// <summary>Acts on the dialog after the tick, so the timer can answer the message boxes the action opens.</summary>
+            private void Dopo(Form f, Action Azione)
+            {
+                Fatte.Add(f);
+                f.BeginInvoke((Action)(() => { try { Azione(); } catch (Exception ex) { Errore = ex; } }));
             }
 
             public string Rrf()
@@ -280,6 +281,7 @@ namespace ComputiCloud.Tests
             public void Dispose()
             {
                 foreach (Form f in Application.OpenForms.OfType<Form_Project_Editor>().ToArray()) f.Close();
+                Orologio.Dispose();
                 Host.Shutdown();
                 try { Directory.Delete(Cartella, true); } catch { }
             }

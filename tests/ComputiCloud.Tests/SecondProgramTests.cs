@@ -1,10 +1,12 @@
 // The second program, Computi in Cloud (job 4): opened and closed from the ribbon, signed in and
 // showing the cloud price list; its price-list filter and its own start-up checks.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Autodesk.Revit.DB;
 using Xunit;
 
 namespace ComputiCloud.Tests
@@ -59,6 +61,39 @@ namespace ComputiCloud.Tests
             }
 
             Assert.Equal(new[] { "01.A04.010", "01.A04.020" }, codici);
+        }
+
+        [Fact]
+        public void VoceTrascinataDalListino_EntraNelDialogoMisurazioni()
+        {
+            string voce = null;
+            using (new Risposte(("Form_TS", f =>
+            {
+                if (((DataGridView)f.Controls.Find("GridListino", true)[0]).Rows.Count == 0) throw new InvalidOperationException();
+                voce = (string)f.GetType().GetMethod("VoceTrascinata").Invoke(f, new object[] { 1 });
+                f.Close();
+            })))
+            {
+                Main.Invoke(null, new object[] { new[] { "/revit", "/licenza:40125", "/user:" + AmbienteCloud.Email, "/pw:Cantiere2025", "/ini:Computi in Cloud.ini", "/lingua:it-IT" } });
+            }
+            cloud.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId>() { new ElementId(100) });
+
+            string tariffa = null, unita = null, prezzo = null;
+            cloud.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", ("Form_Misurazioni_Dcl", f =>
+            {
+                KernelMisurazioni.Form_Misurazioni_Dcl misurazioni = (KernelMisurazioni.Form_Misurazioni_Dcl)f;
+                misurazioni.GetType().GetMethod("GridFormule_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(misurazioni,
+                    new object[] { misurazioni.GridFormule, new DragEventArgs(new DataObject(DataFormats.Text, voce), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+                tariffa = misurazioni.TxTariffa.Text;
+                unita = misurazioni.TxUnMis.Text;
+                prezzo = misurazioni.TxPrezzo.Text;
+                Risposte.Premi(f, "BtnAnnulla");
+                f.Close();
+            }));
+
+            Assert.Equal("01.A04.010 | LIS-2025", tariffa);
+            Assert.Equal("m³", unita);
+            Assert.Equal("148,20", prezzo);
         }
 
         [Theory]
