@@ -76,8 +76,8 @@ namespace ComputiCloud.Tests
     /// <summary>
     /// Answers from a WinForms timer the dialogs a command opens, step by step (form type name and
     /// action; an action throwing InvalidOperationException is tried again), and keeps the texts of
-    /// the message boxes answered; past 30 s it closes what is open, so a test fails instead of
-    /// hanging.
+    /// the message boxes answered; past 30 s it closes whatever is open, so a test fails instead
+    /// of hanging.
     /// </summary>
     public sealed class Risposte : IDisposable
     {
@@ -94,7 +94,6 @@ namespace ComputiCloud.Tests
                 Form[] aperte = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
                 if (DateTime.Now > limite)
                 {
-                    timer.Stop();
                     foreach (Form f in Enumerable.Reverse(aperte)) f.Close();
                     return;
                 }
