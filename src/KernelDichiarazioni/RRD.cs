@@ -279,6 +279,13 @@ namespace KernelDichiarazioni
         /// </summary>
         public bool AssociaEntFrm(string Tipo, string IdEnt, long IdFrm, string TipoEnt, int NumProgMis)
         {
+            // Più istanze selezionate (Form_Misurazioni_Dcl passa un IdEnt vuoto): la misurazione si collega a ciascuna.
+            if (Tipo == "E" && IdEnt == "" && Dichiarazioni_Globali.Elenco_Id_Istanze_Multiple.Length > 0)
+            {
+                bool Esito = true;
+                foreach (string Id in Dichiarazioni_Globali.Elenco_Id_Istanze_Multiple) { Esito = AssociaEntFrm(Tipo, Id, IdFrm, TipoEnt, NumProgMis) && Esito; }
+                return Esito;
+            }
             if (IdFrm <= 0 || IdEnt == null || IdEnt.Trim() == "") { return false; }
             for (long i = 1; i <= Dichiarazioni_Globali.MaxCmpt; i++)
             {

@@ -90,16 +90,14 @@ namespace ComputiCloud.Tests
                     f.TxLunghezza.Text = "$Area$";
                     f.BtnSalva.PerformClick();
                     f.Close();
-                }, s =>
-                {
-                    DataGridView Lista = (DataGridView)s.GetType().GetField("Lista_Elementi").GetValue(s);
-                    DataGridViewRow Riga = Lista.Rows.Cast<DataGridViewRow>().First(x => (string)x.Cells[2].Value == "22");
-                    Lista.CurrentCell = Riga.Cells[0];
-                    Invoca(s, "Btn_Prosegui_Ed_Esci_Click", null, EventArgs.Empty);
-                });
+                }, Intonaco);
                 string rrf = m.Leggi_Rrf();
                 Assert.Contains("<Tariffa>C.03.003 | LST</Tariffa>", rrf);
                 Assert.Contains(Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", rrf);
+
+                List<string> Tariffe = null;
+                m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", f => { Tariffe = Righe(f); f.Close(); }, Intonaco);
+                Assert.Equal(new List<string> { "C.03.003 | LST" }, Tariffe);
             }
         }
 
@@ -122,6 +120,77 @@ namespace ComputiCloud.Tests
                 m.Esegui("Kernel.BIM_Archivio_Misure", f => { Modo = Form_Misurazioni_Dcl.Tipo; Tariffe = Righe(f); f.Close(); });
                 Assert.Equal('A', Modo);
                 Assert.Equal(new List<string> { "A.01.001 | LST" }, Tariffe);
+            }
+        }
+
+        [Fact]
+        public void Filtro_Mostra_Solo_Le_Misurazioni_Della_Famiglia()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(101);
+                m.Esegui("Kernel.BIM_Misurazione_Per_Istanza", f =>
+                {
+                    Trascina(f, Voce.Replace("A.01.001", "B.02.002"));
+                    f.TxParUg.Text = "1";
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                });
+                m.Seleziona(100);
+                List<string> Tutte = null, Filtrate = null;
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Trascina(f, Voce);
+                    f.TxParUg.Text = "1";
+                    f.BtnSalva.PerformClick();
+                    Tutte = Righe(f);
+                    f.TgBtnFiltro.Checked = true;
+                    Filtrate = Righe(f);
+                    f.Close();
+                });
+                Assert.Equal(new List<string> { "B.02.002 | LST", "A.01.001 | LST" }, Tutte);
+                Assert.Equal(new List<string> { "A.01.001 | LST" }, Filtrate);
+            }
+        }
+
+        [Fact]
+        public void Archivio_Misure_Ricopia_Il_Rigo_Scelto()
+        {
+            using (Modello m = new Modello())
+            {
+                m.Seleziona(100);
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Trascina(f, Voce);
+                    f.TxParUg.Text = "3";
+                    f.TxLunghezza.Text = "$Lung$";
+                    f.CmbSegno.Text = Kernel_Lingua.cl.Str(1760);
+                    f.BtnSalva.PerformClick();
+                    f.Close();
+                });
+                string ParUg = null, Lunghezza = null, Segno = null;
+                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", f =>
+                {
+                    Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
+                    f.TxParUg.Focus();
+                    Invoca(f, "MenuVarStrip_Popup", f, EventArgs.Empty);
+                    f.MenuVarStrip.Show(f, new System.Drawing.Point(10, 10));
+                    f.MenuVarStrip.Items.Cast<ToolStripItem>().First(x => x.Text == Kernel_Lingua.cl.Str(1159)).Select();
+                    Invoca(f, "MenuVarStrip_Click", f.MenuVarStrip, EventArgs.Empty);
+                    ParUg = f.TxParUg.Text;
+                    Lunghezza = f.TxLunghezza.Text;
+                    Segno = f.CmbSegno.Text;
+                    f.BtnAnnulla.PerformClick();
+                    f.Close();
+                }, a =>
+                {
+                    DataGridView Lista = (DataGridView)a.GetType().GetField("Lista", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(a);
+                    Lista.CurrentCell = Lista[0, 0];
+                    ((Button)a.AcceptButton).PerformClick();
+                });
+                Assert.Equal("3", ParUg);
+                Assert.Equal("$Lung$", Lunghezza);
+                Assert.Equal(Kernel_Lingua.cl.Str(1760), Segno);
             }
         }
 
@@ -184,6 +253,14 @@ namespace ComputiCloud.Tests
         }
 
         // ---- helpers ----
+
+        // Material 22 (Intonaco) chosen in Form_Selezione_Materiali.
+        private static void Intonaco(Form s)
+        {
+            DataGridView Lista = (DataGridView)s.GetType().GetField("Lista_Elementi").GetValue(s);
+            Lista.CurrentCell = Lista.Rows.Cast<DataGridViewRow>().First(x => (string)x.Cells[2].Value == "22").Cells[0];
+            Invoca(s, "Btn_Prosegui_Ed_Esci_Click", null, EventArgs.Empty);
+        }
 
         private static void Trascina(Form_Misurazioni_Dcl f, string Testo)
         {
