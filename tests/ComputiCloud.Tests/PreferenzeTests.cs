@@ -27,42 +27,50 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Preferenze_Applicate_Nell_Ini_E_Ricaricate_Al_Riavvio()
         {
-            using (Progetto p = new Progetto())
+            string IniIniziale = File.Exists(Prg + "Computi in Cloud.ini") ? File.ReadAllText(Prg + "Computi in Cloud.ini") : null;
+            try
             {
-                p.Esegui(f =>
+                using (Progetto p = new Progetto(false))
                 {
-                    if (!(f is Form_Preferenze)) return;
-                    Campo<TextBox>(f, "Txt_Decimali").Text = "4";
-                    Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked = true;
-                    Campo<ComboBox>(f, "CmbOrdinamento").SelectedIndex = 3;
-                    Campo<Button>(f, "Btn_Salva").PerformClick();
-                });
-                string Ini = File.ReadAllText(Prg + "Computi in Cloud.ini");
-                Assert.Contains("<NDecExp>4</NDecExp>", Ini);
-                Assert.Contains("<CaricaEtichetteMateriali>True</CaricaEtichetteMateriali>", Ini);
-                Assert.Contains("<OrdinamentoGriglia>3</OrdinamentoGriglia>", Ini);
-            }
+                    p.Esegui(f =>
+                    {
+                        if (!(f is Form_Preferenze)) return;
+                        Campo<TextBox>(f, "Txt_Decimali").Text = "4";
+                        Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked = true;
+                        Campo<ComboBox>(f, "CmbOrdinamento").SelectedIndex = 3;
+                        Campo<Button>(f, "Btn_Salva").PerformClick();
+                    });
+                    string Ini = File.ReadAllText(Prg + "Computi in Cloud.ini");
+                    Assert.Contains("<NDecExp>4</NDecExp>", Ini);
+                    Assert.Contains("<CaricaEtichetteMateriali>True</CaricaEtichetteMateriali>", Ini);
+                    Assert.Contains("<OrdinamentoGriglia>3</OrdinamentoGriglia>", Ini);
+                }
 
-            // A new start of the host: the values in memory are gone, the dialog shows the .ini's.
-            Dichiarazioni_Globali.NDecExp = 2;
-            Dichiarazioni_Globali.CaricaEtichetteMateriali = false;
-            Dichiarazioni_Globali.OrdinamentoGriglia = 0;
-            string Decimali = null, Ordinamento = null;
-            bool Etichette = false;
-            using (Progetto p = new Progetto())
-            {
-                p.Esegui(f =>
+                // A new start of the host: the values in memory are gone, the dialog shows the .ini's.
+                Dichiarazioni_Globali.NDecExp = 2;
+                Dichiarazioni_Globali.CaricaEtichetteMateriali = false;
+                Dichiarazioni_Globali.OrdinamentoGriglia = 0;
+                string Decimali = null, Ordinamento = null;
+                bool Etichette = false;
+                using (Progetto p = new Progetto())
                 {
-                    if (!(f is Form_Preferenze)) return;
-                    Decimali = Campo<TextBox>(f, "Txt_Decimali").Text;
-                    Etichette = Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked;
-                    Ordinamento = Campo<ComboBox>(f, "CmbOrdinamento").Text;
-                    Campo<Button>(f, "Btn_Esci").PerformClick();
-                });
+                    p.Esegui(f =>
+                    {
+                        if (!(f is Form_Preferenze)) return;
+                        Decimali = Campo<TextBox>(f, "Txt_Decimali").Text;
+                        Etichette = Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked;
+                        Ordinamento = Campo<ComboBox>(f, "CmbOrdinamento").Text;
+                        Campo<Button>(f, "Btn_Esci").PerformClick();
+                    });
+                }
+                Assert.Equal("4", Decimali);
+                Assert.True(Etichette);
+                Assert.Equal(Kernel_Lingua.cl.Str(1767).ToLower(), Ordinamento);
             }
-            Assert.Equal("4", Decimali);
-            Assert.True(Etichette);
-            Assert.Equal(Kernel_Lingua.cl.Str(1767).ToLower(), Ordinamento);
+            finally
+            {
+                if (IniIniziale != null) File.WriteAllText(Prg + "Computi in Cloud.ini", IniIniziale);
+            }
         }
 
         [Fact]
@@ -174,9 +182,12 @@ namespace ComputiCloud.Tests
             public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
             public readonly string Cartella = Path.Combine(Path.GetTempPath(), "pref_" + Guid.NewGuid().ToString("N"));
             private readonly string Ini = File.Exists(Prg + "Computi in Cloud.ini") ? File.ReadAllText(Prg + "Computi in Cloud.ini") : null;
+            private readonly bool RipristinaIni;
 
-            public Progetto()
+            // RipristinaIni false keeps what the session wrote in the .ini for the next start.
+            public Progetto(bool RipristinaIni = true)
             {
+                this.RipristinaIni = RipristinaIni;
                 Directory.CreateDirectory(Cartella);
                 string Origine = AppDomain.CurrentDomain.BaseDirectory;
                 while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
@@ -200,7 +211,7 @@ namespace ComputiCloud.Tests
             public void Dispose()
             {
                 Host.Shutdown();
-                if (Ini != null) File.WriteAllText(Prg + "Computi in Cloud.ini", Ini);
+                if (Ini != null && RipristinaIni) File.WriteAllText(Prg + "Computi in Cloud.ini", Ini);
                 try { Directory.Delete(Cartella, true); } catch { }
             }
         }
