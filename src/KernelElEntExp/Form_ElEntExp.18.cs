@@ -126,8 +126,10 @@ namespace KernelElEntExp
 
                     if (Dichiarazioni_Globali.TestMisurazione)
                     {
+                        // Una formula di strato (nome col prefisso dei materiali) si prova sui materiali dell'entità
+                        string TipoProva = Dichiarazioni_Globali.Contenuto_Simulazione_Nome_Formula.ToUpper().StartsWith(Kernel_Lingua.cl.Confronto_Ep_Strati.ToUpper()) ? "Materiali" : Categoria;
                         Dichiarazioni_Globali.TipoRigoElaborato = "E";
-                        CaricaVariabiliComputo(Elem.Id.IntegerValue, Famiglia, Categoria, -1, Elem, "T");
+                        CaricaVariabiliComputo(Elem.Id.IntegerValue, Famiglia, TipoProva, -1, Elem, "T");
                         CaricaRigoGrid("E", Famiglia + "=" + IdEnt, Famiglia + "=" + IdEnt, Categoria, -1, Elem, "T");
                         break;
                     }
@@ -159,7 +161,7 @@ namespace KernelElEntExp
                         }
                     }
 
-                    // Misurazioni globali dei materiali ("Strato ($Id$) (Global)"): valgono per ogni entità che contiene il
+                    // Misurazioni globali dei materiali ("Materiale ($Id$) (Global)"): valgono per ogni entità che contiene il
                     // materiale e non sono collegate in TblCmpt; il rigo riceve l'indice della formula (TipoDato "M")
                     string Confronto = Kernel_Lingua.cl.Confronto_Ep_Strati;
                     for (long IFrm = 1; IFrm <= Dichiarazioni_Globali.MaxFrm; IFrm++)
@@ -233,6 +235,7 @@ namespace KernelElEntExp
                 Campo = System.Text.RegularExpressions.Regex.Replace(Campo, "@Sum[CE]?", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 Campo = System.Text.RegularExpressions.Regex.Replace(Campo, "@Count", "1", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 while (Campo.ToUpper().Contains("@SQRT")) { Campo = SostituisciSQRT(Campo); }
+                while (Dichiarazioni_Globali.Kernel_Precedente && Campo.Contains("[")) { Campo = RisolviQuadre_25(Campo); }
                 if (Campo.Trim() != "")
                 {
                     string Valore = Dichiarazioni_Globali.Kernel_Precedente ? RCharExp_25(Campo, IdDato) : AI_RCharExp(AI_Risolutore(AI_SostituisciINT(Campo, "T")), IdDato);

@@ -396,12 +396,12 @@ namespace KernelElEntExp
                         // Runs even after a read error. In that case testOrdina is whatever was
                         // built before the error, possibly empty. When an exception interrupted
                         // the read, the stream is not closed.
-                        bindingSource1.Sort = testOrdina;
+                        dtbl.DefaultView.Sort = testOrdina;
                         GridElenco.DataSource = bindingSource1;
                         //
-                        GridElenco.Columns[0].Width = 0;
+                        GridElenco.Columns[0].Visible = false;
                         GridElenco.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                        GridElenco.Columns[1].Width = 0;
+                        GridElenco.Columns[1].Visible = false;
                         GridElenco.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         GridElenco.Columns[2].Width = 53;
                         GridElenco.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -435,33 +435,33 @@ namespace KernelElEntExp
                         GridElenco.Columns[16].Width = 53;
                         GridElenco.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         //
-                        GridElenco.Columns[IDX_COL_ESP_MULTIR].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_NEG].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_PROGMIS].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_PIANO].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_WBS_SUPER_CAT].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_WBS_CAT].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_WBS_SUB_CAT].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_ORDINAMENTO].Width = 0;
-                        GridElenco.Columns[IDX_COL_ESP_CODICE_WBS].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_MULTIR].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_NEG].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_PROGMIS].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_PIANO].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_WBS_SUPER_CAT].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_WBS_CAT].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_WBS_SUB_CAT].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_ORDINAMENTO].Visible = false;
+                        GridElenco.Columns[IDX_COL_ESP_CODICE_WBS].Visible = false;
                         //
                         GridElenco.Columns[IDX_COL_ESP_PROGMIS].Visible = true;
                         //
-                        GridElenco.Columns[IDX_COL_ESP_PUVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_PUVAL_ORD].Visible = false;
                         // These sort-only copies are typed Double, matching the DataTable columns.
                         GridElenco.Columns[IDX_COL_ESP_PUVAL_ORD].ValueType = Type.GetType("System.Double");
-                        GridElenco.Columns[IDX_COL_ESP_LUNVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_LUNVAL_ORD].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_LUNVAL_ORD].ValueType = Type.GetType("System.Double");
-                        GridElenco.Columns[IDX_COL_ESP_LARVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_LARVAL_ORD].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_LARVAL_ORD].ValueType = Type.GetType("System.Double");
-                        GridElenco.Columns[IDX_COL_ESP_ALTVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_ALTVAL_ORD].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_ALTVAL_ORD].ValueType = Type.GetType("System.Double");
-                        GridElenco.Columns[IDX_COL_ESP_TARVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_TARVAL_ORD].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_TARVAL_ORD].ValueType = Type.GetType("System.Double");
-                        GridElenco.Columns[IDX_COL_ESP_PROGVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_PROGVAL_ORD].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_PROGVAL_ORD].ValueType = Type.GetType("System.Double");
                         //
-                        GridElenco.Columns[IDX_COL_ESP_RIGOVAL_ORD].Width = 0;
+                        GridElenco.Columns[IDX_COL_ESP_RIGOVAL_ORD].Visible = false;
                         //
                         ResizeGridEsp();
                     }

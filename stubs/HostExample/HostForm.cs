@@ -154,6 +154,9 @@ namespace HostExample
             finally
             {
                 inEsecuzione = false;
+                // Mono leaves the owner disabled when a modal dialog hides itself and opens another
+                // one from the same click: a finished command never leaves the host disabled.
+                Enabled = true;
             }
             Aggiorna();
         }

@@ -51,7 +51,7 @@ namespace ComputiCloud.Tests
                 Assert.Contains(Misure, x => (string)x["Length"] == "53,28");
                 Assert.Contains(Misure, x => (string)x["Length"] == "24");
                 Assert.Contains(Misure, x => (string)x["Length"] == "1,2" && (string)x["Height"] == "1,4");
-                Assert.Contains(Misure, x => (string)x["SimilarPart"] == "1" && (string)x["Operation"] == "+");
+                Assert.Contains(Misure, x => (string)x["Length"] == "0,8" && (string)x["Operation"] == "+");
                 Assert.Contains(Misure, x => (string)x["Operation"] == "-" && (string)x["SimilarPart"] == "-2");
             }
         }
@@ -95,7 +95,7 @@ namespace ComputiCloud.Tests
                     ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
                     ("Form_ElEntExp", f => { Righe = ((Form_ElEntExp)f).GridElenco.Rows.Cast<DataGridViewRow>().ToList(); f.Close(); }));
 
-                // Muro 100 ospita una porta (0,8 × 2,1) e una finestra (1,2 × 1,4): 26,64 + 1,68 + 1,68
+                // Wall 100 hosts a door (0,8 × 2,1) and a window (1,2 × 1,4): 26,64 + 1,68 + 1,68
                 Assert.Equal("30", Righe.Single(x => (string)x.Cells[3].Value == "01.A09.030 | LIS-2025").Cells[12].Value);
                 DataGridViewRow Detrazione = Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("A dedurre"));
                 Assert.Equal(Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni"), Detrazione.Cells[16].Style.ForeColor);
@@ -220,8 +220,8 @@ namespace ComputiCloud.Tests
             }
 
             // Measurements: masonry on the outer wall family (net area), concrete on the floor family (volume), one door
-            // instance, windows by family with a deduction of their openings from the plaster, plaster on the material
-            // "Intonaco" (22) wherever it is used.
+            // instance (its type's width parameter, shown in mm), windows by family with a deduction of their openings from
+            // the plaster, plaster on the material "Intonaco" (22) wherever it is used.
             private static string Archivio(string Muratura)
             {
                 string[] Voci = { "01.A09.030|Muratura in blocchi di laterizio|m2|45,50", "01.A04.020|Calcestruzzo per strutture|m3|150,00",
@@ -229,7 +229,7 @@ namespace ComputiCloud.Tests
                 string[,] Formule = {
                     { "1", "Muri", "Muratura", "1", Muratura, "", "", "False" },
                     { "2", "Pavimenti", "Solaio", "1", "$Vol$", "", "", "False" },
-                    { "3", "Porte", "Porta", "1", "", "", "", "False" },
+                    { "3", "Porte", "Porta", "1", "$$p$Larghezza$$/1000", "", "", "False" },
                     { "4", "Finestre", "Finestra", "1", "$Lung$", "", "$H$", "False" },
                     { "5", "Finestre", "A dedurre vano finestra", "2", "$Lung$", "", "$H$", "True" },
                     { "5", "Materiali", "Intonaco", "1", "$Area$", "", "", "False" } };
