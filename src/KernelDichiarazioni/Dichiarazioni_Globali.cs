@@ -81,7 +81,7 @@ namespace KernelDichiarazioni
         public static string TipoRigoElaborato = "";
         public static string Prezzo_CME = "Prezzo1";
         public static bool Visualizza_Entita_Associate;
-        public static RegistryKey RkParametri = Registry.CurrentUser.CreateSubKey(BIM.IO_BIM.KeySecondaria);
+        public static RegistryKey RkParametri = Ard.Rk;
         public static int Backup_rrf_Qta_Salvataggi_Eseguiti;
         public static Color ColoreDiFondo = Color.White;
         public static string Parametro_Locale_Utente = "";
@@ -364,7 +364,6 @@ namespace KernelDichiarazioni
         /// </summary>
         public static void CaricaPreferenze(bool Flag)
         {
-            if (Prg_Path == "") { Prg_Path = RRD.SetPrgPath(); }
             string NomeFile = Prg_Path + IO_BIM.FileIni;
             if (!File.Exists(NomeFile))
             {
@@ -424,7 +423,7 @@ namespace KernelDichiarazioni
         }
 
         // File .rrf del progetto corrente, come lo cercano RRD_Revit.LeggiDatabase_Revit e RRD_Civil.LeggiDatabase_Civil.
-        private static string NomeFileRrf(string ModuloChiamante)
+        internal static string NomeFileRrf(string ModuloChiamante)
         {
             if (Workset_LeggiValori(ModuloChiamante)) { return Workset_NomeFileRrf; }
             if (RRD.Revit.Doc == null && RRD.GetFileComputo() != "") { return RRD.GetFileComputo(); }
@@ -525,10 +524,7 @@ namespace KernelDichiarazioni
         /// </summary>
         public static bool GestisciIcona(Form Maschera, bool EseguiResize = true, bool view = true)
         {
-            if (File.Exists(Prg_Path + IO_BIM.FileIcona))
-            {
-                try { Maschera.Icon = new Icon(Prg_Path + IO_BIM.FileIcona); } catch { }
-            }
+            if (File.Exists(Prg_Path + IO_BIM.FileIcona)) { Maschera.Icon = new Icon(Prg_Path + IO_BIM.FileIcona); }
             if (EseguiResize)
             {
                 Rectangle Schermo = Screen.FromControl(Maschera).WorkingArea;

@@ -91,7 +91,6 @@ namespace KernelDichiarazioni
         /// </summary>
         public static void SalvaPreferenze()
         {
-            if (Dichiarazioni_Globali.Prg_Path == "") { Dichiarazioni_Globali.Prg_Path = SetPrgPath(); }
             StringBuilder Testo = new StringBuilder();
             foreach (string Nome in Dichiarazioni_Globali.Preferenze_Globali)
             {
@@ -188,8 +187,7 @@ namespace KernelDichiarazioni
             if (Revit.Doc != null) { Revit.ReadPathFileName(); }
             // Un progetto salvato e mai misurato riceve il suo .rrf vuoto: LeggiDatabase_Revit non procede senza file.
             if (Revit.Doc == null || Revit.FileName == "" || Revit.FileName == Dichiarazioni_Globali.Progetto_Vuoto) { return; }
-            string FileRrf = Dichiarazioni_Globali.Workset_LeggiValori(ModuloChiamante) ? Dichiarazioni_Globali.Workset_NomeFileRrf : Revit.FilePath + Revit.FileName + ".rrf";
-            if (!File.Exists(FileRrf)) { AzzeraDbComputo(); Dichiarazioni_Globali.ScriviDatabase(ModuloChiamante); }
+            if (!File.Exists(Dichiarazioni_Globali.NomeFileRrf(ModuloChiamante))) { AzzeraDbComputo(); Dichiarazioni_Globali.ScriviDatabase(ModuloChiamante); }
         }
 
         public string SostituisciAMP(string Testo)

@@ -75,7 +75,6 @@ namespace Kernel_Lingua
         public static void Assegnazione_Matrici_Lingue()
         {
             string Percorso = Dichiarazioni_Globali.Prg_Path;
-            if (Percorso == "") { Percorso = RRD.SetPrgPath(); }
             string Codice = Dichiarazioni_Globali.Codice_Lingua;
             if (Codice == "" && File.Exists(Percorso + BIM.IO_BIM.FileLan))
             {
