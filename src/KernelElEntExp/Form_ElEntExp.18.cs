@@ -81,8 +81,6 @@ namespace KernelElEntExp
             ElencoParametriSenzaValori = "";
             ElencoEntitaNonComputate = "";
             AvvisoFormatString = false;
-            ListaMuriPerDetrazioniAutomatiche = false;
-            ComputaMuriCollegati = false;
 
             List<ElementId> Selezione = new List<ElementId>();
             if (Dichiarazioni_Globali.TestMisurazione)

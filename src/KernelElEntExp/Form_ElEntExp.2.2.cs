@@ -437,7 +437,6 @@ namespace KernelElEntExp
                         //
                         GridElenco.Columns[IDX_COL_ESP_MULTIR].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_NEG].Visible = false;
-                        GridElenco.Columns[IDX_COL_ESP_PROGMIS].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_PIANO].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_WBS_SUPER_CAT].Visible = false;
                         GridElenco.Columns[IDX_COL_ESP_WBS_CAT].Visible = false;

@@ -428,8 +428,7 @@ namespace KernelElEntExp
             GridElenco.Rows.Clear();
             GridElenco.Columns.Clear();
 
-            // A width of zero keeps the column in the grid for sorting and lookups while showing
-            // nothing.
+            // A hidden column stays in the grid for sorting and lookups while showing nothing.
             GridElenco.Columns.Add("COL_IdOrdina", "Id Ordinamento");
             GridElenco.Columns["COL_IdOrdina"].Visible = false;
             GridElenco.Columns["COL_IdOrdina"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -526,44 +525,36 @@ namespace KernelElEntExp
             GridElenco.Columns["COL_ESP_CODICE_WBS"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PUVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Pu");
-            GridElenco.Columns["COL_ESP_PUVAL_ORD"].Visible = false;
             // These sort columns are typed as Double so that they sort as numbers rather than as
             // text, where "10" would come before "9".
             GridElenco.Columns["COL_ESP_PUVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_PUVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_LUNVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Lung");
-            GridElenco.Columns["COL_ESP_LUNVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_LUNVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_LUNVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_LARVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Larg");
-            GridElenco.Columns["COL_ESP_LARVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_LARVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_LARVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_ALTVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Alt");
-            GridElenco.Columns["COL_ESP_ALTVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_ALTVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_ALTVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_TARVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Tar");
-            GridElenco.Columns["COL_ESP_TARVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_TARVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_TARVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_ARTVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Art");
-            GridElenco.Columns["COL_ESP_ARTVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_ARTVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_ARTVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_RIGOVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Rigo");
-            GridElenco.Columns["COL_ESP_RIGOVAL_ORD"].Visible = false;
             // This column is hidden like the others but has no value type set.
             GridElenco.Columns["COL_ESP_RIGOVAL_ORD"].Visible = false;
 
             GridElenco.Columns.Add("COL_ESP_PROGVAL_ORD", Kernel_Lingua.cl.Str(3715) + " Prog");
-            GridElenco.Columns["COL_ESP_PROGVAL_ORD"].Visible = false;
             GridElenco.Columns["COL_ESP_PROGVAL_ORD"].ValueType = Type.GetType("System.Double");
             GridElenco.Columns["COL_ESP_PROGVAL_ORD"].Visible = false;
 

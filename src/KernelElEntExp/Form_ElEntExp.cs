@@ -230,7 +230,7 @@ namespace KernelElEntExp
 
             if (GridElenco.Visible == true)
             {
-                // Columns 0 and 1 and columns 17 to 25 are given zero width. They keep their data
+                // Columns 0 and 1 and columns 17 to 25 are hidden. They keep their data
                 // but take no space on screen.
                 GridElenco.Columns[0].Visible = false;
                 GridElenco.Columns[1].Visible = false;

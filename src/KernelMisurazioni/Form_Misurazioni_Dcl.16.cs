@@ -469,10 +469,24 @@ namespace KernelMisurazioni
             {
                 return;
             }
+            Rimuovi_Collegamenti(IdFrm, null);
+            Dichiarazioni_Globali.TblFrm[i] = new RecFormula();
+            Dichiarazioni_Globali.TblFrm[i].NomeFrm = "";
+            Dichiarazioni_Globali.TblFrm[i].TipoEntita = "";
+            Dichiarazioni_Globali.TblFrm[i].Condizioni = "";
+            Dichiarazioni_Globali.TblFrm[i].Fase = "C$Nessuna$Nessuna$Nessuna";
+            if (i == Dichiarazioni_Globali.MaxFrm) Dichiarazioni_Globali.MaxFrm--;
+            Dichiarazioni_Globali.ScriviDatabase("N");
+            BtnAnnulla_Click(null, null);
+        }
+
+        /// <summary>Toglie da TblCmpt i collegamenti della misurazione IdFrm: tutti se Entita è null, altrimenti solo quelli dell'entità.</summary>
+        private static void Rimuovi_Collegamenti(long IdFrm, string Entita)
+        {
             long c = 0;
             while (c <= Dichiarazioni_Globali.MaxCmpt)
             {
-                if (Dichiarazioni_Globali.TblCmpt[c].IdFrm == IdFrm)
+                if (Dichiarazioni_Globali.TblCmpt[c].IdFrm == IdFrm && (Entita == null || Dichiarazioni_Globali.TblCmpt[c].IdEnt == Entita))
                 {
                     for (long c0 = c; c0 < Dichiarazioni_Globali.MaxCmpt; c0++)
                     {
@@ -486,14 +500,6 @@ namespace KernelMisurazioni
                     c++;
                 }
             }
-            Dichiarazioni_Globali.TblFrm[i] = new RecFormula();
-            Dichiarazioni_Globali.TblFrm[i].NomeFrm = "";
-            Dichiarazioni_Globali.TblFrm[i].TipoEntita = "";
-            Dichiarazioni_Globali.TblFrm[i].Condizioni = "";
-            Dichiarazioni_Globali.TblFrm[i].Fase = "C$Nessuna$Nessuna$Nessuna";
-            if (i == Dichiarazioni_Globali.MaxFrm) Dichiarazioni_Globali.MaxFrm--;
-            Dichiarazioni_Globali.ScriviDatabase("N");
-            BtnAnnulla_Click(null, null);
         }
 
         private void mnAvviaChiudeOutput(int Hwnd_BIM)
@@ -526,23 +532,7 @@ namespace KernelMisurazioni
                 {
                     return;
                 }
-                long c = 0;
-                while (c <= Dichiarazioni_Globali.MaxCmpt)
-                {
-                    if (Dichiarazioni_Globali.TblCmpt[c].IdFrm == IdFrm && Dichiarazioni_Globali.TblCmpt[c].IdEnt == Entita)
-                    {
-                        for (long c0 = c; c0 < Dichiarazioni_Globali.MaxCmpt; c0++)
-                        {
-                            Dichiarazioni_Globali.TblCmpt[c0] = Dichiarazioni_Globali.TblCmpt[c0 + 1];
-                        }
-                        Dichiarazioni_Globali.TblCmpt[Dichiarazioni_Globali.MaxCmpt] = new RecCmpt();
-                        Dichiarazioni_Globali.MaxCmpt--;
-                    }
-                    else
-                    {
-                        c++;
-                    }
-                }
+                Rimuovi_Collegamenti(IdFrm, Entita);
                 Dichiarazioni_Globali.ScriviDatabase("O");
             }
             CaricaGrigliaFormule();
