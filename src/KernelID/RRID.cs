@@ -13,7 +13,6 @@ namespace KernelID
     {
         #region Private members
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox GrpAmbito;
         private System.Windows.Forms.RadioButton RbTutto;
         private System.Windows.Forms.RadioButton RbSelezione;
@@ -30,7 +29,6 @@ namespace KernelID
         {
             InitializeComponent();
 
-            Kernel.Command.Scelta_ID = "";
             BtnInserisci.Text = Kernel_Lingua.cl.Str(2966);
             RbSelezione.Text = RbSelezione.Text + " (" + Dichiarazioni_Globali.Qta_Show + ")";
             // Senza selezione resta solo la vista attiva
@@ -64,11 +62,6 @@ namespace KernelID
             Close();
         }
 
-        private void BtnEsci_Click(object sender, EventArgs e)
-        {
-            Kernel.Command.Scelta_ID = "";
-        }
-
         private void RRID_Load(object sender, EventArgs e)
         {
             if (Dichiarazioni_Globali.GestisciIcona(this, true) == false) Close();
@@ -77,15 +70,6 @@ namespace KernelID
         #endregion
 
         #region Codice generato da Visual Studio
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null) components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -166,7 +150,6 @@ namespace KernelID
             this.BtnEsci.TabIndex = 4;
             this.BtnEsci.Text = "Esci";
             this.BtnEsci.UseVisualStyleBackColor = true;
-            this.BtnEsci.Click += new System.EventHandler(this.BtnEsci_Click);
             // 
             // RRID
             // 

@@ -13,7 +13,6 @@ namespace KernelShow
     {
         #region Private members
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox GrpOperazione;
         private System.Windows.Forms.RadioButton RbNascondiAssociate;
         private System.Windows.Forms.RadioButton RbNascondiNonAssociate;
@@ -86,11 +85,6 @@ namespace KernelShow
             Close();
         }
 
-        private void BtnAnnulla_Click(object sender, EventArgs e)
-        {
-            Dichiarazioni_Globali.Scelta_Show = "";
-        }
-
         private void Form_ShowEnt_Load(object sender, EventArgs e)
         {
             if (Dichiarazioni_Globali.GestisciIcona(this, true) == false) Close();
@@ -99,15 +93,6 @@ namespace KernelShow
         #endregion
 
         #region Codice generato da Visual Studio
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (components != null) components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
         private void InitializeComponent()
         {
@@ -238,7 +223,6 @@ namespace KernelShow
             this.BtnAnnulla.TabIndex = 5;
             this.BtnAnnulla.Text = "Annulla";
             this.BtnAnnulla.UseVisualStyleBackColor = true;
-            this.BtnAnnulla.Click += new System.EventHandler(this.BtnAnnulla_Click);
             // 
             // Form_ShowEnt
             // 

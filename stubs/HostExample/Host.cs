@@ -38,8 +38,6 @@ namespace HostExample
 
         public UIDocument ActiveUIDocument { get { return UIApplication.ActiveUIDocument; } }
 
-        public IList<IExternalApplication> AddIns { get { return applicazioni.ToList(); } }
-
         public UIDocument Open(string modelPath)
         {
             return UIApplication.OpenAndActivateDocument(modelPath);

@@ -76,7 +76,7 @@ namespace HostExample
             ribbon.TabPages.Clear();
             foreach (Autodesk.Windows.RibbonTab tab in Autodesk.Windows.ComponentManager.Ribbon.Tabs)
             {
-                if (!tab.IsVisible || tab.IsContextualTab)
+                if (tab.IsContextualTab)
                     continue;
                 TabPage pagina = new TabPage((tab.Title ?? tab.Id).Replace("&", "&&")) { Name = tab.Id };
                 FlowLayoutPanel riga = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
@@ -98,7 +98,7 @@ namespace HostExample
                 PushButton pb = item as PushButton;
                 if (item is Autodesk.Windows.RibbonSeparator)
                     pulsanti.Controls.Add(new Label { Width = 2, Height = 80, BorderStyle = BorderStyle.Fixed3D });
-                if (pb == null || !pb.Visible)
+                if (pb == null)
                     continue;
                 Button b = new Button
                 {
@@ -107,7 +107,6 @@ namespace HostExample
                     Height = 100,
                     TextImageRelation = TextImageRelation.ImageAboveText,
                     Image = Immagine(pb.LargeImage ?? pb.Image),
-                    Enabled = pb.Enabled,
                     Tag = pb
                 };
                 suggerimenti.SetToolTip(b, pb.ToolTip ?? "");

@@ -10,7 +10,7 @@ namespace MSXML2 {
         IXMLDOMNodeList selectNodes(string queryString);
         IXMLDOMNode selectSingleNode(string queryString);
         IXMLDOMNamedNodeMap attributes { get; }
-        string text { get; set; }
+        string text { get; }
         string xml { get; }
     }
 
@@ -77,7 +77,6 @@ namespace MSXML2 {
 
         public string text {
             get { return nodo.InnerText.Trim(); }
-            set { nodo.InnerText = value; }
         }
 
         public string xml {

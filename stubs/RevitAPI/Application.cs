@@ -34,18 +34,13 @@ namespace Autodesk.Revit.ApplicationServices
     // The session's events and settings as an add-in sees them at start.
     public class ControlledApplication
     {
-        internal ControlledApplication(Application application)
+        internal ControlledApplication()
         {
-            Applicazione = application;
             Language = LanguageType.Italian;
         }
 
-        internal Application Applicazione { get; private set; }
-
         // The host's user-interface language; the host program sets it from its command line.
         public LanguageType Language { get; set; }
-
-        public string VersionNumber { get { return Applicazione.VersionNumber; } }
 
         public event EventHandler<FailuresProcessingEventArgs> FailuresProcessing;
 
@@ -64,16 +59,12 @@ namespace Autodesk.Revit.ApplicationServices
         public Application()
         {
             Documents = new DocumentSet();
-            Controllata = new ControlledApplication(this);
+            Controllata = new ControlledApplication();
         }
 
         internal ControlledApplication Controllata { get; private set; }
 
         public string VersionNumber { get { return "2026"; } }
-
-        public string VersionName { get { return "Revit 2026"; } }
-
-        public LanguageType Language { get { return Controllata.Language; } }
 
         public DocumentSet Documents { get; private set; }
 
@@ -113,10 +104,7 @@ namespace Autodesk.Revit.Attributes
     {
         public TransactionAttribute(TransactionMode mode)
         {
-            Mode = mode;
         }
-
-        public TransactionMode Mode { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -124,10 +112,7 @@ namespace Autodesk.Revit.Attributes
     {
         public RegenerationAttribute(RegenerationOption option)
         {
-            Option = option;
         }
-
-        public RegenerationOption Option { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -135,10 +120,7 @@ namespace Autodesk.Revit.Attributes
     {
         public JournalingAttribute(JournalingMode mode)
         {
-            Mode = mode;
         }
-
-        public JournalingMode Mode { get; private set; }
     }
 }
 
@@ -191,7 +173,7 @@ namespace Autodesk.Revit.UI
 
     // An event an add-in raises from a modeless window; the host runs its handler when idle
     // (RunRaised).
-    public class ExternalEvent : IDisposable
+    public class ExternalEvent
     {
         private static readonly List<ExternalEvent> inCoda = new List<ExternalEvent>();
         private readonly IExternalEventHandler gestore;
@@ -208,11 +190,6 @@ namespace Autodesk.Revit.UI
             return new ExternalEvent(handler);
         }
 
-        public bool IsPending
-        {
-            get { lock (inCoda) return inCoda.Contains(this); }
-        }
-
         public ExternalEventRequest Raise()
         {
             lock (inCoda)
@@ -222,11 +199,6 @@ namespace Autodesk.Revit.UI
                 inCoda.Add(this);
                 return ExternalEventRequest.Accepted;
             }
-        }
-
-        public void Dispose()
-        {
-            lock (inCoda) inCoda.Remove(this);
         }
 
         // Host side: runs the handlers of the events raised so far, in order; returns how many ran.
@@ -249,17 +221,9 @@ namespace Autodesk.Revit.UI
         public ExternalCommandData(UIApplication application)
         {
             Application = application;
-            JournalData = new Dictionary<string, string>();
         }
 
         public UIApplication Application { get; set; }
-
-        public View View
-        {
-            get { return Application.ActiveUIDocument == null ? null : Application.ActiveUIDocument.ActiveView; }
-        }
-
-        public IDictionary<string, string> JournalData { get; set; }
     }
 
     public class UIApplication
@@ -285,7 +249,7 @@ namespace Autodesk.Revit.UI
             Autodesk.Windows.RibbonControl ribbon = Autodesk.Windows.ComponentManager.Ribbon;
             if (ribbon.Tabs.Any(t => t.Id == tabName))
                 throw new ArgumentException("A tab with this name already exists: " + tabName);
-            ribbon.Tabs.Add(new Autodesk.Windows.RibbonTab { Id = tabName, Name = tabName, Title = tabName });
+            ribbon.Tabs.Add(new Autodesk.Windows.RibbonTab { Id = tabName, Title = tabName });
         }
 
         public RibbonPanel CreateRibbonPanel(string panelName)
@@ -296,11 +260,6 @@ namespace Autodesk.Revit.UI
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             return RibbonPanel.Crea(tabName, panelName);
-        }
-
-        public List<RibbonPanel> GetRibbonPanels(string tabName)
-        {
-            return RibbonPanel.Pannelli.Where(p => p.Scheda == tabName).ToList();
         }
     }
 
@@ -321,16 +280,6 @@ namespace Autodesk.Revit.UI
         public RibbonPanel CreateRibbonPanel(string panelName)
         {
             return applicazione.CreateRibbonPanel(panelName);
-        }
-
-        public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
-        {
-            return applicazione.CreateRibbonPanel(tabName, panelName);
-        }
-
-        public void CreateRibbonTab(string tabName)
-        {
-            applicazione.CreateRibbonTab(tabName);
         }
     }
 
@@ -367,18 +316,10 @@ namespace Autodesk.Revit.UI
                 e(this, EventArgs.Empty);
         }
 
-        // Asks the host to bring the elements into view; this host only records them.
+        // Asks the host to bring the elements into view: this host has no view to zoom.
         public void ShowElements(ICollection<ElementId> elementIds)
         {
-            ShownElementIds = elementIds.ToList();
         }
-
-        public void ShowElements(ElementId elementId)
-        {
-            ShowElements(new List<ElementId> { elementId });
-        }
-
-        public IList<ElementId> ShownElementIds { get; private set; }
     }
 
     public enum ContextualHelpType
@@ -394,13 +335,7 @@ namespace Autodesk.Revit.UI
     {
         public ContextualHelp(ContextualHelpType helpType, string helpPath)
         {
-            HelpType = helpType;
-            HelpPath = helpPath;
         }
-
-        public ContextualHelpType HelpType { get; private set; }
-
-        public string HelpPath { get; set; }
     }
 }
 
@@ -452,16 +387,6 @@ namespace Autodesk.Revit.UI.Selection
         public Reference PickObject(ObjectType objectType, string statusPrompt)
         {
             return new Reference(documento.GetElement(Scegli(statusPrompt, false)[0]));
-        }
-
-        public Reference PickObject(ObjectType objectType)
-        {
-            return PickObject(objectType, "");
-        }
-
-        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt)
-        {
-            return Scegli(statusPrompt, true).Select(id => new Reference(documento.GetElement(id))).ToList();
         }
 
         public IList<Element> PickElementsByRectangle(string statusPrompt)

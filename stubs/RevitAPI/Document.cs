@@ -44,12 +44,6 @@ namespace Autodesk.Revit.DB
 
         public bool IsModelInCloud { get { return false; } }
 
-        public bool IsFamilyDocument { get; internal set; }
-
-        public bool IsModified { get; set; }
-
-        public bool IsReadOnly { get { return false; } }
-
         // Failure messages the next committed transaction reports to FailuresProcessing (the
         // model file's "failure" lines go here; a test may add more).
         public IList<FailureMessageAccessor> FailureMessages { get; private set; }
@@ -90,13 +84,8 @@ namespace Autodesk.Revit.DB
             return reference == null ? null : GetElement(reference.ElementId);
         }
 
-        public Element GetElement(string uniqueId)
-        {
-            return elementi.FirstOrDefault(e => e.UniqueId == uniqueId);
-        }
-
         // Adds an element to the document, giving it a new id when it has none or its id is taken.
-        public Element Aggiungi(Element element)
+        internal Element Aggiungi(Element element)
         {
             element.Document = this;
             if (element.Id == null || element.Id.IntegerValue <= 0 || perId.ContainsKey(element.Id.IntegerValue))
@@ -104,7 +93,6 @@ namespace Autodesk.Revit.DB
             prossimoId = Math.Max(prossimoId, element.Id.IntegerValue + 1);
             elementi.Add(element);
             perId[element.Id.IntegerValue] = element;
-            IsModified = true;
             return element;
         }
 
@@ -133,15 +121,12 @@ namespace Autodesk.Revit.DB
             }
             if (cancellati.Count == 0)
                 throw new ArgumentException("The element does not exist in the document.");
-            IsModified = true;
             return cancellati;
         }
 
         public void Regenerate()
         {
         }
-
-        public bool IsModifiable { get { return TransazioneAperta != null; } }
 
         // Host side: a transaction an external command or event left open is rolled back when it
         // returns, as the host does.
@@ -159,7 +144,6 @@ namespace Autodesk.Revit.DB
             if (!File.Exists(filename))
                 return false;
             Document file = new Document();
-            file.IsFamilyDocument = true;
             ModelFile.Leggi(file, File.ReadAllLines(filename), null);
             Family nuova = file.elementi.OfType<Family>().FirstOrDefault();
             if (nuova == null)
@@ -197,27 +181,11 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        public bool LoadFamily(string filename, out Family family)
-        {
-            return LoadFamily(filename, null, out family);
-        }
-
-        public bool LoadFamily(string filename)
-        {
-            Family family;
-            return LoadFamily(filename, null, out family);
-        }
-
         public bool Close(bool saveModified)
         {
             if (Application != null)
                 Application.Documents.Erase(this);
             return true;
-        }
-
-        public bool Close()
-        {
-            return Close(false);
         }
 
         public void Dispose()
@@ -244,8 +212,6 @@ namespace Autodesk.Revit.DB
         public Document Document { get; internal set; }
 
         public ElementId Id { get; internal set; }
-
-        public string UniqueId { get { return "e" + Id.ToString(); } }
 
         public virtual string Name
         {
@@ -296,10 +262,6 @@ namespace Autodesk.Revit.DB
 
         public Location Location { get; internal set; }
 
-        public ElementId OwnerViewId { get { return VistaProprietaria ?? ElementId.InvalidElementId; } }
-
-        public bool IsValidObject { get { return Document != null && Document.GetElement(Id) == this; } }
-
         public ParameterSet Parameters { get { return new ParameterSet(Parametri); } }
 
         public ParameterMap ParametersMap { get { return new ParameterMap(Parametri); } }
@@ -324,7 +286,6 @@ namespace Autodesk.Revit.DB
             if (!(Document.GetElement(typeId) is ElementType))
                 throw new ArgumentException("The id is not an element type of the document.");
             TipoId = typeId;
-            Document.IsModified = true;
         }
 
         public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)

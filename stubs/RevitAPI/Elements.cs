@@ -73,12 +73,6 @@ namespace Autodesk.Revit.DB
             return Categoria ?? (Family == null ? null : Family.FamilyCategory);
         }
 
-        public bool IsActive { get { return true; } }
-
-        public void Activate()
-        {
-        }
-
         internal override bool DipendeDa(ElementId id)
         {
             return base.DipendeDa(id) || id == FamigliaId;
@@ -107,18 +101,12 @@ namespace Autodesk.Revit.DB
 
     public class MEPSize
     {
-        public MEPSize(double nominalDiameter, double innerDiameter, double outerDiameter, bool usedInSizeLists, bool usedInSizing)
+        internal MEPSize(double nominalDiameter)
         {
             NominalDiameter = nominalDiameter;
-            InnerDiameter = innerDiameter;
-            OuterDiameter = outerDiameter;
         }
 
         public double NominalDiameter { get; private set; }
-
-        public double InnerDiameter { get; private set; }
-
-        public double OuterDiameter { get; private set; }
     }
 
     // ------------------------------------------------------------ non-graphic elements
@@ -150,17 +138,11 @@ namespace Autodesk.Revit.DB
 
         public string MaterialCategory { get { return Classe ?? ""; } }
 
-        public string MaterialClass { get { return Classe ?? ""; } }
-
         internal override bool Grafico { get { return false; } }
     }
 
     public class Level : Element
     {
-        internal double Quota;
-
-        public double Elevation { get { return Quota; } }
-
         internal override bool Grafico { get { return false; } }
     }
 
@@ -182,8 +164,6 @@ namespace Autodesk.Revit.DB
     public class SharedParameterElement : ParameterElement
     {
         internal Guid Codice;
-
-        public Guid GuidValue { get { return Codice; } }
 
         public static SharedParameterElement Lookup(Document document, Guid guid)
         {
@@ -222,12 +202,6 @@ namespace Autodesk.Revit.DB
         public void SetElementIds(ICollection<ElementId> elementIds)
         {
             Membri = elementIds.ToList();
-            Document.IsModified = true;
-        }
-
-        public void AddSet(ICollection<ElementId> elementIds)
-        {
-            Membri = Membri.Union(elementIds).ToList();
         }
     }
 
@@ -238,8 +212,6 @@ namespace Autodesk.Revit.DB
         internal HashSet<ElementId> NascostiTemporanei = new HashSet<ElementId>();
 
         public ViewType ViewType { get { return Tipo; } }
-
-        public bool IsTemplate { get { return false; } }
 
         public void HideElements(ICollection<ElementId> elementIds)
         {
@@ -258,20 +230,9 @@ namespace Autodesk.Revit.DB
             NascostiTemporanei.Add(elementId);
         }
 
-        public void HideElementsTemporary(ICollection<ElementId> elementIds)
-        {
-            foreach (ElementId id in elementIds)
-                NascostiTemporanei.Add(id);
-        }
-
         public bool IsElementVisibleInTemporaryViewMode(TemporaryViewMode mode, ElementId id)
         {
             return !NascostiTemporanei.Contains(id);
-        }
-
-        public void DisableTemporaryViewMode(TemporaryViewMode mode)
-        {
-            NascostiTemporanei.Clear();
         }
 
         internal override bool Grafico { get { return false; } }
@@ -537,8 +498,6 @@ namespace Autodesk.Revit.DB
     {
         internal ElementId TaggatoId;
 
-        public ElementId TaggedLocalElementId { get { return TaggatoId; } }
-
         // The text the tag shows: the value of the tagged element's parameter that the tag
         // family labels.
         public string TagText
@@ -554,11 +513,6 @@ namespace Autodesk.Revit.DB
                     return "";
                 return p.AsString() ?? p.AsValueString() ?? "";
             }
-        }
-
-        public Element GetTaggedLocalElement()
-        {
-            return Document.GetElement(TaggatoId);
         }
 
         // Tags the referenced element in the view with the first loaded multi-category tag type.
@@ -623,7 +577,6 @@ namespace Autodesk.Revit.DB.Architecture
 {
     public class Room : SpatialElement
     {
-        public double Volume { get { return Volume_; } }
     }
 
     public class Railing : Element
@@ -713,50 +666,25 @@ namespace Autodesk.Revit.DB.Mechanical
         public double Volume { get { return Volume_; } }
     }
 
-    public class DuctSizes : IEnumerable<MEPSize>
+    public class DuctSizes : List<MEPSize>
     {
-        internal List<MEPSize> Misure = new List<MEPSize>();
-
-        public int Count { get { return Misure.Count; } }
-
-        public IEnumerator<MEPSize> GetEnumerator()
-        {
-            return Misure.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
-    // The duct sizes of the document, by shape (the model file's "ductsize" lines).
-    public class DuctSizeSettings : IEnumerable<KeyValuePair<DuctShape, DuctSizes>>
+    // The duct sizes of the document, by shape (the model file's "mepsize" lines).
+    public class DuctSizeSettings : Dictionary<DuctShape, DuctSizes>
     {
-        private readonly Dictionary<DuctShape, DuctSizes> misure = new Dictionary<DuctShape, DuctSizes>();
-
         public static DuctSizeSettings GetDuctSizeSettings(Document document)
         {
             DuctSizeSettings s = new DuctSizeSettings();
             foreach (DuctShape forma in Enum.GetValues(typeof(DuctShape)))
-                s.misure[forma] = new DuctSizes();
+                s[forma] = new DuctSizes();
             foreach (KeyValuePair<string, MEPSize> m in document.MisureMEP)
             {
                 DuctShape forma;
                 if (Enum.TryParse(m.Key, true, out forma))
-                    s.misure[forma].Misure.Add(m.Value);
+                    s[forma].Add(m.Value);
             }
             return s;
-        }
-
-        public IEnumerator<KeyValuePair<DuctShape, DuctSizes>> GetEnumerator()
-        {
-            return misure.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }
@@ -811,82 +739,40 @@ namespace Autodesk.Revit.DB.Electrical
     {
     }
 
-    public class CableTraySizes : IEnumerable<MEPSize>
+    public class CableTraySizes : List<MEPSize>
     {
-        private readonly List<MEPSize> misure = new List<MEPSize>();
-
         public static CableTraySizes GetCableTraySizes(Document document)
         {
             CableTraySizes s = new CableTraySizes();
-            s.misure.AddRange(document.MisureMEP.Where(m => m.Key == "cabletray").Select(m => m.Value));
+            s.AddRange(document.MisureMEP.Where(m => m.Key == "cabletray").Select(m => m.Value));
             return s;
-        }
-
-        public IEnumerator<MEPSize> GetEnumerator()
-        {
-            return misure.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
     public class ConduitSize
     {
-        public ConduitSize(double nominalDiameter, double innerDiameter, double outerDiameter, double minBendRadius, bool usedInSizeLists, bool usedInSizing)
+        internal ConduitSize(double nominalDiameter)
         {
             NominalDiameter = nominalDiameter;
-            InnerDiameter = innerDiameter;
-            OuterDiameter = outerDiameter;
         }
 
         public double NominalDiameter { get; private set; }
-
-        public double InnerDiameter { get; private set; }
-
-        public double OuterDiameter { get; private set; }
     }
 
-    public class ConduitSizes : IEnumerable<ConduitSize>
+    public class ConduitSizes : List<ConduitSize>
     {
-        internal List<ConduitSize> Misure = new List<ConduitSize>();
-
-        public IEnumerator<ConduitSize> GetEnumerator()
-        {
-            return Misure.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
-    // The conduit sizes of the document under one standard (the model file's "conduitsize" lines).
-    public class ConduitSizeSettings : IEnumerable<KeyValuePair<string, ConduitSizes>>
+    // The conduit sizes of the document under one standard (the model file's "mepsize conduit" lines).
+    public class ConduitSizeSettings : Dictionary<string, ConduitSizes>
     {
-        private readonly Dictionary<string, ConduitSizes> misure = new Dictionary<string, ConduitSizes>();
-
         public static ConduitSizeSettings GetConduitSizeSettings(Document document)
         {
             ConduitSizeSettings s = new ConduitSizeSettings();
             ConduitSizes standard = new ConduitSizes();
-            standard.Misure.AddRange(document.MisureMEP.Where(m => m.Key == "conduit")
-                .Select(m => new ConduitSize(m.Value.NominalDiameter, m.Value.InnerDiameter, m.Value.OuterDiameter, 0, true, true)));
-            s.misure["Standard"] = standard;
+            standard.AddRange(document.MisureMEP.Where(m => m.Key == "conduit").Select(m => new ConduitSize(m.Value.NominalDiameter)));
+            s["Standard"] = standard;
             return s;
-        }
-
-        public IEnumerator<KeyValuePair<string, ConduitSizes>> GetEnumerator()
-        {
-            return misure.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

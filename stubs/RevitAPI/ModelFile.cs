@@ -10,8 +10,7 @@
 //                            integer unique in the file; without a name an instance shows its type's
 //   activeview <id>          the view the document opens in (otherwise the first plan view)
 //   failure <text>           a failure message the next committed transaction reports
-//   mepsize <kind> <nominal mm> [<inner mm> <outer mm>]   kind: round, rectangular, oval (ducts),
-//                            cabletray, conduit
+//   mepsize <kind> <nominal mm>   kind: round, rectangular, oval (ducts), cabletray, conduit
 // Lines starting with a space belong to the element above them ("key = value"):
 //   category = <BuiltInCategory name or number>
 //   type = <id>              its type (GetTypeId; Symbol of a FamilyInstance, WallType of a Wall)
@@ -25,13 +24,13 @@
 //   layer = <MaterialFunctionAssignment> <width m> <material id>   a compound-structure layer,
 //                            outside to inside (wall, floor, roof and ceiling types)
 //   kind = Basic|Curtain|Stacked (WallType)   class = <text> (Material.MaterialCategory)
-//   elevation = <m> (Level)  viewtype = <ViewType> (View)   hidden = <id> <id> ... (View)
+//   viewtype = <ViewType> (View)   hidden = <id> <id> ... (View)
 //   bbox = <x1 y1 z1 x2 y2 z2 m>   point = <x y z m>   curve = <x1 y1 z1 x2 y2 z2 m>
 //   label = <parameter name> the parameter a tag family's tags show (Family)
 //   members = <id> <id> ...  (Group, AssemblyInstance)   guid = <guid> (SharedParameterElement)
 //   area = <m²>  volume = <m³> (Room, Space)   excluded = true (Part)   rect = false (Opening)
 //   segment = <id> (Pipe)    shape = Round|Rectangular|Oval (CableTray)
-//   size = <nominal mm> [<inner mm> <outer mm>]   a size of a pipe segment (Segment)
+//   size = <nominal mm>      a size of a pipe segment (Segment)
 //   param <name> [@<BuiltInParameter>] [ro] = <storage> <value>
 //                            storage: text, int, id, number, or length (m), area (m²),
 //                            volume (m³), kept in the host's internal feet
@@ -79,9 +78,7 @@ namespace Autodesk.Revit.DB
                             break;
                         case "mepsize":
                             string[] m = riga.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                            double nominale = Numero(m[2]) / 304.8;
-                            doc.MisureMEP.Add(new KeyValuePair<string, MEPSize>(m[1].ToLowerInvariant(), new MEPSize(nominale,
-                                m.Length > 3 ? Numero(m[3]) / 304.8 : nominale, m.Length > 4 ? Numero(m[4]) / 304.8 : nominale, true, true)));
+                            doc.MisureMEP.Add(new KeyValuePair<string, MEPSize>(m[1].ToLowerInvariant(), new MEPSize(Numero(m[2]) / 304.8)));
                             break;
                         default:
                             string nomeClasse = parti[0].StartsWith("Autodesk.") ? parti[0] : "Autodesk.Revit.DB." + parti[0];
@@ -103,7 +100,6 @@ namespace Autodesk.Revit.DB
                     throw new FormatException(string.Format("{0}({1}): {2}", origine ?? doc.PathName, n + 1, e.Message), e);
                 }
             }
-            doc.IsModified = false;
         }
 
         private static void Proprieta(Document doc, Element e, string riga)
@@ -151,7 +147,6 @@ namespace Autodesk.Revit.DB
                     break;
                 case "kind": Come<WallType>(e, chiave).Tipo = (WallKind)Enum.Parse(typeof(WallKind), valore, true); break;
                 case "class": Come<Material>(e, chiave).Classe = valore; break;
-                case "elevation": Come<Level>(e, chiave).Quota = Numero(valore) / Piede; break;
                 case "viewtype": Come<View>(e, chiave).Tipo = (ViewType)Enum.Parse(typeof(ViewType), valore, true); break;
                 case "hidden":
                     foreach (string id in v)
@@ -175,10 +170,7 @@ namespace Autodesk.Revit.DB
                 case "volume": Come<SpatialElement>(e, chiave).Volume_ = Numero(valore) / (Piede * Piede * Piede); break;
                 case "excluded": Come<Part>(e, chiave).Escluso = bool.Parse(valore); break;
                 case "rect": Come<Opening>(e, chiave).Rettangolare = bool.Parse(valore); break;
-                case "size":
-                    double nominale = Numero(v[0]) / 304.8;
-                    Come<Segment>(e, chiave).Misure.Add(new MEPSize(nominale, v.Length > 1 ? Numero(v[1]) / 304.8 : nominale, v.Length > 2 ? Numero(v[2]) / 304.8 : nominale, true, true));
-                    break;
+                case "size": Come<Segment>(e, chiave).Misure.Add(new MEPSize(Numero(v[0]) / 304.8)); break;
                 case "segment": Come<Plumbing.Pipe>(e, chiave).SegmentoId = Id(valore); break;
                 case "shape": Come<Electrical.CableTray>(e, chiave).Forma = (ConnectorProfileType)Enum.Parse(typeof(ConnectorProfileType), valore, true); break;
                 default:

@@ -30,7 +30,7 @@ namespace Autodesk.Windows
         {
             Tabs = new ObservableCollection<RibbonTab>();
             foreach (string nome in new[] { "Architecture", "Structure", "Steel", "Precast", "Systems", "Insert", "Annotate", "Analyze", "Massing & Site", "Collaborate", "View", "Manage", SchedaAggiunte, "Modify" })
-                Tabs.Add(new RibbonTab { Id = nome, Name = nome, Title = nome });
+                Tabs.Add(new RibbonTab { Id = nome, Title = nome });
             Tabs[0].Attiva = true;
         }
 
@@ -51,16 +51,11 @@ namespace Autodesk.Windows
         public RibbonTab()
         {
             Panels = new ObservableCollection<RibbonPanel>();
-            IsVisible = true;
         }
 
         public string Id { get; set; }
 
-        public string Name { get; set; }
-
         public string Title { get; set; }
-
-        public bool IsVisible { get; set; }
 
         public bool IsContextualTab { get; set; }
 
@@ -85,14 +80,9 @@ namespace Autodesk.Windows
         public RibbonPanel()
         {
             Source = new RibbonPanelSource();
-            IsVisible = true;
         }
 
         public RibbonPanelSource Source { get; set; }
-
-        public bool IsVisible { get; set; }
-
-        public bool IsEnabled { get; set; }
     }
 
     public class RibbonPanelSource
@@ -121,8 +111,6 @@ namespace Autodesk.Revit.UI
 {
     public class RibbonItemData
     {
-        private ContextualHelp aiuto;
-
         internal RibbonItemData(string name)
         {
             Name = name;
@@ -132,18 +120,8 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        public string LongDescription { get; set; }
-
-        public ImageSource ToolTipImage { get; set; }
-
         public void SetContextualHelp(ContextualHelp contextualHelp)
         {
-            aiuto = contextualHelp;
-        }
-
-        public ContextualHelp GetContextualHelp()
-        {
-            return aiuto;
         }
     }
 
@@ -172,22 +150,14 @@ namespace Autodesk.Revit.UI
         public string AssemblyName { get; set; }
 
         public string ClassName { get; set; }
-
-        public string AvailabilityClassName { get; set; }
     }
 
     public class RibbonItem
     {
-        private ContextualHelp aiuto;
-
         internal RibbonItem(RibbonItemData data)
         {
             Name = data.Name;
             ToolTip = data.ToolTip;
-            LongDescription = data.LongDescription;
-            aiuto = data.GetContextualHelp();
-            Enabled = true;
-            Visible = true;
         }
 
         public string Name { get; private set; }
@@ -196,20 +166,8 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
-        public string LongDescription { get; set; }
-
-        public bool Enabled { get; set; }
-
-        public bool Visible { get; set; }
-
         public void SetContextualHelp(ContextualHelp contextualHelp)
         {
-            aiuto = contextualHelp;
-        }
-
-        public ContextualHelp GetContextualHelp()
-        {
-            return aiuto;
         }
     }
 
@@ -243,20 +201,12 @@ namespace Autodesk.Revit.UI
     // An add-in's panel; its items go to the matching panel of the host ribbon.
     public class RibbonPanel
     {
-        internal static readonly List<RibbonPanel> Pannelli = new List<RibbonPanel>();
-
         private readonly Autodesk.Windows.RibbonPanel pannello;
 
-        private RibbonPanel(string tabName, string name, Autodesk.Windows.RibbonPanel panel)
+        private RibbonPanel(Autodesk.Windows.RibbonPanel panel)
         {
-            Scheda = tabName;
-            Name = name;
             pannello = panel;
-            Enabled = true;
-            Visible = true;
         }
-
-        internal string Scheda { get; private set; }
 
         internal static RibbonPanel Crea(string tabName, string panelName)
         {
@@ -271,22 +221,14 @@ namespace Autodesk.Revit.UI
             p2.Source.Name = panelName;
             p2.Source.Title = panelName;
             scheda.Panels.Add(p2);
-            RibbonPanel panel = new RibbonPanel(tabName, panelName, p2);
-            Pannelli.Add(panel);
-            return panel;
+            return new RibbonPanel(p2);
         }
-
-        public string Name { get; private set; }
 
         public string Title
         {
             get { return pannello.Source.Title; }
             set { pannello.Source.Title = value; }
         }
-
-        public bool Enabled { get; set; }
-
-        public bool Visible { get; set; }
 
         public RibbonItem AddItem(RibbonItemData itemData)
         {
@@ -300,19 +242,9 @@ namespace Autodesk.Revit.UI
             pannello.Source.Items.Add(new Autodesk.Windows.RibbonSeparator());
         }
 
-        public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2)
-        {
-            return new List<RibbonItem> { AddItem(item1), AddItem(item2) };
-        }
-
         public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2, RibbonItemData item3)
         {
             return new List<RibbonItem> { AddItem(item1), AddItem(item2), AddItem(item3) };
-        }
-
-        public IList<RibbonItem> GetItems()
-        {
-            return pannello.Source.Items.OfType<RibbonItem>().ToList();
         }
 
         private static RibbonItem Nuovo(RibbonItemData data)

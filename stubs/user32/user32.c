@@ -1,14 +1,11 @@
-/* Stand-in for the few user32.dll functions the add-in declares (DllImport), for Mono on Linux.
+/* Stand-in for the few user32.dll functions the add-in calls (DllImport), for Mono on Linux.
  * Mono maps "user32.dll" to this library through the <dllmap> in ComputiCloudAddIn.dll.config.
- * A window handle is an X window id. Where a call has a plain X meaning it is done on the X
- * display named by DISPLAY (the focused top-level window and its title, raise, focus, show/hide,
- * move/resize, find by title, enabling as pointer input); window messages have none and return
- * plain values. */
+ * A window handle is an X window id. Each call is done on the X display named by DISPLAY: the
+ * focused top-level window and its title, move/resize, enabling as pointer input. */
 #include <stdlib.h>
 #include <string.h>
 #include <X11/Xlib.h>
 #include <X11/Xatom.h>
-#include <X11/Xutil.h>
 #include <X11/extensions/shape.h>
 
 static Display *display;
@@ -138,53 +135,6 @@ int GetWindowText(unsigned int hWnd, char *lpString, int nMaxCount) {
     return lunghezza;
 }
 
-int SetForegroundWindow(unsigned int hWnd) {
-    XErrorHandler h;
-    XEvent e;
-    if (hWnd == 0 || Schermo() == NULL) return 0;
-    h = Inizio();
-    hWnd = Principale(hWnd);
-    memset(&e, 0, sizeof(e));
-    e.xclient.type = ClientMessage;
-    e.xclient.window = hWnd;
-    e.xclient.message_type = XInternAtom(display, "_NET_ACTIVE_WINDOW", False);
-    e.xclient.format = 32;
-    e.xclient.data.l[0] = 1;
-    XSendEvent(display, DefaultRootWindow(display), False, SubstructureRedirectMask | SubstructureNotifyMask, &e);
-    XRaiseWindow(display, hWnd);
-    XSetInputFocus(display, hWnd, RevertToParent, CurrentTime);
-    return Fine(h);
-}
-
-long SetFocus(unsigned int hWnd) {
-    Window prima = None;
-    int revert;
-    XErrorHandler h;
-    if (Schermo() == NULL) return 0;
-    h = Inizio();
-    XGetInputFocus(display, &prima, &revert);
-    if (hWnd != 0) XSetInputFocus(display, hWnd, RevertToParent, CurrentTime);
-    if (!Fine(h)) return 0;
-    return prima == PointerRoot ? 0 : (long)prima;
-}
-
-/* SW_HIDE hides, SW_MINIMIZE, SW_SHOWMINIMIZED and SW_SHOWMINNOACTIVE iconify, any other shows;
- * returns whether the window was visible before. */
-int ShowWindow(unsigned int hWnd, int nCmdShow) {
-    XWindowAttributes a;
-    int visibile;
-    XErrorHandler h;
-    if (hWnd == 0 || Schermo() == NULL) return 0;
-    h = Inizio();
-    hWnd = Principale(hWnd);
-    visibile = XGetWindowAttributes(display, hWnd, &a) && a.map_state == IsViewable;
-    if (nCmdShow == 0) XUnmapWindow(display, hWnd);
-    else if (nCmdShow == 2 || nCmdShow == 6 || nCmdShow == 7) XIconifyWindow(display, hWnd, DefaultScreen(display));
-    else XMapRaised(display, hWnd);
-    Fine(h);
-    return visibile;
-}
-
 /* Flags as in Win32: SWP_NOSIZE 1, SWP_NOMOVE 2, SWP_NOZORDER 4, SWP_SHOWWINDOW 0x40,
  * SWP_HIDEWINDOW 0x80; hWndInsertAfter 1 (HWND_BOTTOM) lowers, any other raises. */
 int SetWindowPos(unsigned int hWnd, int hWndInsertAfter, int X, int Y, int cx, int cy, unsigned int uFlags) {
@@ -203,38 +153,6 @@ int SetWindowPos(unsigned int hWnd, int hWndInsertAfter, int X, int Y, int cx, i
     return Fine(h);
 }
 
-/* The first top-level window whose title is lpWindowName and whose WM_CLASS class is
- * lpClassName (either may be NULL: any). */
-static Window Cerca(Window w, const char *classe, const char *nome, int profondita) {
-    Window radice, padre, *figli = NULL, trovata = None;
-    unsigned int n, i;
-    if (!XQueryTree(display, w, &radice, &padre, &figli, &n)) return None;
-    for (i = 0; i < n && trovata == None; i++) {
-        char *titolo = Titolo(figli[i]);
-        XClassHint ch = { NULL, NULL };
-        int ok = titolo != NULL || nome == NULL;
-        if (ok && nome != NULL) ok = strcmp(titolo, nome) == 0;
-        if (ok && classe != NULL) ok = XGetClassHint(display, figli[i], &ch) && ch.res_class != NULL && strcmp(ch.res_class, classe) == 0;
-        if (ch.res_name) XFree(ch.res_name);
-        if (ch.res_class) XFree(ch.res_class);
-        free(titolo);
-        if (ok) trovata = figli[i];
-        else if (profondita > 0) trovata = Cerca(figli[i], classe, nome, profondita - 1);
-    }
-    if (figli) XFree(figli);
-    return trovata;
-}
-
-int FindWindowA(const char *lpClassName, const char *lpWindowName) {
-    Window w;
-    XErrorHandler h;
-    if (Schermo() == NULL) return 0;
-    h = Inizio();
-    w = Cerca(DefaultRootWindow(display), lpClassName, lpWindowName, 1);
-    Fine(h);
-    return (int)w;
-}
-
 /* A disabled window takes no pointer input: its input shape is empty (X Shape extension); enabling
  * gives it back its whole area. Returns nonzero when the window was disabled before the call. */
 int EnableWindow(unsigned int hWnd, int bEnable) {
@@ -251,15 +169,4 @@ int EnableWindow(unsigned int hWnd, int bEnable) {
     else
         XShapeCombineRectangles(display, w, ShapeInput, 0, 0, NULL, 0, ShapeSet, Unsorted);
     return Fine(h) ? prima : 0;
-}
-
-/* Windows messages have no X meaning: nothing is delivered. */
-long SendMessageA(unsigned int hWnd, int Msg, int wParam, const char *lParam) {
-    (void)hWnd; (void)Msg; (void)wParam; (void)lParam;
-    return 0;
-}
-
-long PostMessageA(unsigned int hWnd, long Msg, long wParam, long lParam) {
-    (void)hWnd; (void)Msg; (void)wParam; (void)lParam;
-    return 0;
 }
