@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using Autodesk.Revit.DB;
 using KernelDichiarazioni;
 using Xunit;
 
@@ -80,7 +77,7 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Rrf_Scritto_E_Riletto_Uguale()
         {
-            RRD.Revit = new Rvt { Doc = Modello(), FilePath = Cartella, FileName = "Prova" };
+            RRD.Revit = new Rvt { Doc = new Autodesk.Revit.ApplicationServices.Application().OpenDocumentFile(Modello.Campione), FilePath = Cartella, FileName = "Prova" };
             RRD rrd = new RRD();
             RRD.AzzeraDbComputo();
             Dichiarazioni_Globali.Operatore = "Mario Rossi";
@@ -108,9 +105,7 @@ namespace ComputiCloud.Tests
             Dichiarazioni_Globali.FileRec[2] = "";
             Dichiarazioni_Globali.Backup_rrf_Qta_Salvataggi_Eseguiti = 0;
             Dichiarazioni_Globali.Parametro_Vano_Utente = "";
-            List<string> Avvisi = Rispondi(() => Assert.True(RRD_Revit.LeggiDatabase_Revit("A")));
-
-            Assert.Empty(Avvisi);
+            Assert.Empty(Risposte.Durante(() => Assert.True(RRD_Revit.LeggiDatabase_Revit("A"))).Testi);
             Assert.False(Dichiarazioni_Globali.Avviso_RRF_Non_Compatibile);
             Assert.Equal(new long[] { 2, 2, 3 }, new[] { Dichiarazioni_Globali.MaxEP, Dichiarazioni_Globali.MaxFrm, Dichiarazioni_Globali.MaxCmpt });
             Assert.Equal(EP, Dichiarazioni_Globali.TblEP.Take(3).ToArray());
@@ -230,35 +225,6 @@ namespace ComputiCloud.Tests
         private static void TestoPrimaDelCaricamento()
         {
             AppDomain.CurrentDomain.SetData("Testo", Kernel_Lingua.cl.Str(100));
-        }
-
-        // The sample model of the host example, as the host stand-in opens it.
-        private static Document Modello()
-        {
-            string Origine = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
-                Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
-            return new Autodesk.Revit.ApplicationServices.Application().OpenDocumentFile(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"));
-        }
-
-        // Runs Azione and closes any message box it opens, giving back their texts.
-        private static List<string> Rispondi(Action Azione)
-        {
-            List<string> Testi = new List<string>();
-            using (Timer Orologio = new Timer { Interval = 100 })
-            {
-                Orologio.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
-                    {
-                        Testi.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
-                        f.Close();
-                    }
-                };
-                Orologio.Start();
-                Azione();
-            }
-            return Testi;
         }
     }
 }

@@ -3,15 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
-using Autodesk.Revit.DB;
 using KernelDichiarazioni;
 using KernelElEntExp;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static ComputiCloud.Tests.Aiuti;
+using static ComputiCloud.Tests.Risposte;
 
 namespace ComputiCloud.Tests
 {
@@ -33,12 +32,12 @@ namespace ComputiCloud.Tests
                 m.Seleziona(100, 104, 110, 120, 130, 140, 150);
                 List<string> Orfani = null;
                 List<string[]> Righe = null;
-                Risultato r = m.Esegui("Kernel.BIM_Esporta_Misurazioni",
-                    ("Form_Computi_In_Cloud_Login", Accedi),
+                m.Esegui("Kernel.BIM_Esporta_Misurazioni",
+                    AmbienteCloud.Accesso("40125", AmbienteCloud.Email, "Cantiere2025"),
                     ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
-                    ("Form_Report", f => { Orfani = Colonna((DataGridView)f.Controls.Find("Lista_Elementi", true)[0], 4); Premi(f, "Btn_Prosegui_Ed_Esci"); }),
-                    ("Form_ElEntExp", f => { Righe = Griglia(((Form_ElEntExp)f).GridElenco); Premi_E_Attendi(f, "Btn_Genera_Computo"); }),
-                    ("Form_Computi_In_Cloud_Computo", Conferma));
+                    ("Form_Report", f => { Orfani = Griglia((DataGridView)f.Controls.Find("Lista_Elementi", true)[0]).Select(x => x[4]).ToList(); Premi(f, "Btn_Prosegui_Ed_Esci"); }),
+                    Passo<Form_ElEntExp>(f => { Righe = Griglia(f.GridElenco); Premi(f, "Btn_Genera_Computo"); }),
+                    AmbienteCloud.Conferma("PRJ-2025-01", "CME-01"));
 
                 Assert.True(BIM.IO_BIM.Flag_Login);
                 Assert.Equal(new[] { "120", "150" }, Orfani.OrderBy(x => x));
@@ -46,6 +45,8 @@ namespace ComputiCloud.Tests
                 Assert.Contains(Righe, x => x[3] == "01.A04.020 | LIS-2025" && x[2].EndsWith("=110") && x[12] == "24");
                 JObject Computo = m.Computo();
                 Assert.Equal("CME-01", (string)Computo["Options"]["EstimateId"]);
+                Assert.Equal("STR-0001", (string)Computo["Options"]["CompanyId"]);
+                Assert.Contains(Computo["Measurements"], x => (string)x["ProductId"] == "01.A09.030" && (string)x["CatalogId"] == "LIS-2025");
                 List<JToken> Misure = Computo["Measurements"].SelectMany(x => x["Measures"]).ToList();
                 Assert.Contains(Misure, x => (string)x["Length"] == "26,64");
                 Assert.Contains(Misure, x => (string)x["Length"] == "53,28");
@@ -65,7 +66,7 @@ namespace ComputiCloud.Tests
                 // A quick computation is prepared, as after a completed export: the options are taken as they are
                 Dichiarazioni_Globali.Qucik_Computo = true;
                 m.Seleziona(100, 110);
-                Risultato r = m.Esegui("Kernel.BIM_Esporta_Misurazioni_Quick", ("Form_Computi_In_Cloud_Computo", Conferma));
+                Risposte r = m.Esegui("Kernel.BIM_Esporta_Misurazioni_Quick", AmbienteCloud.Conferma("PRJ-2025-01", "CME-01"));
 
                 Assert.DoesNotContain("Form_ElEntExp", r.Mostrate);
                 List<JToken> Misure = m.Computo()["Measurements"].SelectMany(x => x["Measures"]).ToList();
@@ -93,19 +94,17 @@ namespace ComputiCloud.Tests
                 List<DataGridViewRow> Righe = null;
                 m.Esegui("Kernel.BIM_Esporta_Misurazioni",
                     ("Form_Sel_Cmpt", f => Premi(f, "Btn_Prosegui")),
-                    ("Form_ElEntExp", f => { Righe = ((Form_ElEntExp)f).GridElenco.Rows.Cast<DataGridViewRow>().ToList(); f.Close(); }));
+                    Passo<Form_ElEntExp>(f => { Righe = f.GridElenco.Rows.Cast<DataGridViewRow>().ToList(); f.Close(); }));
 
                 // Wall 100 hosts a door (0,8 × 2,1) and a window (1,2 × 1,4): 26,64 + 1,68 + 1,68
                 Assert.Equal("30", Righe.Single(x => (string)x.Cells[3].Value == "01.A09.030 | LIS-2025").Cells[12].Value);
                 DataGridViewRow Detrazione = Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("A dedurre"));
                 Assert.Equal(Dichiarazioni_Globali.AssegnaColore(null, "Detrazioni"), Detrazione.Cells[16].Style.ForeColor);
-                Assert.Equal(COL_NERO, Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("Finestra")).Cells[16].Style.ForeColor);
+                Assert.Equal(System.Drawing.Color.Black, Righe.Single(x => ((string)x.Cells[8].Value).StartsWith("Finestra")).Cells[16].Style.ForeColor);
             }
         }
 
         // ---- helpers ----
-
-        private static readonly System.Drawing.Color COL_NERO = System.Drawing.Color.Black;
 
         /// <summary>
         /// The formulas, one row each in the parts column of the export grid, computed by ComputaFormule; rows whose formulas
@@ -118,7 +117,7 @@ namespace ComputiCloud.Tests
             Dichiarazioni_Globali.Kernel_Precedente = Precedente;
             try
             {
-                using (new Risultato(new (string, Action<Form>)[0]))
+                using (new Risposte())
                 using (Form_ElEntExp f = new Form_ElEntExp())
                 using (Form Barra = new Form())
                 using (ProgressBar Avanzamento = new ProgressBar())
@@ -132,7 +131,7 @@ namespace ComputiCloud.Tests
                         Riga[2] = "Prova=1";
                         f.GridElenco.Rows.Add(Riga);
                     }
-                    typeof(Form_ElEntExp).GetMethod("ComputaFormule", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { Barra, Avanzamento });
+                    Invoca(f, "ComputaFormule", Barra, Avanzamento);
                     return f.GridElenco.Rows.Cast<DataGridViewRow>().Select(x => Convert.ToString(x.Cells[10].Value)).ToArray();
                 }
             }
@@ -143,79 +142,19 @@ namespace ComputiCloud.Tests
             }
         }
 
-        private static readonly Action<Form> Accedi = f =>
-        {
-            f.Controls.Find("TxtNumLic", true)[0].Text = "40125";
-            f.Controls.Find("TxtEmail", true)[0].Text = "mario.rossi@studiotecnico.example";
-            f.Controls.Find("TxtPw", true)[0].Text = "Cantiere2025";
-            Premi(f, "BtnAccedi");
-        };
-
-        // Project PRJ-2025-01, estimate CME-01 of the cloud stand-in (the lists arrive after the form is shown)
-        private static readonly Action<Form> Conferma = f =>
-        {
-            ComboBox Progetti = (ComboBox)f.Controls.Find("CmbProgetti", true)[0];
-            int Progetto = Progetti.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("PRJ-2025-01"));
-            if (Progetto < 0) throw new InvalidOperationException();
-            Progetti.SelectedIndex = Progetto;
-            ComboBox Preventivi = (ComboBox)f.Controls.Find("CmbPreventivi", true)[0];
-            Preventivi.SelectedIndex = Preventivi.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("CME-01"));
-            Premi_E_Attendi(f, "BtnConferma");
-        };
-
-        private static void Premi(Form f, string Nome)
-        {
-            ((Button)f.Controls.Find(Nome, true)[0]).PerformClick();
-        }
-
-        // A click that opens a modal window runs after the timer's tick has returned, so the timer goes on
-        private static void Premi_E_Attendi(Form f, string Nome)
-        {
-            Button Pulsante = (Button)f.Controls.Find(Nome, true)[0];
-            f.BeginInvoke((Action)(() => Pulsante.PerformClick()));
-        }
-
-        private static List<string> Colonna(DataGridView Griglia, int c)
-        {
-            return Griglia.Rows.Cast<DataGridViewRow>().Select(x => Convert.ToString(x.Cells[c].Value)).ToList();
-        }
-
         private static List<string[]> Griglia(DataGridView Griglia)
         {
             return Griglia.Rows.Cast<DataGridViewRow>().Select(x => x.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToList();
         }
 
-        /// <summary>
-        /// The sample model in a folder of its own with its measurement archive (Casa.rrf), opened in the host stand-in
-        /// with the add-in loaded and its tab built, and the cloud stand-in on this machine with a copy of its data.
-        /// </summary>
-        private sealed class Esportazione : IDisposable
+        /// <summary>The cloud environment with the sample model's measurement archive (Casa.rrf) beside it.</summary>
+        private sealed class Esportazione : AmbienteCloud
         {
-            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
-            public readonly string Cartella = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            private readonly CloudServer.Servizio_Cloud Servizio;
             private readonly CultureInfo Cultura = Thread.CurrentThread.CurrentCulture;
 
             public Esportazione(string Muratura = "$Area$")
             {
-                string Bin = AppDomain.CurrentDomain.BaseDirectory;
-                Directory.CreateDirectory(Path.Combine(Cartella, "Dati"));
-                foreach (string File_Dati in Directory.GetFiles(Path.Combine(Bin, "Dati")))
-                    File.Copy(File_Dati, Path.Combine(Cartella, "Dati", Path.GetFileName(File_Dati)));
-                Servizio = new CloudServer.Servizio_Cloud(Path.Combine(Cartella, "Dati"));
-                Environment.SetEnvironmentVariable(NortaZo.Json_Codice.VariabileIndirizzo, Servizio.Avvia());
-                File.WriteAllText(Path.Combine(Bin, "Computi in Cloud.cfg"), "CIC" + Environment.NewLine);
-
-                string Origine = Bin;
-                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
-                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
-                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
-                Dichiarazioni_Globali.FCarDb = false;
                 Dichiarazioni_Globali.TestMisurazione = false;
-                Host.Open(Path.Combine(Cartella, "Casa.txm"));
-                Host.Load(Path.Combine(Bin, "Computi in Cloud.addin"));
-                string Messaggio;
-                Host.RunCommand("Kernel.MainMenu", out Messaggio);
                 File.WriteAllText(Path.Combine(Cartella, "Casa.rrf"), Archivio(Muratura));
             }
 
@@ -266,100 +205,20 @@ namespace ComputiCloud.Tests
                 return string.Join(Environment.NewLine, Righe) + Environment.NewLine;
             }
 
-            /// <summary>Signs in to the cloud stand-in with the login command (job 3).</summary>
-            public void Accedi()
-            {
-                BIM.IO_BIM.Flag_Login = false;
-                Esegui("Kernel.BIM_Login", ("Form_Computi_In_Cloud_Login", ExportTests.Accedi));
-                Assert.True(BIM.IO_BIM.Flag_Login);
-            }
-
-            public void Seleziona(params int[] Id)
-            {
-                Host.ActiveUIDocument.Selection.SetElementIds(Id.Select(x => new ElementId(x)).ToList());
-            }
-
-            public Risultato Esegui(string Comando, params (string Tipo, Action<Form> Azione)[] Passi)
-            {
-                using (Risultato r = new Risultato(Passi))
-                {
-                    string Messaggio;
-                    Host.RunCommand(Comando, out Messaggio);
-                    Assert.True(r.Errore == null, r.Errore == null ? "" : r.Errore.ToString());
-                    Assert.True(r.Passi.Count == 0, "not shown: " + string.Join(", ", r.Passi.Select(x => x.Tipo)) + "; messages: " + string.Join(" | ", r.Messaggi) + "; shown: " + string.Join(", ", r.Mostrate));
-                    return r;
-                }
-            }
-
             /// <summary>The estimate the cloud stand-in received.</summary>
             public JObject Computo()
             {
-                string[] Computi = Directory.GetFiles(Path.Combine(Cartella, "Dati", "Computi"));
+                string[] Computi = Directory.GetFiles(Path.Combine(Dati, "Computi"));
                 Assert.Single(Computi);
                 return JObject.Parse(File.ReadAllText(Computi[0]));
             }
 
-            public void Dispose()
+            public override void Dispose()
             {
-                Host.Shutdown();
-                Servizio.Ferma();
+                base.Dispose();
                 Dichiarazioni_Globali.Qucik_Computo = false;
                 Thread.CurrentThread.CurrentCulture = Cultura;
                 Thread.CurrentThread.CurrentUICulture = Cultura;
-                try { Directory.Delete(Cartella, true); } catch { }
-            }
-        }
-
-        /// <summary>
-        /// WinForms timer answering the dialogs of a command: the listed forms in their order (an action throwing
-        /// InvalidOperationException is tried again), every message box with Yes or OK (its text is kept); past two
-        /// minutes it closes what is open, so a test fails instead of hanging.
-        /// </summary>
-        private sealed class Risultato : IDisposable
-        {
-            public readonly List<string> Messaggi = new List<string>();
-            public readonly HashSet<string> Mostrate = new HashSet<string>();
-            public readonly Queue<(string Tipo, Action<Form> Azione)> Passi;
-            public Exception Errore;
-            private readonly System.Windows.Forms.Timer Orologio = new System.Windows.Forms.Timer { Interval = 150 };
-            private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
-
-            public Risultato((string Tipo, Action<Form> Azione)[] Passi)
-            {
-                this.Passi = new Queue<(string, Action<Form>)>(Passi);
-                Orologio.Tick += Tick;
-                Orologio.Start();
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                Form[] Aperte = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToArray();
-                Mostrate.UnionWith(Aperte.Select(x => x.GetType().Name));
-                if (DateTime.Now > Limite)
-                {
-                    foreach (Form x in Enumerable.Reverse(Aperte)) x.Close();
-                    return;
-                }
-                Form f = Aperte.LastOrDefault(x => x.GetType().Name == "MessageBoxForm");
-                if (f != null)
-                {
-                    Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                    bool Si = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes);
-                    f.DialogResult = Si ? DialogResult.Yes : DialogResult.OK;
-                    return;
-                }
-                if (Passi.Count == 0) return;
-                f = Aperte.LastOrDefault(x => x.GetType().Name == Passi.Peek().Tipo);
-                if (f == null) return;
-                try { Passi.Peek().Azione(f); Passi.Dequeue(); }
-                catch (InvalidOperationException) { }
-                catch (Exception ex) { Errore = ex; Passi.Dequeue(); }
-            }
-
-            public void Dispose()
-            {
-                Orologio.Stop();
-                Orologio.Dispose();
             }
         }
     }

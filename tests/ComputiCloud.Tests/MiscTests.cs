@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using Xunit;
+using static ComputiCloud.Tests.Aiuti;
 
 namespace ComputiCloud.Tests
 {
@@ -26,12 +26,11 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Nascondi_Le_Entita_Con_Misurazioni_Nella_Vista()
         {
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
                 m.Misura(100, "A.01.001 | EP2025");
                 m.Misura(101, "B.02.002 | EP2025");
-                using (Risposte r = new Risposte(("Form_ShowEnt", f => { Clic(f, "RbNascondiAssociate"); Clic(f, "ChkFiltraPerTariffa", false); Risposte.Premi(f, "BtnApplica"); }), ("MessageBoxForm", Risposte.Chiudi)))
-                    m.Esegui("Kernel.BIM_Show_Elementi");
+                m.Esegui("Kernel.BIM_Show_Elementi", ("Form_ShowEnt", f => { Clic(f, "RbNascondiAssociate"); Clic(f, "ChkFiltraPerTariffa", false); Premi(f, "BtnApplica"); }));
 
                 Assert.False(m.Visibile(100));
                 Assert.False(m.Visibile(101));
@@ -43,19 +42,18 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Visualizza_Solo_Le_Entita_Della_Tariffa_Filtrata()
         {
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
                 m.Misura(100, "A.01.001 | EP2025");
                 m.Misura(101, "B.02.002 | EP2025");
                 m.Seleziona(101);
-                using (Risposte r = new Risposte(("Form_ShowEnt", f =>
+                m.Esegui("Kernel.BIM_Show_Elementi", ("Form_ShowEnt", f =>
                 {
                     Clic(f, "RbVisualizzaAssociate");
                     Clic(f, "ChkFiltraPerTariffa");
-                    Risposte.Scrivi(f, "CmbTariffe", "A.01.001 | EP2025");
-                    Risposte.Premi(f, "BtnApplica");
-                }), ("MessageBoxForm", Risposte.Chiudi)))
-                    m.Esegui("Kernel.BIM_Show_Elementi");
+                    Scrivi(f, "CmbTariffe", "A.01.001 | EP2025");
+                    Premi(f, "BtnApplica");
+                }));
 
                 Assert.True(Dichiarazioni_Globali.Sel_Tutto);
                 Assert.True(m.Visibile(100));
@@ -69,13 +67,11 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Etichette_Id_Inserite_Sulle_Entita_Misurate_E_Cancellate()
         {
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
                 m.Misura(100, "A.01.001 | EP2025");
                 m.Misura(140, "C.03.003 | EP2025");
-                Risposte r;
-                using (r = new Risposte(("RRID", f => { Clic(f, "RbTutto"); Risposte.Premi(f, "BtnInserisci"); }), ("MessageBoxForm", Risposte.Chiudi)))
-                    m.Esegui("Kernel.BIM_Etichette");
+                Risposte r = m.Esegui("Kernel.BIM_Etichette", ("RRID", f => { Clic(f, "RbTutto"); Premi(f, "BtnInserisci"); }));
 
                 List<IndependentTag> Etichette = m.Etichette();
                 Assert.Equal(new[] { "100", "140" }, Etichette.Select(t => t.TagText).OrderBy(x => x));
@@ -83,8 +79,7 @@ namespace ComputiCloud.Tests
                 Assert.Equal("Id: 100", m.Elemento(100).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
                 Assert.Equal(Kernel_Lingua.cl.Str(4833) + " 2 " + Kernel_Lingua.cl.Str(4834) + "!", r.Testi.Single());
 
-                using (r = new Risposte(("RRID", f => Risposte.Premi(f, "BtnCancella")), ("MessageBoxForm", Risposte.Chiudi)))
-                    m.Esegui("Kernel.BIM_Etichette");
+                r = m.Esegui("Kernel.BIM_Etichette", ("RRID", f => Premi(f, "BtnCancella")));
                 Assert.Empty(m.Etichette());
                 Assert.Contains("Sono state rimosse 2 ", r.Testi.Single());
             }
@@ -99,12 +94,9 @@ namespace ComputiCloud.Tests
         [InlineData("Kernel.BIM_Novita", "https://remoteaccess.example/")]
         public void Pulsante_Apre_La_Sua_Pagina_Web(string Comando, string Indirizzo)
         {
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
-                Risposte r;
-                using (r = new Risposte(("MessageBoxForm", Risposte.Chiudi)))
-                    m.Esegui(Comando);
-                Assert.EndsWith(Environment.NewLine + Indirizzo, r.Testi.Single());
+                Assert.EndsWith(Environment.NewLine + Indirizzo, m.Esegui(Comando).Testi.Single());
             }
         }
 
@@ -113,15 +105,11 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Informazioni_Con_Versione_E_Collegamenti()
         {
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
                 string Titolo = null, Versione = null;
-                Risposte r;
-                using (r = new Risposte(
-                    ("Form_Informazioni", f => { Titolo = f.Text; Versione = f.Controls.Find("Lbl_02", true)[0].Text; f.BeginInvoke((Action)(() => Clic(f, "LogoCiC"))); }),
-                    ("MessageBoxForm", Risposte.Chiudi),
-                    ("Form_Informazioni", f => Risposte.Premi(f, "Btn_Chiudi"))))
-                    m.Esegui("Kernel.BIM_Informazioni");
+                Risposte r = m.Esegui("Kernel.BIM_Informazioni",
+                    ("Form_Informazioni", f => { Titolo = f.Text; Versione = f.Controls.Find("Lbl_02", true)[0].Text; Clic(f, "LogoCiC"); Premi(f, "Btn_Chiudi"); }));
                 Assert.Equal("Computi in Cloud ver. " + BIM.IO_BIM.VerProdotto + " - Riferimenti", Titolo);
                 Assert.Equal("Build: 20250831", Versione);
                 Assert.EndsWith("https://www.product-portal.example/", r.Testi.Single());
@@ -137,7 +125,7 @@ namespace ComputiCloud.Tests
             string Prima = File.Exists(Ini) ? File.ReadAllText(Ini) : null;
             try
             {
-                using (Modello m = new Modello())
+                using (Vista m = new Vista())
                 {
                     BIM.IO_BIM.Credenziali_TS_E_Mail = "utente@example.com";
                     BIM.IO_BIM.Credenziali_TS_Pw = "segreta";
@@ -161,18 +149,17 @@ namespace ComputiCloud.Tests
         public void Conflitto_Di_Parametri_Condivisi_Consente_Il_Commit_Con_Un_Solo_Avviso()
         {
             const string Conflitto = "Impossibile aggiornare il parametro condiviso \"Tariffa\" perché risulterebbero in conflitto con il nome di un parametro esistente.";
-            using (Modello m = new Modello())
+            using (Vista m = new Vista())
             {
                 Dichiarazioni_Globali.MessaggioParametriCondivisi = false;
                 List<FailureProcessingResult> Esiti = new List<FailureProcessingResult>();
                 m.Host.UIControlledApplication.ControlledApplication.FailuresProcessing += (s, e) => Esiti.Add(e.GetProcessingResult());
-                Risposte r;
-                using (r = new Risposte(("MessageBoxForm", Risposte.Chiudi)))
+                Risposte r = Risposte.Durante(() =>
                 {
                     m.Commit(Conflitto);
                     m.Commit(Conflitto);
                     m.Commit("Muri sovrapposti.");
-                }
+                });
                 Assert.Equal(new List<FailureProcessingResult> { FailureProcessingResult.ProceedWithCommit, FailureProcessingResult.ProceedWithCommit, FailureProcessingResult.Continue }, Esiti);
                 Assert.Contains(Conflitto.ToLower(), r.Testi.Single());
                 Assert.True(Dichiarazioni_Globali.MessaggioParametriCondivisi);
@@ -186,30 +173,17 @@ namespace ComputiCloud.Tests
             Control c = f.Controls.Find(Nome, true)[0];
             if (c is RadioButton) ((RadioButton)c).Checked = Valore;
             else if (c is CheckBox) ((CheckBox)c).Checked = Valore;
-            else typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            else Invoca(c, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>The sample model copied to a folder of its own (its .rrf beside it), open in the host stand-in with the add-in loaded.</summary>
-        private sealed class Modello : IDisposable
+        /// <summary>The sample model with the add-in's context on it, its measurements saved in its .rrf.</summary>
+        private sealed class Vista : Modello
         {
-            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
-            private readonly string Cartella = Path.Combine(Path.GetTempPath(), "misc_" + Guid.NewGuid().ToString("N"));
-            private readonly string Dll = typeof(Kernel.Command).Assembly.Location;
-            private Document Doc { get { return Host.ActiveUIDocument.Document; } }
-
-            public Modello()
+            public Vista()
             {
-                Directory.CreateDirectory(Cartella);
-                string Origine = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
-                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
-                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
-                Host.Open(Path.Combine(Cartella, "Casa.txm"));
-                Host.Load(Path.Combine(Path.GetDirectoryName(Dll), "Computi in Cloud.addin"));
                 new RRD().AggiornaContesto(new ExternalCommandData(Host.UIApplication), null, false);
                 new RRD().SetPathFileName("T");
                 RRD.AzzeraDbComputo();
-                Dichiarazioni_Globali.FCarDb = false;
             }
 
             /// <summary>A measurement of one instance under a new price-list item, saved in the model's .rrf.</summary>
@@ -221,16 +195,7 @@ namespace ComputiCloud.Tests
                 Dichiarazioni_Globali.TblFrm[n] = new RecFormula { IdFrm = n, IdEP = n, NomeFrm = "", Commento = "", Descrizione = "", Intestazione = "", PartiUguali = "1", Lunghezza = "$Area$", Condizioni = "", Larghezza = "", HPeso = "", TipoEntita = "Istanze", Fase = "" };
                 Dichiarazioni_Globali.TblCmpt[n] = new RecCmpt { IdFrm = n, IdEnt = Id.ToString(), TipoEnt = "Istanze", NumProgMis = 1 };
                 Dichiarazioni_Globali.ScriviDatabase("T");
-            }
-
-            public void Seleziona(params int[] Id)
-            {
-                Host.ActiveUIDocument.Selection.SetElementIds(Id.Select(x => new ElementId(x)).ToList());
-            }
-
-            public Element Elemento(int Id)
-            {
-                return Doc.GetElement(new ElementId(Id));
+                Dichiarazioni_Globali.FCarDb = false;
             }
 
             public bool Visibile(int Id)
@@ -243,13 +208,6 @@ namespace ComputiCloud.Tests
                 return new FilteredElementCollector(Doc, Doc.ActiveView.Id).OfClass(typeof(IndependentTag)).Cast<IndependentTag>().ToList();
             }
 
-            public void Esegui(string Comando)
-            {
-                string Messaggio;
-                Dichiarazioni_Globali.FCarDb = false;
-                Assert.Equal(Result.Succeeded, Host.RunCommand(Dll, Comando, out Messaggio));
-            }
-
             /// <summary>A transaction whose commit reports this failure, as the host does.</summary>
             public void Commit(string Fallimento)
             {
@@ -259,12 +217,6 @@ namespace ComputiCloud.Tests
                     t.Start("Test");
                     Assert.Equal(TransactionStatus.Committed, t.Commit());
                 }
-            }
-
-            public void Dispose()
-            {
-                Host.Shutdown();
-                try { Directory.Delete(Cartella, true); } catch { }
             }
         }
     }

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using KernelDichiarazioni;
 using KernelPref;
 using Xunit;
-using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
+using static ComputiCloud.Tests.Aiuti;
+using static ComputiCloud.Tests.Risposte;
 
 namespace ComputiCloud.Tests
 {
@@ -21,26 +20,22 @@ namespace ComputiCloud.Tests
     [Collection("Host")]
     public class PreferenzeTests
     {
-        private static readonly string Dll = typeof(Form_Preferenze).Assembly.Location;
-        private static readonly string Prg = Path.GetDirectoryName(Dll) + Path.DirectorySeparatorChar;
-
         [Fact]
         public void Preferenze_Applicate_Nell_Ini_E_Ricaricate_Al_Riavvio()
         {
-            string IniIniziale = File.Exists(Prg + "Computi in Cloud.ini") ? File.ReadAllText(Prg + "Computi in Cloud.ini") : null;
+            string IniIniziale = File.Exists(Modello.Prg + "Computi in Cloud.ini") ? File.ReadAllText(Modello.Prg + "Computi in Cloud.ini") : null;
             try
             {
                 using (Progetto p = new Progetto(false))
                 {
-                    p.Esegui(f =>
+                    p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f =>
                     {
-                        if (!(f is Form_Preferenze)) return;
                         Campo<TextBox>(f, "Txt_Decimali").Text = "4";
                         Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked = true;
                         Campo<ComboBox>(f, "CmbOrdinamento").SelectedIndex = 3;
                         Campo<Button>(f, "Btn_Salva").PerformClick();
-                    });
-                    string Ini = File.ReadAllText(Prg + "Computi in Cloud.ini");
+                    }));
+                    string Ini = File.ReadAllText(Modello.Prg + "Computi in Cloud.ini");
                     Assert.Contains("<NDecExp>4</NDecExp>", Ini);
                     Assert.Contains("<CaricaEtichetteMateriali>True</CaricaEtichetteMateriali>", Ini);
                     Assert.Contains("<OrdinamentoGriglia>3</OrdinamentoGriglia>", Ini);
@@ -54,14 +49,13 @@ namespace ComputiCloud.Tests
                 bool Etichette = false;
                 using (Progetto p = new Progetto())
                 {
-                    p.Esegui(f =>
+                    p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f =>
                     {
-                        if (!(f is Form_Preferenze)) return;
                         Decimali = Campo<TextBox>(f, "Txt_Decimali").Text;
                         Etichette = Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked;
                         Ordinamento = Campo<ComboBox>(f, "CmbOrdinamento").Text;
                         Campo<Button>(f, "Btn_Esci").PerformClick();
-                    });
+                    }));
                 }
                 Assert.Equal("4", Decimali);
                 Assert.True(Etichette);
@@ -69,7 +63,7 @@ namespace ComputiCloud.Tests
             }
             finally
             {
-                if (IniIniziale != null) File.WriteAllText(Prg + "Computi in Cloud.ini", IniIniziale);
+                if (IniIniziale != null) File.WriteAllText(Modello.Prg + "Computi in Cloud.ini", IniIniziale);
             }
         }
 
@@ -80,12 +74,9 @@ namespace ComputiCloud.Tests
             {
                 using (Progetto p = new Progetto())
                 {
-                    p.Esegui(f =>
-                    {
-                        if (f is Form_Preferenze) Campo<Button>(f, "Btn_Cambio_Lingua").PerformClick();
-                        else if (f is Kernel.Form_Scelta_Lingua) Campo<Button>(f, "Btn_En").PerformClick();
-                    });
-                    Assert.Equal("en-GB", File.ReadAllLines(Prg + "Computi in Cloud.lan")[0].Trim());
+                    p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f => Campo<Button>(f, "Btn_Cambio_Lingua").PerformClick()),
+                        Passo<Kernel.Form_Scelta_Lingua>(f => Campo<Button>(f, "Btn_En").PerformClick()));
+                    Assert.Equal("en-GB", File.ReadAllLines(Modello.Prg + "Computi in Cloud.lan")[0].Trim());
                     List<PushButton> Pulsanti = Autodesk.Windows.ComponentManager.Ribbon.FindTab("Computi In Cloud 26.1")
                         .Panels.SelectMany(x => x.Source.Items).OfType<PushButton>().ToList();
                     Assert.Equal("Preferences", Pulsanti.Single(b => b.ClassName == "Kernel.BIM_Preferenze").ItemText);
@@ -94,7 +85,7 @@ namespace ComputiCloud.Tests
             }
             finally
             {
-                File.Delete(Prg + "Computi in Cloud.lan");
+                File.Delete(Modello.Prg + "Computi in Cloud.lan");
                 Dichiarazioni_Globali.Codice_Lingua = "it-IT";
                 Kernel_Lingua.cl.Assegnazione_Matrici_Lingue();
             }
@@ -105,26 +96,21 @@ namespace ComputiCloud.Tests
         {
             using (Progetto p = new Progetto())
             {
-                p.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(150) });
+                p.Seleziona(150);
                 bool Scelto = false;
-                p.Esegui(f =>
+                p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f =>
                 {
-                    if (f is Form_Preferenze)
-                    {
-                        TabControl Schede = Campo<TabControl>(f, "Tabulazione");
-                        Schede.SelectedTab = Campo<TabPage>(f, "Vani_Locali");
-                        Campo<Button>(f, "Btn_Rileva_Locale").PerformClick();
-                        Assert.Equal("Area", Campo<TextBox>(f, "Txt_Locali").Text);
-                        Campo<Button>(f, "Btn_Salva").PerformClick();
-                    }
-                    else if (f is Kernel.Form_Parametri)
-                    {
-                        Scelto = Scegli(f, "ListaParametri_Istanza", "Area");
-                        ((Kernel.Form_Parametri)f).BtnOk.PerformClick();
-                    }
-                });
+                    Campo<TabControl>(f, "Tabulazione").SelectedTab = Campo<TabPage>(f, "Vani_Locali");
+                    Campo<Button>(f, "Btn_Rileva_Locale").PerformClick();
+                    Assert.Equal("Area", Campo<TextBox>(f, "Txt_Locali").Text);
+                    Campo<Button>(f, "Btn_Salva").PerformClick();
+                }), Passo<Kernel.Form_Parametri>(f =>
+                {
+                    Scelto = Scegli(f, "ListaParametri_Istanza", "Area");
+                    f.BtnOk.PerformClick();
+                }));
                 Assert.True(Scelto);
-                Assert.Contains("<ParametroLocaleUtente>Area</ParametroLocaleUtente>", File.ReadAllText(Path.Combine(p.Cartella, "Casa.rrf")));
+                Assert.Contains("<ParametroLocaleUtente>Area</ParametroLocaleUtente>", p.Rrf());
             }
         }
 
@@ -133,13 +119,11 @@ namespace ComputiCloud.Tests
         {
             using (Progetto p = new Progetto())
             {
-                p.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(101) });
+                p.Seleziona(101);
                 Assert.True(new RRD().AggiornaContesto(new ExternalCommandData(p.Host.UIApplication), null, false));
                 Dichiarazioni_Globali.XmlIC = "";
-                Risposte r;
-                using (r = new Risposte(f =>
+                Durante(() => RRD_Revit.LeggiParametri(true, "", false, false, false, false, false, false, false, ""), Passo<Kernel.Form_Parametri>(f =>
                 {
-                    if (!(f is Kernel.Form_Parametri)) return;
                     // Group 2, "equal/different" criterion on a type parameter
                     Campo<TabControl>(f, "Tab_Gruppi_Criteri").SelectedIndex = 1;
                     Campo<TabControl>(f, "Tab_2").SelectedIndex = 1;
@@ -148,12 +132,8 @@ namespace ComputiCloud.Tests
                     Assert.True(Scegli(f, "ListaParametri_Tipo", "Descrizione"));
                     Assert.Equal("Descrizione", Campo<Label>(f, "Lbl_Nome_Parametro_Alfanumerico_2").Text);
                     Assert.Equal("Muro esterno 40 cm", Campo<TextBox>(f, "Txt_Nome_Parametro_Alfanumerico_2").Text);
-                    ((Kernel.Form_Parametri)f).BtnOk.PerformClick();
-                }))
-                {
-                    RRD_Revit.LeggiParametri(true, "", false, false, false, false, false, false, false, "");
-                }
-                if (r.Errore != null) throw new Exception(r.Errore.Message, r.Errore);
+                    f.BtnOk.PerformClick();
+                }));
                 string G2 = Dichiarazioni_Globali.TrovaInXml("G2", Dichiarazioni_Globali.XmlIC);
                 Assert.StartsWith("<C1>False</C1>", G2);
                 Assert.Contains("<C2>True</C2><Np>Descrizione</Np><Vp>Muro esterno 40 cm</Vp><Uguale>True</Uguale>", G2);
@@ -167,20 +147,13 @@ namespace ComputiCloud.Tests
             DataGridViewRow Riga = Lista.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[0].Value == Nome);
             if (Riga == null) return false;
             Lista.CurrentCell = Riga.Cells[0];
-            f.GetType().GetMethod(Griglia + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { Lista, EventArgs.Empty });
+            Invoca(f, Griglia + "_Click", Lista, EventArgs.Empty);
             return true;
         }
 
-        private static T Campo<T>(Form f, string Nome)
-        {
-            return (T)f.GetType().GetField(Nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f);
-        }
-
         /// <summary>The host with a copy of the sample model and the add-in loaded; the .ini is put back afterwards.</summary>
-        private sealed class Progetto : IDisposable
+        private sealed class Progetto : Modello
         {
-            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
-            public readonly string Cartella = Path.Combine(Path.GetTempPath(), "pref_" + Guid.NewGuid().ToString("N"));
             private readonly string Ini = File.Exists(Prg + "Computi in Cloud.ini") ? File.ReadAllText(Prg + "Computi in Cloud.ini") : null;
             private readonly bool RipristinaIni;
 
@@ -188,77 +161,12 @@ namespace ComputiCloud.Tests
             public Progetto(bool RipristinaIni = true)
             {
                 this.RipristinaIni = RipristinaIni;
-                Directory.CreateDirectory(Cartella);
-                string Origine = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
-                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
-                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
-                Host.Open(Path.Combine(Cartella, "Casa.txm"));
-                Host.Load(Prg + "Computi in Cloud.addin");
             }
 
-            // Runs the ribbon command; Azione gets each window once (message boxes are answered Yes/OK).
-            public void Esegui(Action<Form> Azione)
+            public override void Dispose()
             {
-                using (Risposte r = new Risposte(Azione))
-                {
-                    string Messaggio;
-                    Assert.Equal(Result.Succeeded, Host.RunCommand(Dll, "Kernel.BIM_Preferenze", out Messaggio));
-                    if (r.Errore != null) throw new Exception(r.Errore.Message, r.Errore);
-                }
-            }
-
-            public void Dispose()
-            {
-                Host.Shutdown();
+                base.Dispose();
                 if (Ini != null && RipristinaIni) File.WriteAllText(Prg + "Computi in Cloud.ini", Ini);
-                try { Directory.Delete(Cartella, true); } catch { }
-            }
-        }
-
-        private sealed class Risposte : IDisposable
-        {
-            public Exception Errore;
-            private readonly Action<Form> Azione;
-            private readonly HashSet<Form> Viste = new HashSet<Form>();
-            private readonly Timer Orologio = new Timer { Interval = 100 };
-            private readonly DateTime Limite = DateTime.Now.AddMinutes(2);
-
-            public Risposte(Action<Form> Azione)
-            {
-                this.Azione = Azione;
-                Orologio.Tick += Tick;
-                Orologio.Start();
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
-                if (f == null) return;
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    f.DialogResult = f.Controls.OfType<Button>().Any(b => b.Text == "Yes") ? DialogResult.Yes : DialogResult.OK;
-                    return;
-                }
-                if (DateTime.Now > Limite || Errore != null)
-                {
-                    f.Close();
-                    return;
-                }
-                if (!Viste.Add(f)) return;
-                // Mono does not tick a timer again while its Tick runs: the action runs from the
-                // message loop, so the dialogs it opens are answered too.
-                f.BeginInvoke(new Action(() =>
-                {
-                    try { Azione(f); }
-                    catch (Exception ex) { Errore = ex; f.Close(); }
-                }));
-            }
-
-            public void Dispose()
-            {
-                Orologio.Stop();
-                Orologio.Dispose();
             }
         }
     }

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
-using Autodesk.Revit.DB;
 using Kernel;
 using KernelDichiarazioni;
 using KernelMisurazioni;
 using Xunit;
+using static ComputiCloud.Tests.Aiuti;
+using static ComputiCloud.Tests.Risposte;
 
 namespace ComputiCloud.Tests
 {
@@ -24,25 +23,27 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Project_Editor_Modifica_E_Cancella_Nel_Rrf()
         {
-            using (Modello m = new Modello())
+            using (Archivio m = new Archivio())
             {
                 Form_Project_Editor pe = m.Apri();
                 Assert.True(Dichiarazioni_Globali.Caricamento_Project_Editor);
                 Assert.Equal(new[] { "Articolo: A.01.001 | Prezzario 2025 - Muratura in blocchi di laterizio (condivisa in 2 formule)", "Articolo: B.02.002 | Prezzario 2025 - Intonaco civile", "Articolo: C.03.003 | Prezzario 2025 - Intonaco a base di calce" }, Testi(pe, 0));
 
                 Seleziona(pe, "Formula: Muratura esterna");
-                m.Rispondi(f => { Campo<TextBox>(f, "TxtNomeFormulaCorrente").Text = "Muratura perimetrale"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }, () => Campo<Button>(pe, "BtnRinomina").PerformClick());
+                Durante(() => Campo<Button>(pe, "BtnRinomina").PerformClick(),
+                    Passo<Form_Editor>(f => { Campo<TextBox>(f, "TxtNomeFormulaCorrente").Text = "Muratura perimetrale"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }));
                 Assert.Contains("<NomeFrm>Muratura perimetrale</NomeFrm>", m.Rrf());
                 Assert.Equal("Formula: Muratura perimetrale", Campo<TreeView>(pe, "Elenco").SelectedNode.Text);
 
                 Seleziona(pe, "Istanza: Muri - 102");
-                m.Rispondi(f => { Campo<TextBox>(f, "TxtCmptCorrente").Text = "103"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); },
-                    () => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Campo<TreeView>(pe, "Elenco"), new object[] { EventArgs.Empty }));
+                Durante(() => Invoca(Campo<TreeView>(pe, "Elenco"), "OnDoubleClick", EventArgs.Empty),
+                    Passo<Form_Editor>(f => { Campo<TextBox>(f, "TxtCmptCorrente").Text = "103"; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }));
                 Assert.Contains("<IdEnt>103</IdEnt><TipoEnt>Muri</TipoEnt>", m.Rrf());
                 Assert.Contains("Istanza: Muri - 103", Testi(pe, 2));
 
                 Seleziona(pe, "Istanza: Muri - 104");
-                m.Rispondi(f => { Campo<CheckBox>(f, "ChkCancellaEntità").Checked = true; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }, () => Campo<Button>(pe, "BtnRimuovi").PerformClick());
+                Durante(() => Campo<Button>(pe, "BtnRimuovi").PerformClick(),
+                    Passo<Form_Editor>(f => { Campo<CheckBox>(f, "ChkCancellaEntità").Checked = true; Campo<Button>(f, "Btn_Aggiorna").PerformClick(); }));
                 Assert.DoesNotContain("<IdEnt>104</IdEnt>", m.Rrf());
                 Assert.DoesNotContain("Istanza: Muri - 104", Testi(pe, 2));
 
@@ -58,14 +59,14 @@ namespace ComputiCloud.Tests
         [InlineData("Formula: Materiale ($22$) (Global) (materiale Revit: Intonaco)", 'M')]
         public void Misura_Dal_Project_Editor_Con_L_Evento_Esterno(string Riga, char Modo)
         {
-            using (Modello m = new Modello())
+            using (Archivio m = new Archivio())
             {
                 Form_Project_Editor pe = m.Apri();
                 Seleziona(pe, Riga);
                 Campo<Button>(pe, "BtnModifica").PerformClick();
                 Assert.True(pe.IsDisposed);
                 char Aperto = ' ';
-                m.Rispondi(null, () => m.Host.RunRaisedEvents(), d => { Aperto = Form_Misurazioni_Dcl.Tipo; d.Close(); });
+                Durante(() => m.Host.RunRaisedEvents(), Passo<Form_Misurazioni_Dcl>(d => { Aperto = Form_Misurazioni_Dcl.Tipo; d.Close(); }));
                 Assert.Equal(Modo, Aperto);
             }
         }
@@ -73,7 +74,7 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Ordinamenti_Del_Project_Editor()
         {
-            using (Modello m = new Modello())
+            using (Archivio m = new Archivio())
             {
                 Form_Project_Editor pe = m.Apri();
                 ComboBox Ordine = Campo<ComboBox>(pe, "Cmb_Scelta_Modalità");
@@ -103,7 +104,7 @@ namespace ComputiCloud.Tests
         [Fact]
         public void Filtri_E_Ricerca_Del_Project_Editor()
         {
-            using (Modello m = new Modello())
+            using (Archivio m = new Archivio())
             {
                 Form_Project_Editor pe = m.Apri();
                 Assert.True(Campo<CheckBox>(pe, "ChkGlobali").Visible);
@@ -139,11 +140,6 @@ namespace ComputiCloud.Tests
 
         // ---- helpers ----
 
-        private static T Campo<T>(object Oggetto, string Nome)
-        {
-            return (T)Oggetto.GetType().GetField(Nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Oggetto);
-        }
-
         private static IEnumerable<TreeNode> Nodi(TreeNodeCollection Righe)
         {
             return Righe.Cast<TreeNode>().SelectMany(x => new[] { x }.Concat(Nodi(x.Nodes)));
@@ -162,30 +158,11 @@ namespace ComputiCloud.Tests
             return Elenco.SelectedNode;
         }
 
-        /// <summary>The sample model in a folder of its own, the add-in loaded, and an .rrf beside it written by ScriviDatabase.</summary>
-        private sealed class Modello : IDisposable
+        /// <summary>The sample model with an .rrf beside it written by ScriviDatabase.</summary>
+        private sealed class Archivio : Modello
         {
-            public readonly List<string> Messaggi = new List<string>();
-            private readonly Timer Orologio = new Timer { Interval = 100 };
-            private readonly HashSet<Form> Fatte = new HashSet<Form>();
-            private readonly Dictionary<Form, DateTime> Viste = new Dictionary<Form, DateTime>();
-            private Action<Form_Editor> Editor;
-            private Action<Form_Misurazioni_Dcl> Misura;
-            private Exception Errore;
-            public readonly HostExample.Host Host = new HostExample.Host(LanguageType.Italian);
-            private readonly string Cartella = Path.Combine(Path.GetTempPath(), "pe_" + Guid.NewGuid().ToString("N"));
-            private readonly string Dll = typeof(Form_Project_Editor).Assembly.Location;
-
-            public Modello()
+            public Archivio()
             {
-                Directory.CreateDirectory(Cartella);
-                string Origine = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm")))
-                    Origine = Path.GetDirectoryName(Origine.TrimEnd(Path.DirectorySeparatorChar));
-                File.Copy(Path.Combine(Origine, "stubs", "HostExample", "Sample", "Casa.txm"), Path.Combine(Cartella, "Casa.txm"));
-                Host.Open(Path.Combine(Cartella, "Casa.txm"));
-                Host.Load(Path.Combine(Path.GetDirectoryName(Dll), "Computi in Cloud.addin"));
-
                 // Chronological order differs from the alphabetical one, so the orderings can be told apart.
                 RRD.AzzeraDbComputo();
                 Voce(1, "B.02.002 | Prezzario 2025", "Intonaco civile", "18,20");
@@ -195,15 +172,12 @@ namespace ComputiCloud.Tests
                 Formula(2, 1, "Intonaco interno", "", "Muri", "104");
                 Formula(3, 3, Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", "", null, null);
                 Formula(4, 2, "Muratura con condizioni", "<Condizione>1</Condizione>", "Muri", "102");
-                Rvt Percorso = new Rvt { FilePath = Cartella + Path.DirectorySeparatorChar, FileName = "Casa" };
                 Rvt Prima = RRD.Revit;
-                RRD.Revit = Percorso;
+                RRD.Revit = new Rvt { FilePath = Cartella + Path.DirectorySeparatorChar, FileName = "Casa" };
                 Dichiarazioni_Globali.ScriviDatabase("PE");
                 RRD.Revit = Prima;
                 RRD.AzzeraDbComputo();
                 Dichiarazioni_Globali.FCarDb = false;
-                Orologio.Tick += Tick;
-                Orologio.Start();
             }
 
             private static void Voce(long i, string Tariffa, string Descrizione, string Prezzo)
@@ -221,69 +195,20 @@ namespace ComputiCloud.Tests
                 Dichiarazioni_Globali.TblCmpt[Dichiarazioni_Globali.MaxCmpt] = new RecCmpt { IdFrm = i, IdEnt = IdEnt, TipoEnt = TipoEnt };
             }
 
-            public string Famiglia(int Id)
-            {
-                Element e = Host.ActiveUIDocument.Document.GetElement(new ElementId(Id));
-                return RRD_Revit.TrovaFamiglia(RRD_Revit.CalcCat(e), e, "Test");
-            }
-
             /// <summary>Runs the ribbon command; the editor is modeless, so it is still open when Execute returns.</summary>
             public Form_Project_Editor Apri()
             {
-                string messaggio;
-                Rispondi(null, () => Host.RunCommand(Dll, "Kernel.BIM_Project_Editor", out messaggio));
+                Risposte r = Esegui("Kernel.BIM_Project_Editor");
                 Form_Project_Editor pe = Application.OpenForms.OfType<Form_Project_Editor>().Single();
-                Assert.True(pe.Visible, string.Join(" | ", Messaggi));
-                Assert.Empty(Messaggi);
+                Assert.True(pe.Visible, string.Join(" | ", r.Testi));
+                Assert.Empty(r.Testi);
                 return pe;
             }
 
-            /// <summary>Runs Comando; meanwhile Form_Editor is answered with Editor and the measurement editor with Misura.</summary>
-            public void Rispondi(Action<Form_Editor> Editor, Action Comando, Action<Form_Misurazioni_Dcl> Misura = null)
-            {
-                this.Editor = Editor;
-                this.Misura = Misura;
-                Comando();
-                this.Editor = null;
-                this.Misura = null;
-                if (Errore != null) throw new Exception("answering a dialog: " + Errore.Message, Errore);
-            }
-
-            /// <summary>The WinForms timer: message boxes get Yes (or OK) and their text is kept; a dialog left
-            /// unanswered for a minute is closed.</summary>
-            private void Tick(object sender, EventArgs e)
-            {
-                Form f = Application.OpenForms.Cast<Form>().Where(x => x.Visible).LastOrDefault();
-                if (f == null || f is Form_Project_Editor || Fatte.Contains(f)) return;
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    Messaggi.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                    f.DialogResult = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
-                }
-                else if (f is Form_Editor && Editor != null) Dopo(f, () => Editor((Form_Editor)f));
-                else if (f is Form_Misurazioni_Dcl && Misura != null) Dopo(f, () => Misura((Form_Misurazioni_Dcl)f));
-                else if (!Viste.ContainsKey(f)) Viste[f] = DateTime.Now;
-                else if (DateTime.Now > Viste[f].AddMinutes(1)) f.Close();
-            }
-
-            /// <summary>Acts on the dialog after the tick, so the timer can answer the message boxes the action opens.</summary>
-            private void Dopo(Form f, Action Azione)
-            {
-                Fatte.Add(f);
-                f.BeginInvoke((Action)(() => { try { Azione(); } catch (Exception ex) { Errore = ex; } }));
-            }
-
-            public string Rrf()
-            {
-                return File.ReadAllText(Path.Combine(Cartella, "Casa.rrf"));
-            }
-
-            public void Dispose()
+            public override void Dispose()
             {
                 foreach (Form f in Application.OpenForms.OfType<Form_Project_Editor>().ToArray()) f.Close();
-                Orologio.Dispose();
-                Host.Shutdown();
-                try { Directory.Delete(Cartella, true); } catch { }
+                base.Dispose();
             }
         }
     }

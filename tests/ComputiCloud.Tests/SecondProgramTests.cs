@@ -1,13 +1,12 @@
 // The second program, Computi in Cloud (job 4): opened and closed from the ribbon, signed in and
 // showing the cloud price list; its price-list filter and its own start-up checks.
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit.DB;
 using Xunit;
+using static ComputiCloud.Tests.Aiuti;
 
 namespace ComputiCloud.Tests
 {
@@ -15,7 +14,7 @@ namespace ComputiCloud.Tests
     public class SecondProgramTests : IClassFixture<AmbienteCloud>
     {
         private readonly AmbienteCloud cloud;
-        private static readonly MethodInfo Main = Assembly.LoadFrom(System.IO.Path.Combine(AmbienteCloud.Cartella, "Computi in Cloud.exe"))
+        private static readonly MethodInfo Main = Assembly.LoadFrom(Modello.Prg + "Computi in Cloud.exe")
             .GetType("Computi_in_Cloud.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 
         public SecondProgramTests(AmbienteCloud cloud)
@@ -27,7 +26,7 @@ namespace ComputiCloud.Tests
         public void AvviaChiudiOutput_ApreIlProgrammaCollegatoAlListinoEPoiLoChiude()
         {
             BIM.IO_BIM.Flag_Login = false;
-            cloud.Esegui("Kernel.BIM_Avvia_Chiudi_Output", AmbienteCloud.Accedi("40125", AmbienteCloud.Email, "Cantiere2025"));
+            cloud.Esegui("Kernel.BIM_Avvia_Chiudi_Output", AmbienteCloud.Accesso("40125", AmbienteCloud.Email, "Cantiere2025"));
 
             Assert.True(KernelDichiarazioni.Dichiarazioni_Globali.FPriM);
             Process programma = Process.GetProcessById((int)KernelDichiarazioni.Dichiarazioni_Globali.HPrimRev);
@@ -47,18 +46,15 @@ namespace ComputiCloud.Tests
         public void Listino_Filtro_MostraSoloLeVociCheContengonoIlTesto()
         {
             string[] codici = null;
-            using (new Risposte(("Form_TS", f =>
+            Avvia(("Form_TS", f =>
             {
                 DataGridView griglia = (DataGridView)f.Controls.Find("GridListino", true)[0];
                 if (griglia.Rows.Count == 0) throw new InvalidOperationException();
-                Risposte.Scrivi(f, "TxtFiltro", "calcestruzzo");
-                Risposte.Premi(f, "BtnCerca");
+                Scrivi(f, "TxtFiltro", "calcestruzzo");
+                Premi(f, "BtnCerca");
                 codici = griglia.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToArray();
                 f.Close();
-            })))
-            {
-                Main.Invoke(null, new object[] { new[] { "/revit", "/licenza:40125", "/user:" + AmbienteCloud.Email, "/pw:Cantiere2025", "/ini:Computi in Cloud.ini", "/lingua:it-IT" } });
-            }
+            }));
 
             Assert.Equal(new[] { "01.A04.010", "01.A04.020" }, codici);
         }
@@ -67,27 +63,22 @@ namespace ComputiCloud.Tests
         public void VoceTrascinataDalListino_EntraNelDialogoMisurazioni()
         {
             string voce = null;
-            using (new Risposte(("Form_TS", f =>
+            Avvia(("Form_TS", f =>
             {
                 if (((DataGridView)f.Controls.Find("GridListino", true)[0]).Rows.Count == 0) throw new InvalidOperationException();
-                voce = (string)f.GetType().GetMethod("VoceTrascinata").Invoke(f, new object[] { 1 });
+                voce = (string)Invoca(f, "VoceTrascinata", 1);
                 f.Close();
-            })))
-            {
-                Main.Invoke(null, new object[] { new[] { "/revit", "/licenza:40125", "/user:" + AmbienteCloud.Email, "/pw:Cantiere2025", "/ini:Computi in Cloud.ini", "/lingua:it-IT" } });
-            }
-            cloud.Host.ActiveUIDocument.Selection.SetElementIds(new List<ElementId>() { new ElementId(100) });
+            }));
+            cloud.Seleziona(100);
 
             string tariffa = null, unita = null, prezzo = null;
-            cloud.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", ("Form_Misurazioni_Dcl", f =>
+            cloud.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", Risposte.Passo<KernelMisurazioni.Form_Misurazioni_Dcl>(f =>
             {
-                KernelMisurazioni.Form_Misurazioni_Dcl misurazioni = (KernelMisurazioni.Form_Misurazioni_Dcl)f;
-                misurazioni.GetType().GetMethod("GridFormule_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(misurazioni,
-                    new object[] { misurazioni.GridFormule, new DragEventArgs(new DataObject(DataFormats.Text, voce), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
-                tariffa = misurazioni.TxTariffa.Text;
-                unita = misurazioni.TxUnMis.Text;
-                prezzo = misurazioni.TxPrezzo.Text;
-                Risposte.Premi(f, "BtnAnnulla");
+                Trascina(f, voce);
+                tariffa = f.TxTariffa.Text;
+                unita = f.TxUnMis.Text;
+                prezzo = f.TxPrezzo.Text;
+                f.BtnAnnulla.PerformClick();
                 f.Close();
             }));
 
@@ -101,12 +92,13 @@ namespace ComputiCloud.Tests
         [InlineData(new[] { "/licenza:40125" }, "Condizione di errore n° 02")]
         public void AvvioFuoriDalProgrammaOspite_MostraIlSuoErrore(string[] argomenti, string errore)
         {
-            using (Risposte risposte = new Risposte(("MessageBoxForm", Risposte.Chiudi)))
-            {
-                Main.Invoke(null, new object[] { argomenti });
+            Assert.Contains(errore, Assert.Single(Risposte.Durante(() => Main.Invoke(null, new object[] { argomenti })).Testi));
+        }
 
-                Assert.Contains(errore, Assert.Single(risposte.Testi));
-            }
+        // The second program started by hand, as job 4 starts it, signed in to the cloud stand-in
+        private static void Avvia((string, Action<Form>) Passo)
+        {
+            Risposte.Durante(() => Main.Invoke(null, new object[] { new[] { "/revit", "/licenza:40125", "/user:" + AmbienteCloud.Email, "/pw:Cantiere2025", "/ini:Computi in Cloud.ini", "/lingua:it-IT" } }), Passo);
         }
 
         private bool Chiamata(string chiamata)
