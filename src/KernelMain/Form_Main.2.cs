@@ -121,14 +121,16 @@ namespace KernelMain
                 else
                 {
                     dr = SCRolls.ShowDialog();
-                    // The grid row is read even when the dialog was cancelled, so
-                    // Riga_Ultimo_Materiale_Selezionato must always index an existing row; an
-                    // empty material list would throw here.
-                    Dichiarazioni_Globali.Ultimo_Materiale_Tipo_Selezionato = SCRolls.Lista_Elementi[0, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
-                    Dichiarazioni_Globali.Ultimo_Materiale_Nome_Selezionato = SCRolls.Lista_Elementi[1, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
-                    // Column 2 holds material.Id as text, which is the value passed to the
-                    // measurement form as both the key and the last argument.
-                    mt = SCRolls.Lista_Elementi[2, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
+                    // The grid row is read only when a material was picked: a cancelled list
+                    // has closed and disposed its form.
+                    if (dr == System.Windows.Forms.DialogResult.OK)
+                    {
+                        Dichiarazioni_Globali.Ultimo_Materiale_Tipo_Selezionato = SCRolls.Lista_Elementi[0, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
+                        Dichiarazioni_Globali.Ultimo_Materiale_Nome_Selezionato = SCRolls.Lista_Elementi[1, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
+                        // Column 2 holds material.Id as text, which is the value passed to the
+                        // measurement form as both the key and the last argument.
+                        mt = SCRolls.Lista_Elementi[2, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();
+                    }
                 }
 
                 if (dr == System.Windows.Forms.DialogResult.OK)

@@ -81,6 +81,10 @@ namespace ComputiCloud.Tests
                 List<string> Tariffe = null;
                 m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Intonaco, Passo<Form_Misurazioni_Dcl>(f => { Tariffe = Righe(f); f.Close(); }));
                 Assert.Equal(new List<string> { "C.03.003 | LST" }, Tariffe);
+
+                // Leaving the list with "Esci e annulla" ends the command and keeps what was saved.
+                m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Passo<Kernel.Form_Selezione_Materiali>(s => s.Btn_Termina_Ed_Esci.PerformClick()));
+                Assert.Contains("<Tariffa>C.03.003 | LST</Tariffa>", m.Rrf());
             }
         }
 
