@@ -438,8 +438,7 @@ namespace KernelDichiarazioni
 
         /// <summary>
         /// Scrive le tabelle del computo nel .rrf: intestazione, blocchi e le righe di TblEP, TblFrm e TblCmpt.
-        /// Ogni riga di TblEP è scritta due volte: LeggiDatabase_Revit unisce sempre la riga seguente,
-        /// gli altri lettori prendono una riga completa per volta.
+        /// Ogni riga di TblEP è scritta una volta, su una riga del file, come la prendono i lettori.
         /// </summary>
         public static void ScriviDatabase(string ModuloChiamante)
         {
@@ -490,7 +489,6 @@ namespace KernelDichiarazioni
                     + "<DesBreve>" + ACapo(EP.DesBreve) + "</DesBreve><DesEstesa>" + ACapo(EP.DesEstesa) + "</DesEstesa><UnMisura>" + EP.UnMisura + "</UnMisura>"
                     + "<Prezzo1>" + EP.Prezzo1 + "</Prezzo1><TipoFormato>" + EP.TipoFormato + "</TipoFormato><Versione>" + EP.Versione + "</Versione>"
                     + "<FileNameDocumento>" + EP.FileNameDocumento + "</FileNameDocumento>";
-                Dati.AppendLine(Riga);
                 Dati.AppendLine(Riga);
             }
             Dati.AppendLine("</TblEP>");

@@ -1639,7 +1639,6 @@ namespace KernelDichiarazioni
                 {
                     while ((Riga = Dati.ReadLine()) != null && Riga.IndexOf("</TblEP>", 0) < 0)
                     {
-                        Riga = Riga + Dichiarazioni_Globali.CarattereACapo + Dati.ReadLine();
                         while (Riga.IndexOf("</FileNameDocumento>", 0) == -1)
                         {
                             Riga = Riga + Dichiarazioni_Globali.CarattereACapo + Dati.ReadLine();

@@ -100,6 +100,7 @@ namespace ComputiCloud.Tests
 
             Dichiarazioni_Globali.ScriviDatabase("A");
             Assert.Equal(Cartella + "Prova.rrf", Dichiarazioni_Globali.File_RRF_Corrente);
+            Assert.Equal(2, File.ReadAllLines(Cartella + "Prova.rrf").Count(x => x.Contains("</IdEP><Tariffa>")));
             Dichiarazioni_Globali.Operatore = "";
             BIM.IO_BIM.Codice_Progetto = "";
             Dichiarazioni_Globali.FileRec[2] = "";
