@@ -3,10 +3,11 @@
 # stubs/: the cloud stand-in in the background, the office programs and the URL opener on PATH,
 # MONO_IOMAP=all. Build first (dotnet build ComputiInCloud.slnx). Needs an X display: headless,
 # run it as  xvfb-run -a -s "-screen 0 1280x1024x24" stubs/start-host.sh
-# Usage: stubs/start-host.sh [work folder]   (the model and its .rrf archive are kept there)
+# Usage: stubs/start-host.sh [work folder]   (the model and its .rrf archive are kept there; its
+# path must be lower-case)
 set -eu
 root=$(cd "$(dirname "$0")/.." && pwd)
-work=${1:-$(mktemp -d)}
+work=${1:-/tmp/computi-in-cloud-$$}
 mkdir -p "$work"
 [ -f "$work/Casa.txm" ] || cp "$root/stubs/HostExample/Sample/Casa.txm" "$work/"
 export MONO_IOMAP=all

@@ -9,5 +9,24 @@ using static System.Net.WebRequestMethods;
 
 namespace BraleRa
 {
-    // Form_CydeDor_Gestione_Progetti: the one built copy is in CydeDor
+    public class Form_CydeDor_Gestione_Progetti
+    {
+
+        /// <summary>
+        /// Always returns false; neither Dcl nor TT is read.
+        /// </summary>
+        public static Boolean Imposta_Progetto(Form Dcl, ToolTip TT)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Always returns false without reading Dcl, so callers always see no active project.
+        /// </summary>
+        public static Boolean Verifica_Progetto_Attivo(Form Dcl)
+        {
+            return false;
+        }
+    }
+
 }

@@ -249,7 +249,9 @@ namespace Autodesk.Revit.UI
             Autodesk.Windows.RibbonControl ribbon = Autodesk.Windows.ComponentManager.Ribbon;
             if (ribbon.Tabs.Any(t => t.Id == tabName))
                 throw new ArgumentException("A tab with this name already exists: " + tabName);
-            ribbon.Tabs.Add(new Autodesk.Windows.RibbonTab { Id = tabName, Title = tabName });
+            // A new tab goes before the first contextual tab, at the end when there is none.
+            int posizione = ribbon.Tabs.ToList().FindIndex(t => t.IsContextualTab);
+            ribbon.Tabs.Insert(posizione < 0 ? ribbon.Tabs.Count : posizione, new Autodesk.Windows.RibbonTab { Id = tabName, Title = tabName });
         }
 
         public RibbonPanel CreateRibbonPanel(string panelName)

@@ -47,6 +47,9 @@ namespace ComputiCloud.Tests
                     f => f.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick())).Testi);
                 Assert.Equal("CIC", File.ReadAllLines(Cfg)[0]);
                 Autodesk.Windows.RibbonTab Scheda = Autodesk.Windows.ComponentManager.Ribbon.FindTab("Computi In Cloud 26.1");
+                // The new tab is the one shown, and the host's tab marked contextual while building it is shown again.
+                Assert.Same(Scheda, Autodesk.Windows.ComponentManager.Ribbon.ActiveTab);
+                Assert.False(Autodesk.Windows.ComponentManager.Ribbon.FindTab("Insert").IsContextualTab);
                 List<PushButton> Pulsanti = Scheda.Panels.SelectMany(p => p.Source.Items).OfType<PushButton>().ToList();
                 Assert.Equal(new[] { "Login", "Avvia_Chiudi_Output", "Misurazione_Per_Famiglie", "Misurazione_Per_Istanza", "Misurazione_Per_Materiali",
                     "Archivio_Misure", "Project_Editor", "Esporta_Misurazioni", "Esporta_Misurazioni_Quick", "Show_Elementi", "Etichette",
