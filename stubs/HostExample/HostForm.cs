@@ -76,7 +76,7 @@ namespace HostExample
             ribbon.TabPages.Clear();
             foreach (Autodesk.Windows.RibbonTab tab in Autodesk.Windows.ComponentManager.Ribbon.Tabs)
             {
-                if (tab.IsContextualTab)
+                if (tab.IsContextualTab && tab != attiva)
                     continue;
                 TabPage pagina = new TabPage((tab.Title ?? tab.Id).Replace("&", "&&")) { Name = tab.Id };
                 FlowLayoutPanel riga = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
