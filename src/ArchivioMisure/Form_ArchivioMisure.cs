@@ -7,7 +7,7 @@ namespace ArchivioMisure
 {
     /// <summary>
     /// Archivio delle misurazioni salvate nel file rrf indicato (FileRRFCorrente): elenca i righi di misura
-    /// della categoria corrente e, con OK, restituisce il rigo scelto in RigoSelezionato come testo a tag
+    /// della categoria corrente (per "Materiale" le formule dei materiali: "Materiali" o "(Global)") e, con OK, restituisce il rigo scelto in RigoSelezionato come testo a tag
     /// (&lt;Descrizione&gt;, &lt;Parti_Uguali&gt;, ... letto da Form_Misurazioni_Dcl).
     /// </summary>
     public class Form_ArchivioMisure : Form
@@ -42,7 +42,8 @@ namespace ArchivioMisure
                 if (!InFormule || Riga.IndexOf("<IdFrm>") < 0) continue;
                 string Nome = Dichiarazioni_Globali.TrovaInXml("NomeFrm", Riga);
                 string TipoEntita = Dichiarazioni_Globali.TrovaInXml("TipoEntita", Riga);
-                if (Nome == "0" || Nome.Trim() == "" || (!Tutte && TipoEntita != Categoria)) continue;
+                bool Scelta = Categoria == "Materiale" ? TipoEntita == "Materiali" || Nome.Contains("(Global)") : TipoEntita == Categoria;
+                if (Nome == "0" || Nome.Trim() == "" || (!Tutte && !Scelta)) continue;
                 Lista.Rows.Add(Nome, Testo(Riga, "Descrizione"), Testo(Riga, "PartiUguali"), Testo(Riga, "Lunghezza"), Testo(Riga, "Larghezza"), Testo(Riga, "HPeso"), TipoEntita, Rigo_Da_Misura(Riga));
             }
         }

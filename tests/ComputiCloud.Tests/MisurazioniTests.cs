@@ -79,8 +79,11 @@ namespace ComputiCloud.Tests
                 Assert.Contains(Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)", rrf);
 
                 List<string> Tariffe = null;
-                m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Intonaco, Passo<Form_Misurazioni_Dcl>(f => { Tariffe = Righe(f); f.Close(); }));
+                List<string> Archivio = null;
+                m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Intonaco, Passo<Form_Misurazioni_Dcl>(f => { Tariffe = Righe(f); ApriArchivio(f); f.BtnAnnulla.PerformClick(); f.Close(); }),
+                    Passo<ArchivioMisure.Form_ArchivioMisure>(a => { Archivio = Campo<DataGridView>(a, "Lista").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).ToList(); a.Close(); }));
                 Assert.Equal(new List<string> { "C.03.003 | LST" }, Tariffe);
+                Assert.Equal(new List<string> { Kernel_Lingua.cl.Confronto_Ep_Strati + "22$) (Global)" }, Archivio);
 
                 // Leaving the list with "Esci e annulla" ends the command and keeps what was saved.
                 m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Passo<Kernel.Form_Selezione_Materiali>(s => s.Btn_Termina_Ed_Esci.PerformClick()));
@@ -138,12 +141,7 @@ namespace ComputiCloud.Tests
                 string ParUg = null, Lunghezza = null, Segno = null;
                 m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", Passo<Form_Misurazioni_Dcl>(f =>
                 {
-                    Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
-                    f.TxParUg.Focus();
-                    Invoca(f, "MenuVarStrip_Popup", f, EventArgs.Empty);
-                    f.MenuVarStrip.Show(f, new System.Drawing.Point(10, 10));
-                    f.MenuVarStrip.Items.Cast<ToolStripItem>().First(x => x.Text == Kernel_Lingua.cl.Str(1159)).Select();
-                    Invoca(f, "MenuVarStrip_Click", f.MenuVarStrip, EventArgs.Empty);
+                    ApriArchivio(f);
                     ParUg = f.TxParUg.Text;
                     Lunghezza = f.TxLunghezza.Text;
                     Segno = f.CmbSegno.Text;
@@ -159,6 +157,17 @@ namespace ComputiCloud.Tests
                 Assert.Equal("$Lung$", Lunghezza);
                 Assert.Equal(Kernel_Lingua.cl.Str(1760), Segno);
             }
+        }
+
+        // A new row, then "Carica misurazione dall'archivio..." from the variables menu.
+        private static void ApriArchivio(Form_Misurazioni_Dcl f)
+        {
+            Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
+            f.TxParUg.Focus();
+            Invoca(f, "MenuVarStrip_Popup", f, EventArgs.Empty);
+            f.MenuVarStrip.Show(f, new System.Drawing.Point(10, 10));
+            f.MenuVarStrip.Items.Cast<ToolStripItem>().First(x => x.Text == Kernel_Lingua.cl.Str(1159)).Select();
+            Invoca(f, "MenuVarStrip_Click", f.MenuVarStrip, EventArgs.Empty);
         }
 
         // ---- formula checks ----
