@@ -73,6 +73,7 @@ namespace Kernel
             // Only an OK result from the mapping setup closes and disposes this notice.
             if (GestBtnRes == System.Windows.Forms.DialogResult.OK)
             {
+                DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
                 Dispose();
             }
@@ -133,7 +134,7 @@ namespace Kernel
             // 
             this.BtnAttivaMappatura.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnAttivaMappatura.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.BtnAttivaMappatura.DialogResult = System.Windows.Forms.DialogResult.None;
             this.BtnAttivaMappatura.Location = new System.Drawing.Point(14, 246);
             this.BtnAttivaMappatura.Margin = new System.Windows.Forms.Padding(2);
             this.BtnAttivaMappatura.Name = "BtnAttivaMappatura";
