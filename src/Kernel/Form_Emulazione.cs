@@ -7,7 +7,7 @@ namespace Kernel
     /// <summary>
     /// Dialog that pairs a project file with its measurements archive and stores both paths for the
     /// emulation session. BtnProsegui carries DialogResult.OK, so the dialog closes as OK once its
-    /// click handler returns.
+    /// click handler returns, unless a path box is empty.
     /// </summary>
     public class Form_Emulazione : System.Windows.Forms.Form
     {
@@ -141,6 +141,8 @@ namespace Kernel
             {
                 MessageBox.Show("E' richiesta la selezione di un file rrf esistente!", Kernel_Lingua.cl.Str(100),
                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.DialogResult = DialogResult.None;
+                return;
             }
 
             //Caricamento del file RVT
@@ -148,6 +150,8 @@ namespace Kernel
             {
                 MessageBox.Show("E' richiesta la selezione di un file esistente!", Kernel_Lingua.cl.Str(100),
                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.DialogResult = DialogResult.None;
+                return;
             }
 
             //Obiettivo, memorizza i nuovi file
