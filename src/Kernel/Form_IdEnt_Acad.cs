@@ -150,7 +150,8 @@ namespace Kernel
             }
             //
             double altezza = 0;
-            TxtAltezzaTesto.Text = TxtAltezzaTesto.Text.Replace(".", ",");
+            TxtAltezzaTesto.Text = TxtAltezzaTesto.Text.Replace(".", ",").Replace(",",
+                System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             try
             {
                 altezza = Convert.ToDouble(TxtAltezzaTesto.Text.Trim());
