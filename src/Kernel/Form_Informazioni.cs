@@ -130,8 +130,9 @@ namespace Kernel
 
 
         /// <summary>
-        /// Opens a URL with the shell's default handler. If Attesa is true, it blocks until the
-        /// started process exits. Frm may be null; then TopMost is left alone.
+        /// Opens a URL with the shell's default handler. If Attesa is true, it waits, still pumping
+        /// messages, until the started process exits. Frm may be null, or closed while waiting;
+        /// then TopMost is left alone.
         /// </summary>
         public static void ApriSitoWebGenerale(Form Frm, string PaginaDaAprire, bool Attesa)
         {
@@ -150,8 +151,8 @@ namespace Kernel
 
                 myProcess.Start();
                 if (Attesa == true)
-                { myProcess.WaitForExit(); }
-                if (Frm != null)
+                { while (!myProcess.WaitForExit(100)) System.Windows.Forms.Application.DoEvents(); }
+                if (Frm != null && !Frm.IsDisposed)
                     Frm.TopMost = true;
             }
             catch
