@@ -671,11 +671,11 @@ namespace Kernel
                 Valore=Valore.Substring(1);
             }
 
-            Valore=Valore.Replace(".",",");
+            Valore=Valore.Replace(".",System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             
             // The try wraps the whole loop, so the first prefix that fails to convert ends the
             // scan. Risultato keeps the last prefix that did convert. Worked example: "-12.5a"
-            // becomes sign "-" and text "12,5a". The prefixes "1", "12", "12," and "12,5" convert,
+            // becomes sign "-" and, in a comma-decimal culture, text "12,5a". The prefixes "1", "12", "12," and "12,5" convert,
             // then "12,5a" throws, so the result is "-" plus 12.5 formatted in the current
             // culture. If the very first character fails, Risultato stays empty and only the sign,
             // if any, is returned.
