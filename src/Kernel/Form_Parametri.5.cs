@@ -45,6 +45,9 @@ private void RRParametri_Load(object sender, EventArgs e)
 			Lbl_Info_Unita_03.Text = Kernel_Lingua.cl.Str(2431);
 			// The criteria groups are restored only when their tab control is visible. When they
 			// are not, TblIc is never touched here and the OK button keeps its designer state.
+			// The check runs once the form is shown, since Visible reads false until then.
+			BeginInvoke((MethodInvoker)delegate
+			{
 			if (Tab_Gruppi_Criteri.Visible)
 			{
 				BtnOk.Enabled = true;
@@ -636,6 +639,7 @@ private void RRParametri_Load(object sender, EventArgs e)
 				// The test button is shown only when the criteria groups are in use.
 				BtnTest.Visible = true;
 			}
+			});
 			// Only the first true flag in this chain applies, in this order: IFC, Locale, Vano,
 			// MagiCAD, global material. Each branch replaces the localized texts 2430 and 2431 set
 			// above, and leaves 2429 in place.
