@@ -287,11 +287,12 @@ namespace Kernel
 
                         if (Last_Ep != "")
                         {
-                            Last_Fr = sel.Substring(Last_Ep.Length + Separatore.Length).Trim();
+                            string[] parti = sel.Split(new[] { Separatore }, StringSplitOptions.None);
+                            Last_Fr = parti[1].Trim();
 
                             if (Last_Fr != "")
                             {
-                                Last_Cm = sel.Substring(Last_Ep.Length + Last_Fr.Length + Separatore.Length).Trim();
+                                Last_Cm = parti.Length > 2 ? parti[2].Trim() : "";
                             }
                         }
 
