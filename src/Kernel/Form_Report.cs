@@ -113,7 +113,7 @@ namespace Kernel
         {
             if(this.Lista_Elementi.RowCount > 0)
             {
-                int r = 1;
+                int r = -1;
                 try
                 {
                     r = this.Lista_Elementi.SelectedCells[0].RowIndex;
@@ -195,11 +195,11 @@ namespace Kernel
 
                 if (selectableObjects.Count > 0)
                 {
-                    // The dialog stops being topmost and hides, and pending messages are pumped,
-                    // so the model view can come forward before the elements are shown and
-                    // selected.
+                    // The dialog stops being topmost and, when not modal, hides, and pending
+                    // messages are pumped, so the model view can come forward before the elements
+                    // are shown and selected.
                     this.TopMost = false;
-                    this.Hide();
+                    if (!this.Modal) this.Hide();
                     Application.DoEvents();
 
                     RRD.Revit.UIDoc.ShowElements(selectableObjects);
