@@ -111,6 +111,9 @@ namespace Kernel
 
         private void Lista_Elementi_DoubleClick(object sender, System.EventArgs e)
         {
+            System.Drawing.Point p = Lista_Elementi.PointToClient(System.Windows.Forms.Control.MousePosition);
+            System.Windows.Forms.DataGridView.HitTestInfo hit = Lista_Elementi.HitTest(p.X, p.Y);
+            if (hit.Type != System.Windows.Forms.DataGridViewHitTestType.Cell || hit.RowIndex < 0) { return; }
             // Setting DialogResult on a modal form closes it, which also triggers FormClosing and
             // saves the position.
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
