@@ -1246,8 +1246,8 @@ namespace Kernel
 
                                 // Here IndTariffa indexes TblFrm and IndFormulaInst indexes TblEP,
                                 // the reverse of the type loop above. Every material scans the
-                                // whole formula table, so the cost is materials times formulas.
-                                for (IndTariffa = 0; IndTariffa <= KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm; IndTariffa++)
+                                // formula table until its slots are full, so the cost is up to materials times formulas.
+                                for (IndTariffa = 0; IndTariffa <= KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm && ArrFr < 20; IndTariffa++)
                                 {
                                     if (KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IndTariffa].NomeFrm != null)
                                     {
