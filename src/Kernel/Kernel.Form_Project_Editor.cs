@@ -1525,7 +1525,7 @@ namespace Kernel
                 F.Show();       // 10-07-2024
                 F.TopMost = true;
             }
-            else
+            else if (!String.IsNullOrEmpty(ToolTipText))
             {
                 // configurazione per singola entità
                 ToolTipText = ToolTipText.Replace("Id univoco nel database: ", "").Trim();
@@ -2031,6 +2031,12 @@ namespace Kernel
                         if (Nd.Nodes.Count > 1)     // 05-06-2023
                         {
                             Nd.NodeFont = new Font(this.Font, FontStyle.Bold);      // 03-06-2024
+
+                            if (Nd.Text.IndexOf("(condivisa") > -1)
+                            {
+                                Nd.Text = Nd.Text.Substring(0, Nd.Text.IndexOf("(condivisa")).Trim();
+                            }
+
                             Nd.Text = Nd.Text + " (condivisa in " + Nd.Nodes.Count.ToString() + " formule)";                                        // 03-06-2024
                         }
                     }
@@ -2208,8 +2214,11 @@ namespace Kernel
                                     // TblEP is indexed by the formula's IdEP, so this assumes each
                                     // article sits at the index equal to its IdEP.
                                     I = ListaFormule[P].IdEP;
-                                    Nd = Nd_Formula.Nodes.Add(Famiglia_Xx + KernelDichiarazioni.Dichiarazioni_Globali.TblEP[I].Tariffa.Trim() + " - " + KernelDichiarazioni.Dichiarazioni_Globali.TblEP[I].DesSintetica.Trim());
-                                    AspettoRigo(Nd, "", false, false, false, false, false, I, 0, 0, "Tr_Ep 01");
+                                    if (I > -1)
+                                    {
+                                        Nd = Nd_Formula.Nodes.Add(Famiglia_Xx + KernelDichiarazioni.Dichiarazioni_Globali.TblEP[I].Tariffa.Trim() + " - " + KernelDichiarazioni.Dichiarazioni_Globali.TblEP[I].DesSintetica.Trim());
+                                        AspettoRigo(Nd, "", false, false, false, false, false, I, 0, 0, "Tr_Ep 01");
+                                    }
                                 }
                             }
                             else
@@ -2227,7 +2236,7 @@ namespace Kernel
                                 }
                             }
 
-                            if (Non_Eseguire_Voce_Corrente == false)
+                            if (Non_Eseguire_Voce_Corrente == false && ListaFormule[P].IdEP > -1)
                             {
                                 I = ListaFormule[P].IdEP;
 
@@ -2257,7 +2266,7 @@ namespace Kernel
 
                                             IdFormula = KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[J].IdFrm;
 
-                                            if (KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFormula].NomeFrm != null)
+                                            if (IdFormula > 0 && KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[IdFormula].NomeFrm != null)
                                             {
                                                 // The names are compared, not the ids, so entities
                                                 // of every formula record with this text gather
@@ -2391,7 +2400,9 @@ namespace Kernel
                         J = 0;
                         while (J <= KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt)
                         {
-                            if (KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[J].IdFrm == P)
+                            if (KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[J].IdFrm == P &&
+                                KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[J].IdEnt == ListaEntità[Q].IdEnt &&
+                                KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[J].TipoEnt == ListaEntità[Q].TipoEnt)
                             {
                                 I = J;                  // l'indice nel vettore TblCmpt
                                 break;
@@ -3142,7 +3153,7 @@ namespace Kernel
             this.Elenco.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
             this.Elenco.BackColor = SystemColors.Control;
             this.Elenco.BorderStyle = BorderStyle.FixedSingle;
-            this.Elenco.ContextMenuStrip = this.MenuStrip;
+            this.Elenco.ContextMenuStrip = null;
             this.Elenco.Location = new Point(-1, -1);
             this.Elenco.Name = "Elenco";
             this.Elenco.Size = new Size(692, 186);
