@@ -62,15 +62,15 @@ namespace KernelDG
             {
                 ProjectInfo projInfo = RRD.Revit.UIDoc.Document.ProjectInformation;
 
-                // The globals are emptied as soon as the box is checked. If the dialog is then
-                // closed without Salva, they stay empty.
-                Dichiarazioni_Globali.Committente = "";
-                Dichiarazioni_Globali.Operatore = "";
-                Dichiarazioni_Globali.ParteOpera = "";
-                Dichiarazioni_Globali.Impresa = "";
-                Dichiarazioni_Globali.Provincia = "";
-                Dichiarazioni_Globali.Comune = "";
-                Dichiarazioni_Globali.Oggetto = "";
+                // The boxes are emptied as soon as the box is checked. A box whose parameter is
+                // not found stays empty.
+                txtCommittente.Text = "";
+                txtOperatore.Text = "";
+                txtParteOpera.Text = "";
+                txtImpresa.Text = "";
+                txtProvincia.Text = "";
+                txtComune.Text = "";
+                txtOggetto.Text = "";
 
                 // Each parameter name is uppercased and compared with entries 460 to 466 of the
                 // current language and of the Italian, English and Spanish tables. This lets a
@@ -150,14 +150,6 @@ namespace KernelDG
                     }
                 }
 
-
-                txtOperatore.Text = Dichiarazioni_Globali.Operatore;
-                txtComune.Text = Dichiarazioni_Globali.Comune;
-                txtProvincia.Text = Dichiarazioni_Globali.Provincia;
-                txtOggetto.Text = Dichiarazioni_Globali.Oggetto;
-                txtCommittente.Text = Dichiarazioni_Globali.Committente;
-                txtParteOpera.Text = Dichiarazioni_Globali.ParteOpera;
-                txtImpresa.Text = Dichiarazioni_Globali.Impresa;
 
                 // The "$s$" prefix is the marker that keeps the sync state across sessions. It is
                 // saved with the text by BtnSalva_Click and detected again by RRDG_Load.
@@ -337,8 +329,8 @@ namespace KernelDG
             txtParteOpera.Text = Dichiarazioni_Globali.ParteOpera;
             txtImpresa.Text = Dichiarazioni_Globali.Impresa;
             // Only Operatore is tested for the sync marker, and anywhere in the text, not just at
-            // the start. Setting Checked raises CheckedChanged, which clears the globals and
-            // refills and locks the boxes. Operatore must not be null here.
+            // the start. Setting Checked raises CheckedChanged, which empties, refills and locks
+            // the boxes; the globals change only on save. Operatore must not be null here.
             if( Dichiarazioni_Globali.Operatore.IndexOf( "$s$" ) > -1 )
                 ChkSincronizza.Checked = true;
 
