@@ -208,6 +208,7 @@ namespace KernelDichiarazioni
 
 
 					}
+					if (StrLet == null) { break; }
 				}
 
 				// Dati Backup.
@@ -219,6 +220,7 @@ namespace KernelDichiarazioni
 						// line is the one kept.
 						Dichiarazioni_Globali.Backup_rrf_Qta_Salvataggi_Eseguiti = System.Convert.ToInt32(Dichiarazioni_Globali.TrovaInXml("ProgressivoSalvataggiEseguiti", StrLet));
 					}
+					if (StrLet == null) { break; }
 				}
 
 
@@ -287,7 +289,7 @@ namespace KernelDichiarazioni
 									// short description. The try block keeps a failure here from
 									// stopping the load.
 									if (Dichiarazioni_Globali.TblEP[i].DesEstesa == "0") { Dichiarazioni_Globali.TblEP[i].DesEstesa = Dichiarazioni_Globali.TblEP[i].DesSintetica; }
-									if (Dichiarazioni_Globali.TblEP[i].DesBreve == "0") { Dichiarazioni_Globali.TblEP[i].DesEstesa = Dichiarazioni_Globali.TblEP[i].DesSintetica; }
+									if (Dichiarazioni_Globali.TblEP[i].DesBreve == "0") { Dichiarazioni_Globali.TblEP[i].DesBreve = Dichiarazioni_Globali.TblEP[i].DesSintetica; }
 								}
 							}
 							catch
@@ -350,10 +352,11 @@ namespace KernelDichiarazioni
 					// When the loop ends, StrLet holds the closing line. The warning appears
 					// unless "</TblEP>" starts that line at column 0, so an indented closing tag
 					// also triggers it.
-					if (StrLet.IndexOf("</TblEP>") != 0)
+					if (StrLet == null || StrLet.IndexOf("</TblEP>") != 0)
 					{
 						MessageBox.Show(Kernel_Lingua.cl.Str(238), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
+					if (StrLet == null) { break; }
 				}
 
 
@@ -556,10 +559,11 @@ namespace KernelDichiarazioni
 
 					// As with the price table, the warning appears unless the closing tag starts
 					// the closing line at column 0.
-					if (StrLet.IndexOf("</TblFrm>") != 0)
+					if (StrLet == null || StrLet.IndexOf("</TblFrm>") != 0)
 					{
 						MessageBox.Show(Kernel_Lingua.cl.Str(239), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					}
+					if (StrLet == null) { break; }
 
 
 				}
