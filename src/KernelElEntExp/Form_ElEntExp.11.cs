@@ -207,7 +207,7 @@ namespace KernelElEntExp
 
                                             }
                                             if (temp_wbs_sub_cat != "" &&
-                                                temp_wbs_super.ToUpper() != Kernel_Lingua.cl.Str(1155).ToUpper()
+                                                temp_wbs_sub_cat.ToUpper() != Kernel_Lingua.cl.Str(1155).ToUpper()
                                                 )
                                             {
                                                 if (temp_wbs_sub_cat.Length > Dichiarazioni_Globali.CaratteriParametriCat.Length)
