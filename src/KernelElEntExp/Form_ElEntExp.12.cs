@@ -223,12 +223,11 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                     }
 
 
-                                    // Scans all VCItems again and writes only the first one whose
-                                    // IDEP equals PweIDEP, because of the break below. Each
-                                    // qualifying VCItem still gets its own new ProgEP, so two
-                                    // qualifying VCItems sharing an IDEP give two EPItems. Both
-                                    // VCItems written then copy the first matching VCItem's data.
-                                    foreach (MSXML2.IXMLDOMNode itemMisu in nodoVoceComputoMis)
+                                    // Writes this VCItem, its header and its rows. Each
+                                    // qualifying VCItem gets its own new ProgEP, so two
+                                    // qualifying VCItems sharing an IDEP give two EPItems, and
+                                    // each written VCItem keeps its own data.
+                                    foreach (MSXML2.IXMLDOMNode itemMisu in new[] { item })
                                     {
                                         IDEP = itemMisu.selectSingleNode("IDEP").text.ToString().Trim();
 										if (IDEP != "")
@@ -305,7 +304,10 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                         strStringaSuperCategorie = strStringaSuperCategorie.Replace("<DGSuperCategorieItem ID=\""
                                                             + IDSpCategoria + "\"", "<DGSuperCategorieItem ID=\"" + intIDSpCategoria.ToString() + "\">");
 
-                                                        Stringa_SuperCategorie = Stringa_SuperCategorie + strStringaSuperCategorie;
+                                                        if (Stringa_SuperCategorie == null || !Stringa_SuperCategorie.Contains(strStringaSuperCategorie))
+                                                        {
+                                                            Stringa_SuperCategorie = Stringa_SuperCategorie + strStringaSuperCategorie;
+                                                        }
 
 
                                                     }
@@ -322,7 +324,10 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                         strStringaCategorie = strStringaCategorie.Replace("<DGCategorieItem ID=\""
                                                             + IDCategoria + "\"", "<DGCategorieItem ID=\"" + intIDCategoria.ToString() + "\">");
 
-                                                        Stringa_Categorie = Stringa_Categorie + strStringaCategorie;
+                                                        if (Stringa_Categorie == null || !Stringa_Categorie.Contains(strStringaCategorie))
+                                                        {
+                                                            Stringa_Categorie = Stringa_Categorie + strStringaCategorie;
+                                                        }
                                                     }
 
                                                     if (intIDSubCategoria > 0)
@@ -336,7 +341,10 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                         strStringaSubCategorie = strStringaSubCategorie.Replace("<DGSubCategorieItem ID=\""
                                                             + IDSubCategoria + "\"", "<DGSubCategorieItem ID=\"" + intIDSubCategoria.ToString() + "\">");
 
-                                                        Stringa_SubCategorie = Stringa_SubCategorie + strStringaSubCategorie;
+                                                        if (Stringa_SubCategorie == null || !Stringa_SubCategorie.Contains(strStringaSubCategorie))
+                                                        {
+                                                            Stringa_SubCategorie = Stringa_SubCategorie + strStringaSubCategorie;
+                                                        }
                                                     }
                                                     
                                                     // After the offset, a positive value means the
@@ -389,7 +397,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                    // the first row is ID 2, the next ID 3.
                                                    IDMis = 2;
 
-                                                foreach (IXMLDOMNode itemRiga2 in nodiRigheMis)
+                                                foreach (IXMLDOMNode itemRiga2 in nodiRiga)
                                                 {
 
                                                      // Each row is wrapped in its own PweVCMisure element
