@@ -578,8 +578,8 @@ namespace KernelElEntExp
                     Ciclo_i = 0;
                     while (Ciclo_i < rowCount)
                     {
-                        superCat = GridElenco[IDX_COL_ESP_WBS_SUPER_CAT, Ciclo_i].Value.ToString();
-                        // This fills the super-category list with every raw grid value not yet
+                        superCat = rrd.SostituisciAMP(GridElenco[IDX_COL_ESP_WBS_SUPER_CAT, Ciclo_i].Value.ToString());
+                        // This fills the super-category list with every escaped grid value not yet
                         // present anywhere as a complete element text. The test ">" + value + "<"
                         // also matches DesEstesa or Codice content, so a value equal to one of
                         // those is skipped.
@@ -643,7 +643,7 @@ namespace KernelElEntExp
                     Ciclo_i = 0;
                     while (Ciclo_i < rowCount)
                     {
-                        cat = GridElenco[IDX_COL_ESP_WBS_CAT, Ciclo_i].Value.ToString();
+                        cat = rrd.SostituisciAMP(GridElenco[IDX_COL_ESP_WBS_CAT, Ciclo_i].Value.ToString());
                         if (catXml.IndexOf(">" + cat + "<") == -1)
                         {
                             catXml = catXml + "<DGCategorieItem ID=" + quote + Prog_Cat.ToString() + quote + ">";
@@ -698,7 +698,7 @@ namespace KernelElEntExp
                     Ciclo_i = 0;
                     while (Ciclo_i < rowCount)
                     {
-                        subCat = GridElenco[IDX_COL_ESP_WBS_SUB_CAT, Ciclo_i].Value.ToString();
+                        subCat = rrd.SostituisciAMP(GridElenco[IDX_COL_ESP_WBS_SUB_CAT, Ciclo_i].Value.ToString());
                         if (subCatXml.IndexOf(">" + subCat + "<") == -1)
                         {
                             subCatXml = subCatXml + "<DGSubCategorieItem ID=" + quote + Prog_Sub_Cat.ToString() + quote + ">";
@@ -1244,7 +1244,7 @@ namespace KernelElEntExp
                                     // super-category section onward. A label matches only as a
                                     // full DesSintetica value, which combines level and category,
                                     // such as "Piano terra - Sc: Muri".
-                                    tail = chaptersXml.Substring(chaptersXml.IndexOf("<PweDGSuperCategorie>"));
+                                    tail = chaptersXml.Substring(Math.Max(0, chaptersXml.IndexOf("<PweDGSuperCategorie>")));
                                     pos = tail.IndexOf("<DesSintetica>" + superCatLabel + "</DesSintetica>");
                                     superCatId = "0";
                                     if (pos > -1)
@@ -1358,7 +1358,7 @@ namespace KernelElEntExp
                             {
                                 if (KernelDichiarazioni.Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategorie || KernelDichiarazioni.Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoCategoria)
                                 {
-                                    tail = chaptersXml.Substring(chaptersXml.IndexOf("<PweDGCategorie>"));
+                                    tail = chaptersXml.Substring(Math.Max(0, chaptersXml.IndexOf("<PweDGCategorie>")));
                                     pos = tail.IndexOf("<DesSintetica>" + catLabel + "</DesSintetica>");
                                     catId = "0";
                                     if (pos > -1)
@@ -1449,7 +1449,7 @@ namespace KernelElEntExp
                             {
                                 if (KernelDichiarazioni.Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categorie || KernelDichiarazioni.Dichiarazioni_Globali.Destinazione_Categoria == Kernel_Lingua.cl.TestoSub_Categoria)
                                 {
-                                    tail = chaptersXml.Substring(chaptersXml.IndexOf("<PweDGSubCategorie>"));
+                                    tail = chaptersXml.Substring(Math.Max(0, chaptersXml.IndexOf("<PweDGSubCategorie>")));
                                     pos = tail.IndexOf("<DesSintetica>" + subCatLabel + "</DesSintetica>");
                                     subCatId = "0";
                                     if (pos > -1)
