@@ -32,7 +32,7 @@ namespace KernelElEntExp
                 // an empty set. A failure at any point is swallowed, and the remaining filters are
                 // left in place.
                 FilteredElementCollector intColl = new FilteredElementCollector(RRD.Revit.Doc).OfClass(typeof(SelectionFilterElement));
-                foreach (SelectionFilterElement el in intColl)
+                foreach (SelectionFilterElement el in intColl.Cast<SelectionFilterElement>().ToList())
                 {
                     if (el.Name.Contains("Computi in Cloud"))
                     {
@@ -40,8 +40,8 @@ namespace KernelElEntExp
                         // If two filters share a name, only the first one found is deleted on this
                         // pass.
                         SelectionFilterElement element = new FilteredElementCollector(RRD.Revit.Doc).OfClass(typeof(SelectionFilterElement)).Cast<SelectionFilterElement>().Where(f => f.Name == el.Name).First();
-                        // Deleting an element while the collector is still being enumerated can
-                        // throw. The empty catch then ends the cleanup early, without any message.
+                        // The filters are copied to a list first, so deleting here does not affect
+                        // the enumeration. Any other error ends the cleanup early, without any message.
                         RRD.Revit.Doc.Delete(element.Id);
                         element.Dispose();
                         element = null;
