@@ -78,12 +78,12 @@ namespace KernelElEntExp {
                                             if (Equazione_Elaborazione != "") {
                                                 double DEquaz = 0;
                                                 double.TryParse(Equazione_Elaborazione, out DEquaz);
-                                                System.Windows.Forms.MessageBox.Show("No Verifica prima " + KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione.ToString() + "\n\n" + KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo.ToString());
+                                                System.Diagnostics.Debug.WriteLine("No Verifica prima " + KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione.ToString() + "\n\n" + KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo.ToString());
 
                                                 if (DEquaz != 0) {
                                                     KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = DEquaz;
                                                 }
-                                                System.Windows.Forms.MessageBox.Show("No Verifica dopo " + KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione.ToString() + "\n\n" + KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo.ToString());
+                                                System.Diagnostics.Debug.WriteLine("No Verifica dopo " + KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione.ToString() + "\n\n" + KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo.ToString());
 
                                             }
                                         }
