@@ -5,6 +5,8 @@ namespace KernelElEntExp
 {
     public partial class Form_ElEntExp : System.Windows.Forms.Form
     {
+        private bool ErroreEquazione_25 = false;
+
         /// <summary>
         /// Expands "$Name$" placeholders in a formula into the current element's values and returns
         /// the expanded text. Text outside placeholders is copied one character at a time. An empty
@@ -48,7 +50,7 @@ namespace KernelElEntExp
                         // A token that starts with "$$" marks an inline parameter block, not a
                         // placeholder. It contributes nothing to stringResult. The text is only
                         // advanced past the next "$$" in `nome`.
-                        if (Distinta.Substring(0, 2) == "$$")
+                        if (Distinta.StartsWith("$$"))
                         {
                             // The result of this expression is discarded. It can still throw if
                             // `nome` has fewer than three characters or holds no "$$", and that
@@ -269,7 +271,7 @@ namespace KernelElEntExp
                 teststr = teststr.Replace(".", ",");
                 // Any failure leaves teststr in its partly stripped, upper-cased state rather than
                 // restoring the original input.
-                teststr = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Convert.ToDouble(teststr), 0).ToString();
+                teststr = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Convert.ToDouble(teststr, new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = "," }), 0).ToString();
             }
             catch
             {
@@ -311,7 +313,7 @@ namespace KernelElEntExp
                         lstr_output = rrd.VbLeft(lstr_output, lstr_output.Length - 1);
                         Esponente_V = "";
 
-                        while (Esponente != ")" && N == 0)
+                        while (Esponente != ")" && Esponente != "" && N == 0)
                         {
                             Esponente_V = Esponente_V + Esponente;
                             Esponente = rrd.VbLeft(Esponente_W, 1);
@@ -411,10 +413,11 @@ namespace KernelElEntExp
             else
             {
                 Mstr_q = RisolviParentesi_25(teststr);
+                ErroreEquazione_25 = false;
                 Mstr_q = RisolviEquazione_25(Mstr_q);
                 // Failure is signalled as "-1" in interactive mode and "" when TestMisurazione is
-                // set. This means a real result of -1 cannot be told apart from a failure.
-                if (Mstr_q == "-1" || Mstr_q == "")
+                // set. A "-1" counts as a failure only when ErroreEquazione_25 was set.
+                if ((Mstr_q == "-1" && ErroreEquazione_25) || Mstr_q == "")
                 {
                     if (!KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione)
                     {
@@ -470,8 +473,9 @@ namespace KernelElEntExp
 
                         // This is the text strictly between the chosen "(" and ")".
                         string val_ElaborTemp = KernelDichiarazioni.Dichiarazioni_Globali.VbMid(Equaz, pos_s1 + 1, pos_s2 - pos_s1 - 1);
+                        ErroreEquazione_25 = false;
                         ElabPot = RisolviEquazione_25(val_ElaborTemp);
-                        if (ElabPot == "-1")
+                        if (ElabPot == "-1" && ErroreEquazione_25)
                         {
                             if (!KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione)
                             {
@@ -574,8 +578,8 @@ namespace KernelElEntExp
                     {
                         st_esp = "";
                         // The scan runs left from "^" to the nearest operator to collect the base.
-                        // A "+" or "-" found there is kept as the base's sign, so "2-3^2"
-                        // evaluates (-3)^2 = 9 and gives 2+9 = 11.
+                        // A "+" or "-" found there stays in the prefix and the power is taken on
+                        // the unsigned base, so "2-3^2" evaluates 3^2 = 9 and gives 2-9 = -7.
                         pos_s1 = Parentesi_Aperta - 1;
                         st_s1 = KernelDichiarazioni.Dichiarazioni_Globali.VbMid(Equaz, pos_s1, 1);
                         while (pos_s1 > 0 && st_s1 != "+" && st_s1 != "-" && st_s1 != "*" && st_s1 != "/")
@@ -613,12 +617,12 @@ namespace KernelElEntExp
                             }
                         }
 
-                        ElabPot = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Math.Pow(Convert.ToDouble(st_esp), Convert.ToDouble(st_pot)), KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
+                        ElabPot = KernelDichiarazioni.Dichiarazioni_Globali.Tronca(Math.Pow(Convert.ToDouble(st_esp.TrimStart('+', '-')), Convert.ToDouble(st_pot)), KernelDichiarazioni.Dichiarazioni_Globali.NDecExp).ToString();
                         st_esp = "";
                         st_pot = "";
                         // pos_s1 stops on the sign character. Here the sign is kept in the prefix
-                        // as well as being counted in the base, because this pass does not step
-                        // back by one as the "*" and "/" passes do.
+                        // and not applied to the base, because this pass does not step back by
+                        // one as the "*" and "/" passes do.
                         if (pos_s1 > 0)
                         {
                             st_esp = KernelDichiarazioni.Dichiarazioni_Globali.VbMid(Equaz, 1, pos_s1);
@@ -660,8 +664,8 @@ namespace KernelElEntExp
                         pos_s2 = Parentesi_Aperta + 1;
                         st_s1 = KernelDichiarazioni.Dichiarazioni_Globali.VbMid(Equaz, pos_s2, 1);
                         // The right operand may start with a sign, so "2*-3" reads "-3". After
-                        // that it stops at "+", "-" or "/", and at the end of the text.
-                        while (pos_s2 <= Equaz.Length && st_s1 != "+" && st_s1 != "-" && st_s1 != "/" && st_s1 != "" || (st_s1 == "-" && st_pot == "") || (st_s1 == "+" && st_pot == ""))
+                        // that it stops at "+", "-", "/" or a further "*", and at the end of the text.
+                        while (pos_s2 <= Equaz.Length && st_s1 != "+" && st_s1 != "-" && st_s1 != "/" && st_s1 != "*" && st_s1 != "" || (st_s1 == "-" && st_pot == "") || (st_s1 == "+" && st_pot == ""))
                         {
                             st_pot = st_pot + st_s1;
                             pos_s2 = pos_s2 + 1;
@@ -685,6 +689,7 @@ namespace KernelElEntExp
                         }
                         catch
                         {
+                            ErroreEquazione_25 = true;
                             if (!KernelDichiarazioni.Dichiarazioni_Globali.TestMisurazione)
                             {
                                 MessageBox.Show(this, Kernel_Lingua.cl.Str(345) + System.Environment.NewLine + System.Environment.NewLine + st_esp + " * " + st_pot + "\n\nVal: " + Equaz + System.Environment.NewLine + System.Environment.NewLine + Kernel_Lingua.cl.Str(346) + System.Environment.NewLine + System.Environment.NewLine + Kernel_Lingua.cl.Str(347), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -705,8 +710,8 @@ namespace KernelElEntExp
                         }
                         // This step back drops the sign character before the left operand from the
                         // prefix, since the sign is already part of st_esp and is carried into
-                        // ElabPot.
-                        pos_s1 = pos_s1 - 1;
+                        // ElabPot. A "/" before the left operand stays, so "8/2*2" becomes "8/+4".
+                        if (rrd.VbLeft(st_esp, 1) == "+" || rrd.VbLeft(st_esp, 1) == "-") { pos_s1 = pos_s1 - 1; }
                         // A "+" is added in front of positive results so that the product stays a
                         // separate term when it is spliced after a prefix. For example, "1+2*3"
                         // becomes "1" + "+6".
@@ -755,10 +760,9 @@ namespace KernelElEntExp
                         st_pot = "";
                         pos_s2 = Parentesi_Aperta + 1;
                         st_s1 = KernelDichiarazioni.Dichiarazioni_Globali.VbMid(Equaz, pos_s2, 1);
-                        // The divisor ends at the first "+" or "-". A further "/" is taken into
-                        // the divisor text, so "8/2/2" fails to parse here and the error goes to
-                        // the outer catch.
-                        while (pos_s2 <= Equaz.Length && (st_s1 != "+" && (st_s1 != "-" && st_s1 != "")))
+                        // The divisor may start with a sign, so "6/-2" reads "-2". After that it
+                        // ends at "+", "-" or a further "/", so "8/2/2" is done left to right.
+                        while (pos_s2 <= Equaz.Length && st_s1 != "+" && st_s1 != "-" && st_s1 != "/" && st_s1 != "" || (st_s1 == "-" && st_pot == "") || (st_s1 == "+" && st_pot == ""))
                         {
                             st_pot = st_pot + st_s1;
                             pos_s2 = pos_s2 + 1;
