@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using Autodesk.Revit.DB;
 using KernelDichiarazioni;
 
@@ -90,8 +91,8 @@ namespace KernelElEntExp
                                             sTest = rrd.SostituisciAMP(Dichiarazioni_Globali.TestSTR(sTest));
                                             // A "$$p$" marker is replaced by a Revit parameter
                                             // value. Example: "A $$p$xyz$$ B" gives stest1 = "A ",
-                                            // sTest = "xyz$$" and stest23 = " B". Only the outer
-                                            // parts are passed on.
+                                            // sTest = "xyz$$" and stest23 = " B". The name and the
+                                            // outer parts are passed on.
                                             if (sTest.Contains("$$p$"))
                                             {
                                                 try
@@ -114,7 +115,7 @@ namespace KernelElEntExp
                                                             int IdRigaNum = Convert.ToInt32(sIdx);
                                                             if (IdRigaNum > 0)
                                                             {
-                                                                sTest = RilevaValoreDaRevit(IdRigaNum, stest1, stest23);
+                                                                sTest = RilevaValoreDaRevit(IdRigaNum, stest1, stest23, sTest);
                                                             }
                                                         }
                                                     }
@@ -138,7 +139,7 @@ namespace KernelElEntExp
                                             // forza il separatore decimale a ','
                                             sTest = sTest.Replace(".", @",");
                                             double Num = 0;
-                                            double.TryParse(sTest, out Num);
+                                            double.TryParse(sTest, NumberStyles.Float, new NumberFormatInfo { NumberDecimalSeparator = "," }, out Num);
                                             dtbl.Rows[dtbl.Rows.Count - 1][cell.ColumnIndex] = Num;
                                             // A zero in the tariff-value column sets a flag that
                                             // Converti_Ordinamento receives for every sort key.
@@ -485,17 +486,17 @@ namespace KernelElEntExp
         }
         /// <summary>
         /// Builds a display text as Davanti + parameter value + Dietro, all trimmed. If the element
-        /// is not found, the result is empty. The parameter name passed on is only "$$p$", because
-        /// sTemp is empty at that point.
+        /// is not found, the result is empty. The parameter looked up is "$$p$" + Parametro, where
+        /// Parametro is the name with its closing "$$", such as "xyz$$".
         /// </summary>
-        private static string RilevaValoreDaRevit(int IdInt, string Davanti, string Dietro)
+        private static string RilevaValoreDaRevit(int IdInt, string Davanti, string Dietro, string Parametro)
         {
             string sTemp = "";
             ElementId Id = new ElementId(IdInt);
             Element el = RRD.Revit.UIDoc.Document.GetElement(Id);
             if (el != null)
             {
-                sTemp = LeggiValoreParametro(@"$$p$" + sTemp.Trim(), el, false, false);
+                sTemp = LeggiValoreParametro(@"$$p$" + Parametro.Trim(), el, false, false);
                 sTemp = Davanti + sTemp + Dietro;
                 sTemp = sTemp.Trim();
             }
