@@ -208,7 +208,7 @@ namespace KernelElEntExp {
 						}
 					}
 					// Area = Volume/Espesor, o Espesor = Volume/Área
-					if (FoArea != 0) { FoSpes = FoVolu/FoArea; } // Solamente cuando no viene espesor.
+					if (FoSpes == 0 && FoArea != 0) { FoSpes = FoVolu/FoArea; } // Solamente cuando no viene espesor.
 				}
 			} catch {
 				ElencoEntitaNonComputate = Elem.Id + ";" + ElencoEntitaNonComputate; 
@@ -729,7 +729,7 @@ namespace KernelElEntExp {
 					}
 					//Area = Volume/spessore, o spessore = Volume/Area.
 					// Al non avere il numero del volume o non corrispondere esattamente devono essere calcolati
-					if (FoArea != 0) { FoSpes = FoVolu/FoArea; } // Solamente cuando non ci sono altre misure.
+					if (FoSpes == 0 && FoArea != 0) { FoSpes = FoVolu/FoArea; } // Solamente cuando non ci sono altre misure.
 				}
 				
 			} catch {
