@@ -204,13 +204,13 @@ namespace KernelElEntExp
                             else if (Cat_Desc == "Fondazioni strutturali" | Cat_Desc == "Fondations" | Cat_Desc == "Fundamente" | Cat_Desc == "Structural Foundations" | Cat_Desc == "Cimentación estructural") // Fondations struturales, fondations, fundamente, Structural Foundations, cimentación estructural
                             {
                                 var WallF = Elem as Autodesk.Revit.DB.WallFoundation;
-                                Autodesk.Revit.DB.ElementId WallTy = WallF.GetTypeId();
+                                Autodesk.Revit.DB.ElementId WallTy = Elem.GetTypeId();
 
-                                // Area and volume for foundations are read from the foundation
-                                // type found through the element's type id, not from the placed
-                                // instance.
+                                // The layers for foundations are read from the foundation type
+                                // found through the element's type id, and area and volume from
+                                // the placed instance.
                                 Autodesk.Revit.DB.WallFoundationType TypeWall = KernelDichiarazioni.RRD.Revit.UIDoc.Document.GetElement(WallTy) as Autodesk.Revit.DB.WallFoundationType;
-                                CmStrutt = TypeWall.GetCompoundStructure();
+                                CmStrutt = WallF != null && TypeWall != null ? TypeWall.GetCompoundStructure() : null;
                                 if (CmStrutt != null)
                                 {
                                     NumStrati = CmStrutt.LayerCount;
@@ -223,11 +223,11 @@ namespace KernelElEntExp
                                             {
                                                 this.FoMat = OneElem.Name;
                                                 FoSpes = CmStrutt.GetLayerWidth(IndStrati) * 0.3048;
-                                                this.FoArea = TypeWall.GetMaterialArea(OneElem.Id, true) * 0.3048 * 0.3048;
+                                                this.FoArea = WallF.GetMaterialArea(OneElem.Id, true) * 0.3048 * 0.3048;
                                                 if (this.FoArea == 0)
-                                                    this.FoArea = TypeWall.GetMaterialArea(OneElem.Id, false) * 0.3048 * 0.3048;
+                                                    this.FoArea = WallF.GetMaterialArea(OneElem.Id, false) * 0.3048 * 0.3048;
                                                 TotArea = TotArea + this.FoArea;
-                                                this.FoVolu = this.FoVolu + TypeWall.GetMaterialVolume(OneElem.Id) * 0.3048 * 0.3048 * 0.3048;
+                                                this.FoVolu = this.FoVolu + WallF.GetMaterialVolume(OneElem.Id) * 0.3048 * 0.3048 * 0.3048;
                                                 Trova_Materiale = true;
                                                 IndStrati = NumStrati + 1;
                                             }
@@ -235,7 +235,7 @@ namespace KernelElEntExp
                                     }
                                 }
                             }
-                            else if (Cat_Desc == "Controsoffitti" | Cat_Desc == "Plafonds" | Cat_Desc == "Cellings" | Cat_Desc == "Techos" | Cat_Desc == "Decken")// Controsoffitti, plafonds, cellings, Techos, Decken
+                            else if (Cat_Desc == "Controsoffitti" | Cat_Desc == "Plafonds" | Cat_Desc == "Ceilings" | Cat_Desc == "Techos" | Cat_Desc == "Decken")// Controsoffitti, plafonds, ceilings, Techos, Decken
                             {
                                 var CellF = Elem as Autodesk.Revit.DB.Ceiling;
 
