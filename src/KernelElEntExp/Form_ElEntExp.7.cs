@@ -234,7 +234,7 @@ namespace KernelElEntExp
                         // Kernel_Precedente chooses the _25 routines. When it is false the AI_
                         // routines are used instead. Both branches must treat row k and row ii the
                         // same way, or look-ahead rows would differ from the others.
-                        if (KernelDichiarazioni.Dichiarazioni_Globali.Kernel_Precedente)
+                        if (kEnd > ii && KernelDichiarazioni.Dichiarazioni_Globali.Kernel_Precedente)
                         {
                             // Risoluzione espressioni numeriche
                             GridElenco[IDX_COL_ESP_PUVAL, k].Value = RisolviParentesi_25(GridElenco[IDX_COL_ESP_PUVAL, k].Value.ToString());
@@ -325,7 +325,7 @@ namespace KernelElEntExp
                                 }
                             }
                         }
-                        else
+                        else if (kEnd > ii)
                         {
                             // On the AI path, @INT is handled twice. It is first passed to
                             // AI_SostituisciINT with "D" before AI_Risolutore. It is then removed
