@@ -134,9 +134,9 @@ namespace KernelElEntExp
                     if (linea != "")
                     {
                         linea = linea.Trim();
-                        // Lines of 12 characters or fewer are skipped. Shorter lines would also
+                        // Lines of 13 characters or fewer are skipped. Shorter lines would also
                         // make the Substring(0, 14) below throw.
-                        if (linea.Length > 12)
+                        if (linea.Length > 13)
                         {
                             if (linea.ToLower().IndexOf("<pwedg" + Voce.ToLower() + ">") > -1)
                             {
@@ -148,9 +148,8 @@ namespace KernelElEntExp
                             }
                             if (vocetrovata == true)
                             {
-                                // Lines of 13 characters pass the length check above but still
-                                // throw here. The catch then restores the original string and
-                                // shows an error.
+                                // Lines reaching here have at least 14 characters, so this
+                                // Substring does not throw.
                                 if ((linea.ToUpper().Substring(0, 14)) == "<DESSINTETICA>")
                                 {
                                     Descrizione = linea.Substring(14);
@@ -815,7 +814,7 @@ namespace KernelElEntExp
                         if (RgStr != "True")
                         {
 
-                            if (GridElenco.Rows.Count > 1)
+                            if (KernelDichiarazioni.Dichiarazioni_Globali.Revit_Find && GridElenco.Rows.Count > 1)
                             {
                                 StrRevit = GridElenco[8, Riga_Esportata - 1].Value.ToString();
                                 if (StrRevit != "")
