@@ -67,7 +67,7 @@ namespace KernelElEntExp
                     // A second "$" right after the first marks the long form "$$ name $$", whose
                     // names may contain spaces and brackets. All other tokens go to the switch
                     // below.
-                    if (str.Substring(0, 2) == "$$")
+                    if (str.StartsWith("$$"))
                     {
                         string stringa0;
                         // The name runs from the fourth character of the remaining text up to the
