@@ -223,10 +223,10 @@ namespace KernelElEntExp
                 return;
 
             int Tot_Width;
-            // The width divided by 780 is integer division, so the scale is a whole number. A
-            // width of 1000 gives 1, 1600 gives 2, and anything below 780 gives 0, which collapses
-            // every scaled column.
-            double fat = System.Convert.ToInt32(GridElenco.Width / 780);
+            // The width divided by 853, the sum of the base widths of columns 2 to 16 below,
+            // gives a fractional scale at which the columns just fit. A width of 1000 gives
+            // about 1.17, 1706 gives 2, and about 427 gives 0.5.
+            double fat = GridElenco.Width / 853.0;
 
             if (GridElenco.Visible == true)
             {
