@@ -275,19 +275,20 @@ namespace KernelElEntExp
                 int IdsLng = 2;//93*
                 while (tPar != "")//93*
                 {//93*
-                    // The "$$p$" check runs before "$$t$", so when both appear the "$$t$" cut wins
-                    // for TstEcc and both cuts are applied to tPar in turn.
+                    // When both "$$p$" and "$$t$" appear, the one that comes first is used to cut
+                    // TstEcc and tPar.
                     if (tPar.IndexOf("$$ $$p$") > -1 || tPar.IndexOf("$$ $$t$") > -1)//93*
                     {//93*
-                        if (tPar.IndexOf("$$ $$p$") > -1) { TstEcc = tPar.Substring(0, tPar.IndexOf("$$ $$p$") + IdsLng); }//93*
-                        if (tPar.IndexOf("$$ $$t$") > -1) { TstEcc = tPar.Substring(0, tPar.IndexOf("$$ $$t$") + IdsLng); }//93*
+                        int pIdx = tPar.IndexOf("$$ $$p$");//93*
+                        int tIdx = tPar.IndexOf("$$ $$t$");//93*
+                        int sIdx = (pIdx > -1 && (tIdx == -1 || pIdx < tIdx)) ? pIdx : tIdx;//93*
+                        TstEcc = tPar.Substring(0, sIdx + IdsLng);//93*
                         xParametro = LeggiValoreParametro(TstEcc, Elem, true, false);//93*
                         StrPar = StrPar + "." + xParametro;//93*
                         // ElmIns keeps the code with its leading dot; that form is what gets
                         // stored in the global list.
                         ElmIns = StrPar;//93*
-                        if (tPar.IndexOf("$$ $$p$") > -1) { tPar = tPar.Substring(tPar.IndexOf("$$ $$p$") + IdsLng).Trim(); }//93*
-                        if (tPar.IndexOf("$$ $$t$") > -1) { tPar = tPar.Substring(tPar.IndexOf("$$ $$t$") + IdsLng).Trim(); }//93*
+                        tPar = tPar.Substring(sIdx + IdsLng).Trim();//93*
                     }//93*
                     else//93*
                     {//93*
