@@ -317,14 +317,14 @@ namespace KernelMain
                     {
                         Element el = Revit.UIDoc.Document.GetElement(eid);
 
-                        // The text searched for is the element's ToString(), not its Id, and the
+                        // A tag matches when its text is exactly the element's Id, and the
                         // search covers every tag in the whole document, not just the active view.
                         // Only the first matching tag is deleted.
-                        String IdElemento = el.ToString();
+                        String IdElemento = el.Id.ToString();
                         IEnumerable<Element> SelezioneTutto = new FilteredElementCollector(Revit.Doc)
                                                             .OfClass(typeof(IndependentTag))
                                                             .Cast<IndependentTag>()
-                                                            .Where(d => (d.TagText.IndexOf(IdElemento) > -1));
+                                                            .Where(d => d.TagText == IdElemento);
 
                         if (SelezioneTutto.Count() > 0)
                         {
@@ -545,23 +545,23 @@ namespace KernelMain
                             LocationPoint lp = it as LocationPoint;
                             XYZ point = null;
 
-                            // These types get the comment but no tag, and ContinuaCiclo becomes
-                            // false. In the caller's loops that stops every later element of the
-                            // same class, so only the first element gets its comment.
+                            // These types get the comment but no tag. Mullion and Railing also set
+                            // ContinuaCiclo to false, while the other types let the caller's loop
+                            // go on to the next element of the same class.
                             if (el.GetType().ToString() == "Autodesk.Revit.DB.Mullion")
                             { ContinuaCiclo = false; break; }
                             else if (el.GetType().ToString() == "Autodesk.Revit.DB.Architecture.Railing")  // Ringhiera recinzione 
                             { ContinuaCiclo = false; break; }
                             else if (el.GetType().ToString() == "Autodesk.Revit.DB.Architecture.BuildingPad")
-                            { ContinuaCiclo = false; break; }
+                            { break; }
                             else if (el.GetType().ToString() == "Autodesk.Revit.DB.Toposolid")
-                            { ContinuaCiclo = false; break; }
+                            { break; }
                             else if (el.GetType().ToString() == "Autodesk.Revit.DB.Mechanical.Space")
-                            { ContinuaCiclo = false; break; }
+                            { break; }
                             else if (el.GetType().ToString() == "Autodesk.Revit.DB.Architecture.Room")
-                            { ContinuaCiclo = false; break; }
+                            { break; }
                             else if (CatSel == "Rampe inclinate")
-                            { ContinuaCiclo = false; break; }
+                            { break; }
 
 
                             else
