@@ -266,11 +266,12 @@ namespace KernelMain {
                     MessageBox.Show( "Err. n° 6129" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str( 172 ) + " " + FilteredElement.Count().ToString() + ") " + Kernel_Lingua.cl.Str( 173 ) + Environment.NewLine + Environment.NewLine + "File:" + Environment.NewLine + Environment.NewLine + FileRvt + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str( 160 ), Kernel_Lingua.cl.Str( 100 ), MessageBoxButtons.OK, MessageBoxIcon.Stop );
                 }
 
-                // If the copy fails it is silently ignored, and the method still reports success
-                // as long as the later steps succeed.
+                // If the copy fails the template is still closed, and the method reports failure.
+                bool Flag_Copia_Corretta = true;
                 try {
                     ElementTransformUtils.CopyElements( OpenDoc, SharedParameters_Ids, ToDoc, Autodesk.Revit.DB.Transform.Identity, copyOptions );
                 } catch {
+                    Flag_Copia_Corretta = false;
                 }
 
                 ToDoc.Regenerate();
@@ -282,7 +283,7 @@ namespace KernelMain {
                 OpenDoc.Dispose();
                 OpenDoc = null;
 
-                Flag_Procedura_Corretta = true;
+                Flag_Procedura_Corretta = Flag_Copia_Corretta;
             } catch( Exception e ) {
                 MessageBox.Show( "Err. n° 683" + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str( 175 ) + Environment.NewLine + e.ToString() + Environment.NewLine + Environment.NewLine + Kernel_Lingua.cl.Str( 160 ), Kernel_Lingua.cl.Str( 100 ), MessageBoxButtons.OK, MessageBoxIcon.Stop );
                 return Flag_Procedura_Corretta;
