@@ -222,9 +222,9 @@ namespace KernelMain
             { this.ShowIcon = true; this.ShowInTaskbar = true; this.MinimizeBox = true; this.TopMost = true; }
 
             // When the startup flag asks for an .rrf file to be opened directly, the project
-            // editor is shown and this toolbar is closed and disposed at once, so nothing below
-            // this point in the load runs for that launch mode.
-            if (Dichiarazioni_Globali.Flag_Apertura_rrf) { Btn_Project_Editor_Click(null, null); this.Close(); this.Dispose(); }
+            // editor is shown and this toolbar is closed and disposed as soon as the load has
+            // finished, so nothing else of the toolbar is used for that launch mode.
+            if (Dichiarazioni_Globali.Flag_Apertura_rrf) { Btn_Project_Editor_Click(null, null); this.BeginInvoke(new MethodInvoker(() => { this.Close(); this.Dispose(); })); }
         }
 
         //*********************************************************************************
