@@ -532,9 +532,9 @@ namespace KernelMain {
             while (i < conta) {
                 tr = aDoc.TransactionManager.StartTransaction();
                 using (tr) {
-                    // Each entity is opened for write in its own transaction. The one that matches
+                    // Each entity is opened for read in its own transaction. The one that matches
                     // gets highlighted.
-                    ent = tr.GetObject(idArray[i], Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.AutoCAD.DatabaseServices.Entity;
+                    ent = tr.GetObject(idArray[i], Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.AutoCAD.DatabaseServices.Entity;
 
                     if (ent.Handle.ToString().ToUpper() == Id.ToUpper()) {
                         BoundBoxRif = ent.GeometricExtents;
