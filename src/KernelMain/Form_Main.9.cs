@@ -345,7 +345,7 @@ namespace KernelMain
                                                             if (Dichiarazioni_Globali.TblCmpt[c].IdEnt == eSc.Id.ToString() || Dichiarazioni_Globali.TblCmpt[c].IdEnt == Famiglia1)
                                                             {
                                                                 // Esegue solo se non ha già elaborato la scala
-                                                                if (NoteScala.IndexOf(eSc.Id.ToString()) > -1)
+                                                                if (NoteScala.IndexOf(eSc.Id.ToString()) == -1)
                                                                 {
                                                                     // The appended row copies IdFrm and TipoEnt from the
                                                                     // matching row but carries the stair's own element
@@ -362,7 +362,7 @@ namespace KernelMain
                                                             if (Dichiarazioni_Globali.TblCmpt[c].IdEnt == eSc.Id.ToString() || Dichiarazioni_Globali.TblCmpt[c].IdEnt == Famiglia2)
                                                             {
                                                                 // Esegue solo se non ha già elaborato la scala
-                                                                if (NoteRingMur.IndexOf(eSc.Id.ToString()) > -1)
+                                                                if (NoteRingMur.IndexOf(eSc.Id.ToString()) == -1)
                                                                 {
                                                                     Dichiarazioni_Globali.TblCmpt[Dichiarazioni_Globali.MaxCmpt + nApp].IdEnt = eSc.Id.ToString();
                                                                     Dichiarazioni_Globali.TblCmpt[Dichiarazioni_Globali.MaxCmpt + nApp].IdFrm = Dichiarazioni_Globali.TblCmpt[c].IdFrm;
