@@ -106,6 +106,8 @@ namespace KernelMain
 
         public bool VisMainModale = true;
 
+        private static System.Globalization.CultureInfo Current_ui_ci;
+
         public Form_Main()
         {
             InitializeComponent();
@@ -123,8 +125,7 @@ namespace KernelMain
             }
             try
             {
-                System.Threading.Thread.CurrentThread.CurrentUICulture = KernelDichiarazioni.Dichiarazioni_Globali.Current_ci;
-                System.Threading.Thread.CurrentThread.CurrentUICulture = KernelDichiarazioni.Dichiarazioni_Globali.Current_ci;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = Current_ui_ci ?? KernelDichiarazioni.Dichiarazioni_Globali.Current_ci;
                 // Errors while restoring are ignored. Current_ci is cleared anyway, so the saved
                 // culture can never be applied twice.
                 System.Threading.Thread.CurrentThread.CurrentCulture = KernelDichiarazioni.Dichiarazioni_Globali.Current_ci;
@@ -143,9 +144,10 @@ namespace KernelMain
         /// </summary>
         public static bool New_Test_Conformità_Unita()
         {
-            // Saves the current UI culture so that Ripristino_Unita can put it back afterwards.
+            // Saves the current formatting and UI cultures so that Ripristino_Unita can put them back afterwards.
             // When no switch turns out to be needed, it is cleared again before returning.
-            KernelDichiarazioni.Dichiarazioni_Globali.Current_ci = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            KernelDichiarazioni.Dichiarazioni_Globali.Current_ci = System.Threading.Thread.CurrentThread.CurrentCulture;
+            Current_ui_ci = System.Threading.Thread.CurrentThread.CurrentUICulture;
             // Despite its name, Decimali holds the group (thousands) separator here and Separatore
             // holds the decimal separator. The comparisons below depend on this swapped meaning.
             KernelDichiarazioni.Dichiarazioni_Globali.Decimali = System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator.Trim();
