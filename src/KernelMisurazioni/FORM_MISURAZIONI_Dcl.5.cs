@@ -81,7 +81,7 @@ namespace KernelMisurazioni
                                 TipoEnt == "Muri" || TipoEnt == "Walls" || TipoEnt == "Muros" || TipoEnt == "Wände" ||//muri
                                 TipoEnt == "Pavimenti" || TipoEnt == "Solette" || TipoEnt == "Floors" || TipoEnt == "Suelos" || TipoEnt == "Geschossdecken" || //Pavimenti
                                 TipoEnt == "Fondazioni strutturali" || TipoEnt == "Fondations" || TipoEnt == "Fundamente" || TipoEnt == "Structural Foundations" || TipoEnt == "Cimentación estructural" || //Fondazioni
-                                TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || //Controsoffittatura
+                                TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || //Controsoffittatura
                                 TipoEnt == "Tetti" || TipoEnt == "Roofs" || TipoEnt == "Cubiertas" || TipoEnt == "Dächer" || //COperture 
                                 TipoEnt == "Murs" || TipoEnt == "Sols" || TipoEnt == "Plafonds" || TipoEnt == "Toit" || TipoEnt == "Scinder la face")
                             {
@@ -256,11 +256,10 @@ namespace KernelMisurazioni
                                     if (Dichiarazioni_Globali.TblCmpt[j].TipoEnt== "Materiali")
                                     {
                                         string sFormu = Dichiarazioni_Globali.TblFrm[maxFrm].NomeFrm.Trim();
-                                        // No length check here, unlike the other prefix tests. A
-                                        // formula name that is non-empty but shorter than
-                                        // Confronto_Ep_Strati makes Substring throw, and no catch
-                                        // surrounds this loop.
-                                        if (sFormu != "" && (sFormu.Substring(0, Kernel_Lingua.cl.Confronto_Ep_Strati.Length)).ToUpper() ==
+                                        // The length check keeps Substring in range. A formula
+                                        // name shorter than Confronto_Ep_Strati is not treated
+                                        // as a layer formula here.
+                                        if (sFormu != "" && sFormu.Length >= Kernel_Lingua.cl.Confronto_Ep_Strati.Length && (sFormu.Substring(0, Kernel_Lingua.cl.Confronto_Ep_Strati.Length)).ToUpper() ==
                                         Kernel_Lingua.cl.Confronto_Ep_Strati.ToUpper())
                                         {
                                             sFormu = sFormu.Substring(Kernel_Lingua.cl.Confronto_Ep_Strati.Length);
