@@ -692,10 +692,10 @@ namespace KernelMisurazioni
             {
                 try
                 {
-                    // The Id is used directly as a row index, with no lookup in the Id column. An
-                    // out-of-range or non-numeric Id throws, the exception is ignored, and the
-                    // selection stays as it was.
-                    Lista.CurrentCell = Lista[0, Convert.ToInt32(Id)];
+                    // The Id, which starts at 1, is turned into a zero-based row index, with no
+                    // lookup in the Id column. An out-of-range or non-numeric Id throws, the
+                    // exception is ignored, and the selection stays as it was.
+                    Lista.CurrentCell = Lista[0, Convert.ToInt32(Id) - 1];
                 }
                 catch
                 {
@@ -1639,16 +1639,16 @@ namespace KernelMisurazioni
                 }
                 if (RbCategorie.Checked)
                 {
-                    Voce = Kernel_Lingua.cl.TestoSuper_Categoria;
-                    Voci = Kernel_Lingua.cl.TestoSuper_Categorie;
+                    Voce = Kernel_Lingua.cl.TestoCategoria;
+                    Voci = Kernel_Lingua.cl.TestoCategorie;
                     VociCompresse = "Categorie";
                     Tag_Voce = "PweDGCategorie";
                     Tag_Item = "DGCategorieItem";
                 }
                 if (RbSubCategorie.Checked)
                 {
-                    Voce = Kernel_Lingua.cl.TestoSuper_Categoria;
-                    Voci = Kernel_Lingua.cl.TestoSuper_Categorie;
+                    Voce = Kernel_Lingua.cl.TestoSub_Categoria;
+                    Voci = Kernel_Lingua.cl.TestoSub_Categorie;
                     VociCompresse = "SubCategorie";
                     Tag_Voce = "PweDGSubCategorie";
                     Tag_Item = "DGSubCategorieItem";
