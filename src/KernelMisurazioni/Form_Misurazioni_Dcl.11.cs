@@ -64,10 +64,9 @@ namespace KernelMisurazioni
 
             bool trovaDetrazione = ChkDetrazione_Strato.Checked;
 
-            // Stays 0 when fewer than two cells are selected, because SelectedCells[1] throws and
-            // the exception is swallowed. Row 0 is therefore indistinguishable from "nothing
-            // selected", and the check below rejects both.
-            int Ind_righe_Griglia_x = 0;
+            // Stays -1 when fewer than two cells are selected, because SelectedCells[1] throws and
+            // the exception is swallowed; the check below then rejects it.
+            int Ind_righe_Griglia_x = -1;
             try
             {
                 Ind_righe_Griglia_x = GridFormule.SelectedCells[1].RowIndex;
@@ -118,7 +117,7 @@ namespace KernelMisurazioni
             // earlier run would otherwise be cloned again.
             KernelDichiarazioni.Dichiarazioni_Globali.ElencoFormuleCondivise = "";
 
-            if (Ind_righe_Griglia_x == 0)
+            if (Ind_righe_Griglia_x < 0)
             {
                 MessageBox.Show(this, "Non esistono misurazioni selezionate o in archivio da 'Duplicare'", Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -162,6 +161,7 @@ namespace KernelMisurazioni
                 // xxxNomexxx (IdFr:yyyyyy)
                 NomeFormulaCondivisa = Elenco.Substring(0, Elenco.IndexOf("|")).Trim();
                 Int32 IdMisurazione4Clone = 0;
+                bool MisurazioneClonata = false;
                 FormulaAttiva = false;
 
                 // Trova l'id EP
@@ -326,10 +326,14 @@ namespace KernelMisurazioni
                                                     ChkDetrazione_Strato.Checked = false;
 
                                                     // The menu is shown at the grid toggle button's
-                                                    // top-left corner. DoEvents lets pending messages be
-                                                    // processed before TxNomeFrm is read back.
+                                                    // top-left corner. Pending messages are processed
+                                                    // until the menu closes, then TxNomeFrm is read back.
                                                     MenuVarStrip.Show(TgBtnGriglia, Pto);
                                                     System.Windows.Forms.Application.DoEvents();
+                                                    while (MenuVarStrip.Visible)
+                                                    {
+                                                        System.Windows.Forms.Application.DoEvents();
+                                                    }
 
                                                     NuovoMat = TxNomeFrm.Text.Trim();
                                                     if (NuovoMat != "" &&
@@ -357,6 +361,7 @@ namespace KernelMisurazioni
                                                         }
 
                                                         ProcessoCompleto = true;
+                                                        MisurazioneClonata = true;
 
                                                         // Setting Nf to MaxFrm ends the scan, because the
                                                         // loop's own increment then moves past the last
@@ -371,10 +376,9 @@ namespace KernelMisurazioni
                             }
                         }
 
-                        // This check runs on every scan iteration, not only after the scan
-                        // finishes. Once ProcessoCompleto is true, each later pass of the for loop
-                        // writes the record again, and each later list entry reaches it too.
-                        if (ProcessoCompleto)
+                        // This check runs on every scan iteration, but the record is written only
+                        // once, right after a material is picked for the current list entry.
+                        if (MisurazioneClonata)
                         {
                             // *******************************************************
 
@@ -400,9 +404,8 @@ namespace KernelMisurazioni
                             // Se non è la categoria '(Global)' allora devo inserire anche il Link tra Misurazione e Entità
                             if (!Multiriga)
                             {
-                                // The link is given a new slot. Its IdEnt is assigned twice: first
-                                // by the branch below, then unconditionally from the raw label
-                                // text on the following line, which overrides the branch.
+                                // The link is given a new slot. Its IdEnt is assigned by the
+                                // branch below.
                                 KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt++;
 
                                 if (lblSpecificaEntita_Nascosta.Text.Contains(" ID: "))
@@ -414,7 +417,6 @@ namespace KernelMisurazioni
                                     KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt].IdEnt = lblSpecificaEntita_Nascosta.Text;
                                 }
 
-                                KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt].IdEnt = lblSpecificaEntita_Nascosta.Text;
                                 KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[KernelDichiarazioni.Dichiarazioni_Globali.MaxCmpt].IdFrm = KernelDichiarazioni.Dichiarazioni_Globali.MaxFrm;
                                 // The entity type for the link comes from the form's combo, not
                                 // from the source record.
@@ -424,6 +426,7 @@ namespace KernelMisurazioni
                             // Persists after each clone, so the records written so far stay saved
                             // even if a later entry throws.
                             KernelDichiarazioni.Dichiarazioni_Globali.ScriviDatabase("A");
+                            MisurazioneClonata = false;
                         }
                     }
                 }
@@ -784,11 +787,11 @@ namespace KernelMisurazioni
                 return;
             }
 
-            int Ind_righe_Griglia_x = 0;
+            int Ind_righe_Griglia_x = -1;
             try
             {
-                // Same selection rule as for duplication: fewer than two selected cells, or row 0,
-                // counts as no selection.
+                // Same selection rule as for duplication: fewer than two selected cells count as
+                // no selection.
                 Ind_righe_Griglia_x = GridFormule.SelectedCells[1].RowIndex;
             }
             catch
@@ -797,7 +800,7 @@ namespace KernelMisurazioni
             }
 
             // Verifica che sia stata selezionata una misurazione
-            if (Ind_righe_Griglia_x == 0)
+            if (Ind_righe_Griglia_x < 0)
             {
                 MessageBox.Show(this, Kernel_Lingua.cl.Str(2093), Kernel_Lingua.cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
