@@ -708,22 +708,26 @@ namespace KernelMisurazioni
                         // checked.
                         if (VerificaCampo(TxParUg) == false)
                         {
-                            return false;
+                            flag = false;
+                            break;
                         }
 
                         if (VerificaCampo(TxLunghezza) == false)
                         {
-                            return false;
+                            flag = false;
+                            break;
                         }
 
                         if (VerificaCampo(TxLarghezza) == false)
                         {
-                            return false;
+                            flag = false;
+                            break;
                         }
 
                         if (VerificaCampo(TxHPeso) == false)
                         {
-                            return false;
+                            flag = false;
+                            break;
                         }
 
                         // Only the first selected element is ever simulated: this break leaves the
@@ -738,6 +742,11 @@ namespace KernelMisurazioni
                     Dichiarazioni_Globali.Qucik_Computo = valore_Quick;
                     Dichiarazioni_Globali.TestMisurazione = false;
                     Dichiarazioni_Globali.Anteprima = false;
+                    if (flag == false)
+                    {
+                        return false;
+                    }
+
                     // The result is compared with exactly zero. A negative or tiny non-zero result
                     // counts as a success here. The global was reset before the field checks, and
                     // those checks are the only calls between the reset and this read.
@@ -802,22 +811,22 @@ namespace KernelMisurazioni
                         // only once.
                         if (VerificaCampo_Desktop(TxParUg) == false)
                         {
-                            return false;
+                            flag = false;
                         }
 
-                        if (VerificaCampo_Desktop(TxLunghezza) == false)
+                        if (flag && VerificaCampo_Desktop(TxLunghezza) == false)
                         {
-                            return false;
+                            flag = false;
                         }
 
-                        if (VerificaCampo_Desktop(TxLarghezza) == false)
+                        if (flag && VerificaCampo_Desktop(TxLarghezza) == false)
                         {
-                            return false;
+                            flag = false;
                         }
 
-                        if (VerificaCampo_Desktop(TxHPeso) == false)
+                        if (flag && VerificaCampo_Desktop(TxHPeso) == false)
                         {
-                            return false;
+                            flag = false;
                         }
                     }
 
@@ -825,6 +834,11 @@ namespace KernelMisurazioni
                     Dichiarazioni_Globali.Qucik_Computo = valore_Quick;
                     Dichiarazioni_Globali.TestMisurazione = false;
                     Dichiarazioni_Globali.Anteprima = false;
+                    if (flag == false)
+                    {
+                        return false;
+                    }
+
                     if (Dichiarazioni_Globali.Valore_Simulazione_Computo == 0d)
                     {
                         if (Dichiarazioni_Globali.TestMisurazioneUtente == false)
