@@ -2,6 +2,7 @@ using Autodesk.Revit.DB;
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
@@ -150,7 +151,7 @@ namespace KernelMisurazioni
 											if (text != "")
 											{
 												text = text.Replace(".", ",");
-												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text);
+												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text, CultureInfo.GetCultureInfo("it-IT"));
 											}
 										}
 									}
@@ -169,7 +170,7 @@ namespace KernelMisurazioni
 											if (text != "")
 											{
 												text = text.Replace(".", ",");
-												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text);
+												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text, CultureInfo.GetCultureInfo("it-IT"));
 											}
 										}
 									}
@@ -187,7 +188,7 @@ namespace KernelMisurazioni
 											if (text != "")
 											{
 												text = text.Replace(".", ",");
-												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text);
+												KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text, CultureInfo.GetCultureInfo("it-IT"));
 											}
 										}
 									}
@@ -260,7 +261,7 @@ namespace KernelMisurazioni
 																	if (text3 != "")
 																	{
 																		text3 = text3.Replace(".", ",");
-																		KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text3);
+																		KernelDichiarazioni.Dichiarazioni_Globali.Valore_Simulazione_Campo = Convert.ToDouble(text3, CultureInfo.GetCultureInfo("it-IT"));
 																	}
 																	break;
 																}
