@@ -74,7 +74,7 @@ namespace KernelMisurazioni
                     MenuVarStrip.Items.Add("-");
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2045) + Sel_Title);
                 }
-                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                 {
                     MenuVarStrip.Items.Add("-");
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2047) + Sel_Title);
@@ -217,7 +217,7 @@ namespace KernelMisurazioni
                         compoundStructure = floorType_Piano.FloorType.GetCompoundStructure();    // Stesso comando di solette                  
                     }
                 }
-                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                 {
                     if (Elemento is Ceiling)
                     {
@@ -384,7 +384,7 @@ namespace KernelMisurazioni
                         MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2046) + Sel_Title);
                         MenuVarStrip.Items.Add("-");
                     }
-                    else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                    else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                     {
                         MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2048) + Sel_Title);
                         MenuVarStrip.Items.Add("-");
@@ -462,7 +462,7 @@ namespace KernelMisurazioni
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2045) + Sel_Title);
                 else if (TipoEnt == "Fondazioni strutturali" || TipoEnt == "Fondations" || TipoEnt == "Fundamente" || TipoEnt == "Structural Foundations" || TipoEnt == "Cimentación estructural")
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2045) + Sel_Title);
-                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2047) + Sel_Title);
                 else if ( TipoEnt == "Tetti" || TipoEnt == "Roofs" || TipoEnt == "Cubiertas" || TipoEnt == "Dächer" || TipoEnt == "Toit")
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2049) + Sel_Title);
@@ -581,7 +581,7 @@ namespace KernelMisurazioni
                 {
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2046) + Sel_Title);
                 }
-                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                 {
                     MenuVarStrip.Items.Add(Kernel_Lingua.cl.Str(2048) + Sel_Title);
                 }
@@ -660,7 +660,7 @@ namespace KernelMisurazioni
                     }
                     else break;
                 }
-                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Cellings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
+                else if (TipoEnt == "Controsoffitti" || TipoEnt == "Ceilings" || TipoEnt == "Techos" || TipoEnt == "Decken" || TipoEnt == "Plafonds")
                 {
                     if (Elemento is Ceiling)
                     {
