@@ -41,7 +41,7 @@ namespace KernelMisurazioni
             string Chiave = "";
             // Family formulas are keyed by family name and element formulas by element id.
             if (Tipo == 'F') { Chiave = NomeFam; } else { Chiave = IdEnt; }
-            int Riga_Selezionata = 0;
+            int Riga_Selezionata = -1;
             int i = 0;
             // Finds the first grid row whose column 1 is both selected and visible. Hidden
             // selected rows are skipped, so a filter on the grid changes which formula is offered.
@@ -57,7 +57,7 @@ namespace KernelMisurazioni
             }
             // Without a picked row, the tariff and formula name are blanked so the dialog does not
             // prefill them with a previous formula.
-            if (Riga_Selezionata == 0)
+            if (Riga_Selezionata < 0)
             {
                 Tariffa = "";
                 TxNomeFrm.Text = "";
@@ -194,6 +194,11 @@ namespace KernelMisurazioni
                         }
                         if (Tipo.ToString() == "E")
                         {
+                            if (lblSpecificaEntita_Nascosta.Text.Trim() == "" && Dichiarazioni_Globali.Elenco_Id_Istanze_Multiple.Length > 0)
+                            {
+                                IdEnt = Dichiarazioni_Globali.Elenco_Id_Istanze_Multiple[0];
+                                lblSpecificaEntita_Nascosta.Text = " ID: " + IdEnt;
+                            }
                             if (rrd.AssociaEntFrm(Tipo.ToString(), lblSpecificaEntita_Nascosta.Text.Substring(4).Trim(), Id_Su_Tabella, ComboTipoEntita_Tradotta(), Numero_Progressivo_Configurato) == false)
                             {
                                 Riuscito = false;
