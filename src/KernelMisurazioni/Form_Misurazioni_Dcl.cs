@@ -519,18 +519,31 @@ namespace KernelMisurazioni
 
 				long conta_2 = 0;
 				
-				// The stored IdEP is turned into a TblEP index and read back as the IdEP, which is
-				// then used as the index for the fields below.
+				// The stored IdEP is turned into a TblEP index, which is used for the fields below;
+				// the tariff field's Tag keeps the IdEP, and 0 or less means not found.
 				conta_2 = rrd.TrovaITblEP(KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[conta].IdEP);
-				conta_2 = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].IdEP;
-				TxTariffa.Tag = conta_2;
+				if (conta_2 > 0)
+				{
+					TxTariffa.Tag = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].IdEP;
 
-				TxTariffa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].Tariffa;
-				TxDescSintetica.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesSintetica;
-				TxDescBreve.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesBreve;
-				TxDescEstesa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesEstesa;
-				TxUnMis.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].UnMisura;
-				TxPrezzo.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].Prezzo1;
+					TxTariffa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].Tariffa;
+					TxDescSintetica.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesSintetica;
+					TxDescBreve.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesBreve;
+					TxDescEstesa.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].DesEstesa;
+					TxUnMis.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].UnMisura;
+					TxPrezzo.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblEP[conta_2].Prezzo1;
+				}
+				else
+				{
+					TxTariffa.Tag = -1;
+
+					TxTariffa.Text = "";
+					TxDescSintetica.Text = "";
+					TxDescBreve.Text = "";
+					TxDescEstesa.Text = "";
+					TxUnMis.Text = "";
+					TxPrezzo.Text = "0,00";
+				}
 
 				TxDescrizione.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[conta].Descrizione;
 				TxIntestazione.Text = KernelDichiarazioni.Dichiarazioni_Globali.TblFrm[conta].Intestazione;
