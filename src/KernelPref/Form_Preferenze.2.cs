@@ -357,6 +357,7 @@ namespace KernelPref
                             {
                                 KernelDichiarazioni.Dichiarazioni_Globali.Parametro_IFC_Utente = KernelDichiarazioni.Dichiarazioni_Globali.TrovaInXml("PsetUtente", tmp1);
                             }
+                            if (tmp1 == null) break;
                         }
                         if (tmp1.IndexOf("<Locali>", 0) > 0)
                         {
@@ -364,6 +365,7 @@ namespace KernelPref
                             {
                                 KernelDichiarazioni.Dichiarazioni_Globali.Parametro_Locale_Utente = KernelDichiarazioni.Dichiarazioni_Globali.TrovaInXml("ParametroLocaleUtente", tmp1);
                             }
+                            if (tmp1 == null) break;
                         }
 
                         // The room-parameter block is read only while no value is set yet, so a
@@ -373,12 +375,13 @@ namespace KernelPref
 
                             if (tmp1.IndexOf("<Vani>", 0) > 0)
                             {
-                                // Each inner loop can end on a null line at end of file. The tag
-                                // tests that follow would then throw on the null string.
+                                // Each inner loop can end on a null line at end of file. Reading
+                                // then stops before any further tag test.
                                 while ((tmp1 = tmpStreamReader1.ReadLine()) != null && tmp1.IndexOf("</Vani>", 0) < 0)
                                 {
                                     KernelDichiarazioni.Dichiarazioni_Globali.Parametro_Vano_Utente = KernelDichiarazioni.Dichiarazioni_Globali.TrovaInXml("ParametroVanoUtente", tmp1);
                                 }
+                                if (tmp1 == null) break;
                             }
                         }
                         // The sections read here come before this tag, so reading stops there and
