@@ -83,12 +83,13 @@ namespace KernelPref
 
             // The export decimals must be numeric and at most 10 before NDecExp is assigned from
             // them further down.
-            if (!rrd.IsNumeric(Txt_Decimali.Text))
+            short NDec;
+            if (!rrd.IsNumeric(Txt_Decimali.Text) || !short.TryParse(Txt_Decimali.Text, out NDec))
             {
                 MessageBox.Show(this, cl.Str(1551), cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
-            if (Convert.ToInt16(Txt_Decimali.Text) > 10)
+            if (NDec > 10)
             {
                 MessageBox.Show(this, cl.Str(1552), cl.Str(100), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
