@@ -412,7 +412,7 @@ namespace NortaZo
                             // each group only.
                             if (CategoriaCodice_p != CategoriaCodice)
                             {
-                                if (CategoriaCodice_p != "" & m3 != null)
+                                if (m3 != null)
                                     e2cpm.Measurements.Add(m3);
 
                                 // Empty group-property names get fixed defaults, and the defaults
