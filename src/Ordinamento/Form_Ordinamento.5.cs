@@ -509,7 +509,7 @@ namespace Ordinamento
             // Cmd_Stampa
             // 
             this.Cmd_Stampa.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.Cmd_Stampa.DialogResult = DialogResult.Cancel;
+            this.Cmd_Stampa.DialogResult = DialogResult.None;
             this.Cmd_Stampa.Location = new Point(150, 577);
             this.Cmd_Stampa.Name = "Cmd_Stampa";
             this.Cmd_Stampa.Size = new Size(153, 25);
