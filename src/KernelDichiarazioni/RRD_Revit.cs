@@ -225,7 +225,7 @@ namespace KernelDichiarazioni
                     Spessore_Muro = ovrlayer.GetWidth() * 0.3048;
                 }
                 else if (TipoEnt == "Controsoffitti"
-                        || TipoEnt == "Cellings"
+                        || TipoEnt == "Ceilings"
                         || TipoEnt == "Techos"
                         || TipoEnt == "Decken"
                         || TipoEnt == "Plafonds")
@@ -1546,6 +1546,7 @@ namespace KernelDichiarazioni
                             BIM.IO_BIM.Default_Raggruppatore_3 = Dichiarazioni_Globali.TrovaInXml("Raggruppatore 3", Riga);
                         }
                     }
+                    if (Riga == null) { break; }
                 }
 
                 if (Riga.IndexOf("<Sincronizzazioni>", 0) > 0)
@@ -1590,6 +1591,7 @@ namespace KernelDichiarazioni
                             Dichiarazioni_Globali.Sincronizza_Analisi = true;
                         }
                     }
+                    if (Riga == null) { break; }
                 }
 
                 if (Riga.IndexOf("<Backup>", 0) > 0)
@@ -1598,6 +1600,7 @@ namespace KernelDichiarazioni
                     {
                         Dichiarazioni_Globali.Backup_rrf_Qta_Salvataggi_Eseguiti = Convert.ToInt32 ( Dichiarazioni_Globali.TrovaInXml("ProgressivoSalvataggiEseguiti", Riga));
                     }
+                    if (Riga == null) { break; }
                 }
 
 
@@ -1607,6 +1610,7 @@ namespace KernelDichiarazioni
                     {
                         Dichiarazioni_Globali.Parametro_IFC_Utente = Dichiarazioni_Globali.TrovaInXml("PsetUtente", Riga);
                     }
+                    if (Riga == null) { break; }
                 }
 
                 if (Riga.IndexOf("<Locali>", 0) > 0)
@@ -1615,6 +1619,7 @@ namespace KernelDichiarazioni
                     {
                         Dichiarazioni_Globali.Parametro_Locale_Utente = Dichiarazioni_Globali.TrovaInXml("ParametroLocaleUtente", Riga);
                     }
+                    if (Riga == null) { break; }
                 }
 
                 if (Dichiarazioni_Globali.Parametro_Locale_Utente.Trim() == "")
@@ -1628,6 +1633,7 @@ namespace KernelDichiarazioni
                     {
                         Dichiarazioni_Globali.Parametro_Vano_Utente = Dichiarazioni_Globali.TrovaInXml("ParametroVanoUtente", Riga);
                     }
+                    if (Riga == null) { break; }
                 }
 
                 if (Dichiarazioni_Globali.Parametro_Vano_Utente.Trim() == "")
@@ -1639,7 +1645,7 @@ namespace KernelDichiarazioni
                 {
                     while ((Riga = Dati.ReadLine()) != null && Riga.IndexOf("</TblEP>", 0) < 0)
                     {
-                        while (Riga.IndexOf("</FileNameDocumento>", 0) == -1)
+                        while (Riga.IndexOf("</FileNameDocumento>", 0) == -1 && !Dati.EndOfStream)
                         {
                             Riga = Riga + Dichiarazioni_Globali.CarattereACapo + Dati.ReadLine();
                         }
@@ -1756,13 +1762,14 @@ namespace KernelDichiarazioni
                             }
                         }
                     }
-                    if (Riga.IndexOf("</TblEP>", 0) != 0)
+                    if (Riga == null || Riga.IndexOf("</TblEP>", 0) != 0)
                     {
                         System.Windows.Forms.MessageBox.Show(Kernel_Lingua.cl.Str(281),
                                                         Kernel_Lingua.cl.Str(100),
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Information);
                     }
+                    if (Riga == null) { break; }
                 }
 
                 Importo = 0;
@@ -2234,13 +2241,14 @@ namespace KernelDichiarazioni
 
                         }
                     }
-                    if (Riga.IndexOf("</TblFrm>", 0) != 0)
+                    if (Riga == null || Riga.IndexOf("</TblFrm>", 0) != 0)
                     {
                         System.Windows.Forms.MessageBox.Show(Kernel_Lingua.cl.Str(239),
                                                         Kernel_Lingua.cl.Str(100),
                                                         System.Windows.Forms.MessageBoxButtons.OK,
                                                         System.Windows.Forms.MessageBoxIcon.Information);
                     }
+                    if (Riga == null) { break; }
                 }
 
                 long IdCondIniziale = -1;
