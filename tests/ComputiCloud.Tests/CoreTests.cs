@@ -120,6 +120,12 @@ namespace ComputiCloud.Tests
             Assert.False(Dichiarazioni_Globali.Sincronizza_IATT);
             Assert.Equal(4, Dichiarazioni_Globali.Backup_rrf_Qta_Salvataggi_Eseguiti);
             Assert.Equal("Nome vano", Dichiarazioni_Globali.Parametro_Vano_Utente);
+
+            // A file that ends inside a price row is read up to there, with the warning, and no hang.
+            string[] Righe = File.ReadAllLines(Cartella + "Prova.rrf");
+            int Ep = Array.FindIndex(Righe, x => x.Contains("</IdEP><Tariffa>"));
+            File.WriteAllLines(Cartella + "Prova.rrf", Righe.Take(Ep).Concat(new[] { Righe[Ep].Substring(0, Righe[Ep].IndexOf("</Tariffa>")) }));
+            Assert.Contains(Kernel_Lingua.cl.Str(281), Risposte.Durante(() => RRD_Revit.LeggiDatabase_Revit("A")).Testi);
             BIM.IO_BIM.Codice_Progetto = "";
             RRD.AzzeraDbComputo();
         }

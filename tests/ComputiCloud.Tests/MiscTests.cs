@@ -79,6 +79,11 @@ namespace ComputiCloud.Tests
                 Assert.Equal("Id: 100", m.Elemento(100).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
                 Assert.Equal(Kernel_Lingua.cl.Str(4833) + " 2 " + Kernel_Lingua.cl.Str(4834) + "!", r.Testi.Single());
 
+                // Labelling a selected element that already has its label replaces that label.
+                m.Seleziona(100);
+                m.Esegui("Kernel.BIM_Etichette", ("RRID", f => { Clic(f, "RbSelezione"); Premi(f, "BtnInserisci"); }));
+                Assert.Equal(new[] { "100", "140" }, m.Etichette().Select(t => t.TagText).OrderBy(x => x));
+
                 r = m.Esegui("Kernel.BIM_Etichette", ("RRID", f => Premi(f, "BtnCancella")));
                 Assert.Empty(m.Etichette());
                 Assert.Contains("Sono state rimosse 2 ", r.Testi.Single());

@@ -28,14 +28,17 @@ namespace ComputiCloud.Tests
             {
                 using (Progetto p = new Progetto(false))
                 {
-                    p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f =>
+                    Risposte r = p.Esegui("Kernel.BIM_Preferenze", Passo<Form_Preferenze>(f =>
                     {
+                        Campo<TextBox>(f, "Txt_Decimali").Text = "2,5";
+                        Campo<Button>(f, "Btn_Salva").PerformClick();
                         Campo<TextBox>(f, "Txt_Decimali").Text = "4";
                         Campo<CheckBox>(f, "ChkEtichetteMateriali").Checked = true;
                         Campo<ComboBox>(f, "CmbOrdinamento").SelectedIndex = 3;
                         Campo<Button>(f, "Btn_Salva").PerformClick();
                     }));
                     string Ini = File.ReadAllText(Modello.Prg + "Computi in Cloud.ini");
+                    Assert.Equal(Kernel_Lingua.cl.Str(1551), r.Testi[0]);
                     Assert.Contains("<NDecExp>4</NDecExp>", Ini);
                     Assert.Contains("<CaricaEtichetteMateriali>True</CaricaEtichetteMateriali>", Ini);
                     Assert.Contains("<OrdinamentoGriglia>3</OrdinamentoGriglia>", Ini);
