@@ -1,7 +1,7 @@
 // Stand-in for the COM converter of the third-party estimating program (DCF price lists to XPWE, opening documents).
 // That program is not installed here, so creating the class fails as COM does for a class that is
 // not registered (REGDB_E_CLASSNOTREG); the add-in catches it (Form_Elenco_Wbs,
-// Form_ElEntExp.13) and shows its own message.
+// Form_ElEntExp.GeneraXPWE) and shows its own message.
 using System.Runtime.InteropServices;
 
 namespace PriMus {
