@@ -1,4 +1,4 @@
-// Cloud area: the sign-in (job 3) and the cloud form of NortaZo, against the cloud stand-in.
+// Cloud area: the sign-in and the cloud form of NortaZo, against the cloud stand-in.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -87,7 +87,7 @@ namespace ComputiCloud.Tests
     }
 
     /// <summary>
-    /// The model with its tab built (job 2), and the cloud stand-in on this machine, named by the add-in's
+    /// The model with its tab built, and the cloud stand-in on this machine, named by the add-in's
     /// setting, with a copy of its data in the model's folder.
     /// </summary>
     public class AmbienteCloud : Modello
@@ -120,7 +120,7 @@ namespace ComputiCloud.Tests
             });
         }
 
-        /// <summary>Signs in to the cloud stand-in with the login command (job 3).</summary>
+        /// <summary>Signs in to the cloud stand-in with the login command.</summary>
         public void Accedi()
         {
             BIM.IO_BIM.Flag_Login = false;

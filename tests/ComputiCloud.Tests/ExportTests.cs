@@ -15,13 +15,13 @@ using static ComputiCloud.Tests.Risposte;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Jobs 10-11: export and quick export of the sample model's measurements to the cloud stand-in, run as the host
+    /// Export and quick export of the sample model's measurements to the cloud stand-in, run as the host
     /// runs the ribbon commands, with the dialogs answered from a WinForms timer; then the rules of the formula engine.
     /// </summary>
     [Collection("Host")]
     public class ExportTests
     {
-        // ---- jobs ----
+        // ---- export ----
 
         [Fact]
         public void Esportazione_Chiede_L_Accesso_E_Carica_Nel_Cloud_Le_Quantita_Del_Modello()

@@ -13,15 +13,15 @@ using static ComputiCloud.Tests.Aiuti;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Jobs 12-13 (show/hide, ID tags), 15-19 (guide, update page, information, support, what's new),
-    /// 20 (shutdown) and 21 (the shared-parameter failure handler), run as the host runs them on the
+    /// Show/hide, ID tags, guide, update page, information, support, what's new, shutdown and the
+    /// shared-parameter failure handler, run as the host runs them on the
     /// sample model. Under Mono no URL opener runs, so ApriSitoWebGenerale ends in its message box
     /// showing the address: the tests read the address there.
     /// </summary>
     [Collection("Host")]
     public class MiscTests
     {
-        // ---- job 12 ----
+        // ---- show/hide ----
 
         [Fact]
         public void Nascondi_Le_Entita_Con_Misurazioni_Nella_Vista()
@@ -62,7 +62,7 @@ namespace ComputiCloud.Tests
             }
         }
 
-        // ---- job 13 ----
+        // ---- ID tags ----
 
         [Fact]
         public void Etichette_Id_Inserite_Sulle_Entita_Misurate_E_Cancellate()
@@ -90,7 +90,7 @@ namespace ComputiCloud.Tests
             }
         }
 
-        // ---- jobs 15, 16, 18, 19 ----
+        // ---- web pages ----
 
         [Theory]
         [InlineData("Kernel.BIM_Guida", "https://www.manual.example/revit")]
@@ -105,7 +105,7 @@ namespace ComputiCloud.Tests
             }
         }
 
-        // ---- job 17 ----
+        // ---- information ----
 
         [Fact]
         public void Informazioni_Con_Versione_E_Collegamenti()
@@ -121,7 +121,7 @@ namespace ComputiCloud.Tests
             }
         }
 
-        // ---- job 20 ----
+        // ---- shutdown ----
 
         [Fact]
         public void Chiusura_Salva_Le_Preferenze_Senza_Password()
@@ -148,7 +148,7 @@ namespace ComputiCloud.Tests
             }
         }
 
-        // ---- job 21 ----
+        // ---- shared-parameter failures ----
 
         [Fact]
         public void Conflitto_Di_Parametri_Condivisi_Consente_Il_Commit_Con_Un_Solo_Avviso()

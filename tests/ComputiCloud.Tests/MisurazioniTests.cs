@@ -11,7 +11,7 @@ using static ComputiCloud.Tests.Risposte;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Jobs 5-8: measurements by family, by instance, by material and the archive, run as the host runs
+    /// Measurements by family, by instance, by material and the archive, run as the host runs
     /// them (the ribbon command's Execute on the sample model); the modal dialogs are answered from a
     /// WinForms timer. Also the formula checks of the measurement editor.
     /// </summary>
@@ -21,7 +21,7 @@ namespace ComputiCloud.Tests
         // A price item as the price-list window of the output program drags it (tariff "code | price list").
         private const string Voce = "<SourceNome>Computi in Cloud</SourceNome><Tariffa>A.01.001 | LST</Tariffa><DesRidotta>Muratura in blocchi di laterizio</DesRidotta><DesEstesa></DesEstesa><DesBreve></DesBreve><UnMisura>m2</UnMisura><Prezzo1>45,50</Prezzo1></PweDocumento>";
 
-        // ---- jobs ----
+        // ---- measurements ----
 
         [Fact]
         public void Misurazione_Per_Famiglia_Salvata_Nel_Rrf_E_Riaperta()

@@ -13,7 +13,7 @@ using static ComputiCloud.Tests.Risposte;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Job 14: the preferences (BIM_Preferenze → Form_Preferenze) and the dialogs opened from them,
+    /// The preferences (BIM_Preferenze → Form_Preferenze) and the dialogs opened from them,
     /// run as the host runs the ribbon command on a copy of the sample model; the modal windows are
     /// answered from a WinForms timer.
     /// </summary>

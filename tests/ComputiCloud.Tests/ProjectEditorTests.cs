@@ -13,7 +13,7 @@ using static ComputiCloud.Tests.Risposte;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Job 9: the Project Editor opened by its ribbon command on the sample model with an .rrf written by
+    /// The Project Editor opened by its ribbon command on the sample model with an .rrf written by
     /// ScriviDatabase; Form_Editor and the message boxes are answered from a WinForms timer. Also its
     /// orderings, filters and search, and the measurement it starts through the three external events.
     /// </summary>

@@ -1,4 +1,4 @@
-// The second program, Computi in Cloud (job 4): opened and closed from the ribbon, signed in and
+// The second program, Computi in Cloud: opened and closed from the ribbon, signed in and
 // showing the cloud price list; its price-list filter and its own start-up checks.
 using System;
 using System.Diagnostics;
@@ -95,7 +95,7 @@ namespace ComputiCloud.Tests
             Assert.Contains(errore, Assert.Single(Risposte.Durante(() => Main.Invoke(null, new object[] { argomenti })).Testi));
         }
 
-        // The second program started by hand, as job 4 starts it, signed in to the cloud stand-in
+        // The second program started by hand, as the output command starts it, signed in to the cloud stand-in
         private static void Avvia((string, Action<Form>) Passo)
         {
             Risposte.Durante(() => Main.Invoke(null, new object[] { new[] { "/revit", "/licenza:40125", "/user:" + AmbienteCloud.Email, "/pw:Cantiere2025", "/ini:Computi in Cloud.ini", "/lingua:it-IT" } }), Passo);

@@ -12,7 +12,7 @@ using LanguageType = Autodesk.Revit.ApplicationServices.LanguageType;
 namespace ComputiCloud.Tests
 {
     /// <summary>
-    /// Jobs 1-2: the add-in started by the host example from its manifest (Command.OnStartup), and its
+    /// The add-in started by the host example from its manifest (Command.OnStartup), and its
     /// one button (MainMenu), which asks the cloud environment on the first run and builds the tab.
     /// </summary>
     [Collection("Host")]
