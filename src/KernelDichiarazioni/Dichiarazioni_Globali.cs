@@ -194,8 +194,8 @@ namespace KernelDichiarazioni
         public static bool MagiCAD_Importo_t;
         public static string MagiCAD_Importo_Nome_Parametro_t = "";
         public static string FileListino_Excel = "";
-        public static string Decimali = "";
-        public static string Separatore = "";
+        public static string SeparatoreMigliaia = "";
+        public static string SeparatoreDecimali = "";
         public static string Id_Ultimo_Materiale_Tipo_Selezionato = "";
         public static bool GeneraOffice;
         public static bool Debug_MCS;

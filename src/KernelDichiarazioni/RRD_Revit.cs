@@ -231,7 +231,7 @@ namespace KernelDichiarazioni
                         || TipoEnt == "Plafonds")
                 {
                     Ceiling Soffitto = RRD.Revit.UIDoc.Document.GetElement(Id) as Ceiling;
-                    ElementId TypID = Soffitto.GetTypeId() as ElementId;
+                    ElementId TypID = Soffitto.GetTypeId();
                     CeilingType SoffittoT = RRD.Revit.UIDoc.Document.GetElement(TypID) as CeilingType;
                     ovrlayer = SoffittoT.GetCompoundStructure();
                     Spessore_Muro = ovrlayer.GetWidth() * 0.3048;

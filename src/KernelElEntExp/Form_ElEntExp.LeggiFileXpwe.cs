@@ -82,7 +82,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
             {
                 foreach (MSXML2.IXMLDOMNode item in nodoVoceComputoMis)
                 {
-                    IDEP = item.selectSingleNode("IDEP").text.ToString().Trim();
+                    IDEP = item.selectSingleNode("IDEP").text.Trim();
                     if (IDEP != "")
                     { 
                         // Non-numeric IDEP text throws FormatException. Only empty text is
@@ -154,7 +154,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                         // Convert.ToInt32 throws on non-numeric text, and a
                                         // missing ID attribute makes getNamedItem return null.
                                         // Neither case is caught here.
-                                        if (PweIDEP == System.Convert.ToInt32(itemEP.attributes.getNamedItem("ID").text.ToString()))
+                                        if (PweIDEP == System.Convert.ToInt32(itemEP.attributes.getNamedItem("ID").text))
                                         {
                                             DaEsportare = true;
 
@@ -229,7 +229,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                     // each written VCItem keeps its own data.
                                     foreach (MSXML2.IXMLDOMNode itemMisu in new[] { item })
                                     {
-                                        IDEP = itemMisu.selectSingleNode("IDEP").text.ToString().Trim();
+                                        IDEP = itemMisu.selectSingleNode("IDEP").text.Trim();
 										if (IDEP != "")
 										{
 											if (System.Convert.ToInt32(IDEP) == PweIDEP)
@@ -269,10 +269,10 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                 try
                                                 {
 
-                                                    IDSpCategoria = itemMisu.selectSingleNode("IDSpCat").text.ToString().Trim();
-                                                    IDCategoria = itemMisu.selectSingleNode("IDCat").text.ToString().Trim();
-                                                    IDSubCategoria = itemMisu.selectSingleNode("IDSbCat").text.ToString().Trim();
-                                                    CodiceWBSMis = itemMisu.selectSingleNode("CodiceWBS").text.ToString().Trim();
+                                                    IDSpCategoria = itemMisu.selectSingleNode("IDSpCat").text.Trim();
+                                                    IDCategoria = itemMisu.selectSingleNode("IDCat").text.Trim();
+                                                    IDSubCategoria = itemMisu.selectSingleNode("IDSbCat").text.Trim();
+                                                    CodiceWBSMis = itemMisu.selectSingleNode("CodiceWBS").text.Trim();
 
                                                     if (IDSpCategoria != "")
                                                     { 
@@ -293,7 +293,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                     { 
                                                         MSXML2.IXMLDOMNode nodoSC = nodoRadice.selectSingleNode("/PweDocumento/PweDatiGenerali/PweDGCapitoliCategorie/PweDGSuperCategorie/DGSuperCategorieItem[@ID='" + IDSpCategoria + "']");
 
-                                                        string valoreSC = nodoSC.selectSingleNode("DesSintetica").text.ToString().Trim();
+                                                        string valoreSC = nodoSC.selectSingleNode("DesSintetica").text.Trim();
                                                         
                                                         string strStringaSuperCategorie = nodoSC.xml;
 
@@ -317,7 +317,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                     {
                                                         MSXML2.IXMLDOMNode nodoC = nodoRadice.selectSingleNode("/PweDocumento/PweDatiGenerali/PweDGCapitoliCategorie/PweDGCategorie/DGCategorieItem[@ID='" + IDCategoria + "']");
 
-                                                        string valoreC = nodoC.selectSingleNode("DesSintetica").text.ToString().Trim();
+                                                        string valoreC = nodoC.selectSingleNode("DesSintetica").text.Trim();
 
                                                         string strStringaCategorie = nodoC.xml;
                                                         intIDCategoria = intIDCategoria + PrgSpCategoria;
@@ -334,7 +334,7 @@ namespace KernelElEntExp //ESP:Elenco Prezzi
                                                     {
                                                         MSXML2.IXMLDOMNode nodoSB = nodoRadice.selectSingleNode("/PweDocumento/PweDatiGenerali/PweDGCapitoliCategorie/PweDGSubCategorie/DGSubCategorieItem[@ID='" + IDSubCategoria + "']");
 
-                                                        string valoreSB = nodoSB.selectSingleNode("DesSintetica").text.ToString().Trim();
+                                                        string valoreSB = nodoSB.selectSingleNode("DesSintetica").text.Trim();
 
                                                         string strStringaSubCategorie = nodoSB.xml;
                                                         intIDSubCategoria = intIDSubCategoria + PrgSpCategoria;

@@ -64,7 +64,7 @@ namespace KernelElEntExp
                     i = Dichiarazioni_Globali.VbInStr(1, nome, "$");
                     str = "$" + Dichiarazioni_Globali.VbMid(nome, 1, i); //sarebbe un token
 
-                    // A second "$" right after the first marks the long form "$$ name $$", whose
+                    // A second "$" right after the first marks the long form "$$p$name$$", whose
                     // names may contain spaces and brackets. All other tokens go to the switch
                     // below.
                     if (str.StartsWith("$$"))

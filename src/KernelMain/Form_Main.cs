@@ -148,16 +148,14 @@ namespace KernelMain
             // When no switch turns out to be needed, it is cleared again before returning.
             KernelDichiarazioni.Dichiarazioni_Globali.Current_ci = System.Threading.Thread.CurrentThread.CurrentCulture;
             Current_ui_ci = System.Threading.Thread.CurrentThread.CurrentUICulture;
-            // Despite its name, Decimali holds the group (thousands) separator here and Separatore
-            // holds the decimal separator. The comparisons below depend on this swapped meaning.
-            KernelDichiarazioni.Dichiarazioni_Globali.Decimali = System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator.Trim();
-            KernelDichiarazioni.Dichiarazioni_Globali.Separatore = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.Trim();
+            KernelDichiarazioni.Dichiarazioni_Globali.SeparatoreMigliaia = System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator.Trim();
+            KernelDichiarazioni.Dichiarazioni_Globali.SeparatoreDecimali = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.Trim();
             bool flag = false;
-            if (KernelDichiarazioni.Dichiarazioni_Globali.Decimali != ".")
+            if (KernelDichiarazioni.Dichiarazioni_Globali.SeparatoreMigliaia != ".")
             {
                 flag = true;
             }
-            if (KernelDichiarazioni.Dichiarazioni_Globali.Separatore != ",")
+            if (KernelDichiarazioni.Dichiarazioni_Globali.SeparatoreDecimali != ",")
             {
                 flag = true;
             }
