@@ -31,7 +31,7 @@ public partial class Form_Misurazioni_Dcl : Form
 
 	private void Selezione_MagiCAD()
 	{
-		bool flag = true;
+		bool flag = false;
 		foreach (ElementId elementId in RRD.Revit.UIDoc.Selection.GetElementIds())
 		{
 			ParameterSet parameters = RRD.Revit.UIDoc.Document.GetElement(elementId).Parameters;

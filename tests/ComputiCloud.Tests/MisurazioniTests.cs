@@ -36,8 +36,10 @@ namespace ComputiCloud.Tests
                 Assert.Contains("<IdEnt>" + m.Famiglia(100) + "</IdEnt>", rrf);
 
                 List<string> Tariffe = null;
-                m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", Passo<Form_Misurazioni_Dcl>(f => { Tariffe = Righe(f); f.Close(); }));
+                // The MagiCAD button warns when the selected element has no "MC " parameter (wall 100 has none).
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Famiglie", Passo<Form_Misurazioni_Dcl>(f => { Tariffe = Righe(f); Invoca(f, "BtnMagiCAD_Click", f.BtnMagiCAD, EventArgs.Empty); f.Close(); }));
                 Assert.Contains("A.01.001 | LST", Tariffe);
+                Assert.Contains(r.Testi, x => x.Contains("MagiCAD"));
             }
         }
 
