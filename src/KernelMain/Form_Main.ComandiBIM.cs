@@ -408,9 +408,9 @@ namespace KernelMain
                 id_parent = Selezione_Famiglie_Nidificate(ElementoCorrente, "I");
 
                 // When the element is nested, its parent is selected and measurement is redirected
-                // to the family command with the loop flag reopened; this check runs before the
-                // null test, so a null parent also takes this path.
-                if (id_parent != ElementoCorrente.Id)
+                // to the family command with the loop flag reopened; a null parent (the choice was
+                // cancelled) ends the command at the null test below.
+                if (id_parent != null && id_parent != ElementoCorrente.Id)
                 {
                     System.Windows.Forms.MessageBox.Show(Kernel_Lingua.cl.Str(4832), Kernel_Lingua.cl.Str(100), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 

@@ -387,13 +387,9 @@ namespace KernelMisurazioni
 
         private void Form_Misurazioni_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The lock is released here and may be released again further down on the same path.
-            // When the form is not in exclusive use, nothing below runs, so size, layout and
-            // preferences are not saved.
-            if (UsoEsclusivo == true)
-            {
-                Dichiarazioni_Globali.Gestione_File_Lock("Sblocca", this);
-            }
+            // The lock is released once, in FormClosed, so a cancelled close keeps it. When the
+            // form is not in exclusive use, nothing below runs, so size, layout and preferences
+            // are not saved.
             if (UsoEsclusivo == false)
             {
                 return;
@@ -431,10 +427,6 @@ namespace KernelMisurazioni
                     KernelDichiarazioni.RRD_Revit.Archivia_Valori_Form_Misurazioni(Form_Misurazioni_Dcl.Tipo, Form_Misurazioni_Dcl.IdEnt, GridFormule, TxTariffa, TxDescSintetica, TxPrezzo, TxUnMis,CmbSuperCategorie);
                 }
                 ElencoMaterialiAssociati = "";
-                if (UsoEsclusivo == true)
-                {
-                    Dichiarazioni_Globali.Gestione_File_Lock("Sblocca", this);
-                }
             }
 
             // Archiviazione Coordinate Computi

@@ -28,12 +28,14 @@ namespace ComputiCloud.Tests
         public readonly HostExample.Host Host;
         public readonly string Cartella = Path.Combine(Path.GetTempPath(), "cic_" + Guid.NewGuid().ToString("N"));
 
-        public Modello(LanguageType Lingua = LanguageType.Italian)
+        /// <param name="Aggiunta">model file records added to the copy of the sample model</param>
+        public Modello(LanguageType Lingua = LanguageType.Italian, string Aggiunta = "")
         {
             Dichiarazioni_Globali.FCarDb = false;
             Dichiarazioni_Globali.Avviso_RRF_Non_Compatibile = false;
             Directory.CreateDirectory(Cartella);
             File.Copy(Campione, Path.Combine(Cartella, "Casa.txm"));
+            File.AppendAllText(Path.Combine(Cartella, "Casa.txm"), Aggiunta);
             Host = new HostExample.Host(Lingua);
             Host.Open(Path.Combine(Cartella, "Casa.txm"));
             Assert.Equal(Result.Succeeded, Host.Load(Prg + "Computi in Cloud.addin").Single());

@@ -49,10 +49,15 @@ namespace ComputiCloud.Tests
             using (Modello m = new Modello())
             {
                 m.Seleziona(101);
+                string Blocco = System.IO.Path.Combine(m.Cartella, "Casa.rrf.lck");
+                bool Bloccato = false;
                 Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Istanza", Passo<Form_Misurazioni_Dcl>(f =>
                 {
                     Invoca(f, "GridFormule_KeyDown", f.GridFormule, new KeyEventArgs(Keys.Insert));
                     f.BtnSalva.PerformClick();
+                    // Closing with the edit pending is refused, and the form keeps its lock.
+                    f.Close();
+                    Bloccato = System.IO.File.Exists(Blocco);
                     f.TxTariffa.Text = "B.02.002 | LST";
                     f.TxDescSintetica.Text = "Intonaco civile";
                     f.TxUnMis.Text = "m2";
@@ -64,9 +69,21 @@ namespace ComputiCloud.Tests
                     f.Close();
                 }));
                 Assert.Contains(Kernel_Lingua.cl.Str(1920), r.Testi);
+                Assert.Contains(Kernel_Lingua.cl.Str(1772), r.Testi);
+                Assert.True(Bloccato);
+                Assert.False(System.IO.File.Exists(Blocco));
                 string rrf = m.Rrf();
                 Assert.Contains("<Tariffa>B.02.002 | LST</Tariffa>", rrf);
                 Assert.Contains("<IdEnt>101</IdEnt>", rrf);
+            }
+
+            // An instance with a nested family: cancelling the choice of the element ends the command.
+            using (Modello m = new Modello(Aggiunta: "\nFamilyInstance 144\n  type = 51\n  level = 10\nFamilyInstance 145\n  type = 51\n  level = 10\n  super = 144\n"))
+            {
+                m.Seleziona(144);
+                Risposte r = m.Esegui("Kernel.BIM_Misurazione_Per_Istanza", Passo<Kernel.Form_Selezione_Famiglie_Nidificate>(s => s.Close()));
+                Assert.DoesNotContain(Kernel_Lingua.cl.Str(4832), r.Testi);
+                Assert.DoesNotContain("Form_Misurazioni_Dcl", r.Mostrate);
             }
         }
 
