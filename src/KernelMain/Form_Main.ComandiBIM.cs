@@ -122,7 +122,10 @@ namespace KernelMain
                 {
                     dr = SCRolls.ShowDialog();
                     // The grid row is read only when a material was picked: a cancelled list
-                    // has closed and disposed its form.
+                    // has closed and disposed its form, and an empty list has no current row, so
+                    // its OK leaves the list too.
+                    if (dr == System.Windows.Forms.DialogResult.OK && SCRolls.Lista_Elementi.CurrentRow == null)
+                        dr = System.Windows.Forms.DialogResult.Cancel;
                     if (dr == System.Windows.Forms.DialogResult.OK)
                     {
                         Dichiarazioni_Globali.Ultimo_Materiale_Tipo_Selezionato = SCRolls.Lista_Elementi[0, Dichiarazioni_Globali.Riga_Ultimo_Materiale_Selezionato].Value.ToString();

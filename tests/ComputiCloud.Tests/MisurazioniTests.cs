@@ -107,6 +107,9 @@ namespace ComputiCloud.Tests
                 // Leaving the list with "Esci e annulla" ends the command and keeps what was saved.
                 m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Passo<Kernel.Form_Selezione_Materiali>(s => s.Btn_Termina_Ed_Esci.PerformClick()));
                 Assert.Contains("<Tariffa>C.03.003 | LST</Tariffa>", m.Rrf());
+                // So does "Prosegui" on a list with no material in it.
+                m.Esegui("Kernel.BIM_Misurazione_Per_Materiali", Passo<Kernel.Form_Selezione_Materiali>(s => { s.Lista_Elementi.Rows.Clear(); Invoca(s, "Btn_Prosegui_Ed_Esci_Click", null, EventArgs.Empty); }));
+                Assert.Contains("<Tariffa>C.03.003 | LST</Tariffa>", m.Rrf());
             }
         }
 
