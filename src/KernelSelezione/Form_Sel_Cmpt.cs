@@ -1575,8 +1575,9 @@ namespace KernelSelezione
         }
 
         /// <summary>
-        /// The right button toggles the older calculation engine for this session.
-        /// Kernel_Precedente true selects it, and btnDCF_Click shows the matching notice.
+        /// The right button toggles the older calculation engine for this session, then proceeds;
+        /// the left button proceeds through Click alone. Kernel_Precedente true selects it, and
+        /// btnDCF_Click shows the matching notice.
         /// </summary>
         private void Btn_Prosegui_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1599,8 +1600,8 @@ namespace KernelSelezione
                         KernelDichiarazioni.Dichiarazioni_Globali.Kernel_Precedente = true;                      
                     }
                 }
+                btnDCF_Click(null, null);
             }
-            btnDCF_Click(null, null);
         }
 
         /// <summary>
