@@ -56,9 +56,10 @@ namespace KernelElEntExp
             //
             try
             {
-                // Stores the ids currently selected in Revit under a fixed name. If a filter with
-                // this name survived the cleanup, Create throws and the old content stays.
-                SelectionFilterElement f = SelectionFilterElement.Create(RRD.Revit.Doc, "Entità incluse nell'ultimo computo realizzato in Computi in Cloud");
+                // Stores the ids currently selected in Revit under a fixed name. A filter with
+                // this name that survived the cleanup is reused, so its old content is replaced.
+                string NomeFiltro = "Entità incluse nell'ultimo computo realizzato in Computi in Cloud";
+                SelectionFilterElement f = new FilteredElementCollector(RRD.Revit.Doc).OfClass(typeof(SelectionFilterElement)).Cast<SelectionFilterElement>().FirstOrDefault(Filtro => Filtro.Name == NomeFiltro) ?? SelectionFilterElement.Create(RRD.Revit.Doc, NomeFiltro);
                 f.SetElementIds(Revit.UIDoc.Selection.GetElementIds());
             }
             catch { }
