@@ -127,7 +127,7 @@ namespace KernelElEntExp {
             if (TipoDato == "M") {
                 // For TipoDato "M", ITab is itself the TblFrm index. For other types, the formula
                 // index is looked up through TblCmpt. The progressive-number column further down
-                // still indexes TblCmpt with ITab in both cases.
+                // reads TblCmpt only for the other types.
                 IdFrm = ITab;
             }
             else {
@@ -433,7 +433,7 @@ namespace KernelElEntExp {
             GridElenco[IDX_COL_ESP_NEG, Idx].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 
             // ProgMis
-            GridElenco[IDX_COL_ESP_PROGMIS, Idx].Value = KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[(int)ITab].NumProgMis;
+            GridElenco[IDX_COL_ESP_PROGMIS, Idx].Value = TipoDato == "M" ? 0 : KernelDichiarazioni.Dichiarazioni_Globali.TblCmpt[(int)ITab].NumProgMis;
             GridElenco[IDX_COL_ESP_PROGMIS, Idx].Style.BackColor = ColoreBackGround;
             GridElenco[IDX_COL_ESP_PROGMIS, Idx].Style.ForeColor = ColoreBackForeGround;
             GridElenco[IDX_COL_ESP_PROGMIS, Idx].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
