@@ -248,7 +248,9 @@ namespace KernelDichiarazioni
                 }
                 //#FINE PRELIEVO DATI MURO
 
-                structLayers = ovrlayer.LayerCount;
+                // Senza struttura composta (facciata continua o tipo non gestito) non ci sono strati:
+                // il controllo seguente segnala il materiale non trovato.
+                structLayers = ovrlayer == null ? 0 : ovrlayer.LayerCount;
                 cont = 0;
 
                 FilteredElementCollector FEC = new FilteredElementCollector(RRD.Revit.Doc);
